@@ -2,11 +2,11 @@ namespace form
 {
 	using System;
 	using Assets.Scripts.data;
-	using bririlin.common.cfg;
-	using bririlin.unity.form;
-	using bririlin.unity.io;
-	using bririlin.unity.ui;
-	using bririlin.unity.util;
+	using kairo.common.cfg;
+	using kairo.unity.form;
+	using kairo.unity.io;
+	using kairo.unity.ui;
+	using kairo.unity.util;
 	using main;
 
 	/// <summary>

@@ -1,7 +1,7 @@
 namespace form
 {
-	using bririlin.unity.form;
-	using bririlin.unity.ui;
+	using kairo.unity.form;
+	using kairo.unity.ui;
 	using main;
 
 	/// <summary>

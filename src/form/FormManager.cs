@@ -4,7 +4,6 @@ using java.lang;
 using java.util;
 
 using kairo.common.cfg;
-using kairo.common.lang;
 using kairo.unity.ui;
 using kairo.unity.form;
 
@@ -217,7 +216,7 @@ namespace form
 
 		protected override bool DoTerminationDialog()
 		{
-			Debug.LogWarning("DoTerminationDialog");
+			UnityEngine.Debug.LogWarning("DoTerminationDialog");
 			// When the SDK must handle quitting, the dialog is skipped and false is returned.
 			if(GameDefines.B_NeedCallSDKQuit)
 			{

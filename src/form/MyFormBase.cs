@@ -1,11 +1,11 @@
 namespace form {
 
-using bririlin.common;
-using bririlin.common.cfg;
-using bririlin.unity.ui;
-using bririlin.unity.form;
-using bririlin.unity.util;
-using bririlin.unity.surface;
+using kairo.common;
+using kairo.common.cfg;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.util;
+using kairo.unity.surface;
 
 using main;
 
@@ -118,35 +118,35 @@ public class MyFormBase : FormBase {
 	}
 
 	internal static string Format(string str, int len) {
-		return bririlin.unity.util.StringUtil.FormatString(str, len);
+		return kairo.unity.util.StringUtil.FormatString(str, len);
 	}
 
 	internal static string Format(string str, int len, char padding) {
-		return bririlin.unity.util.StringUtil.FormatString(str, len, padding);
+		return kairo.unity.util.StringUtil.FormatString(str, len, padding);
 	}
 
 	internal static string Format(int v, int len) {
-		return bririlin.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len);
+		return kairo.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len);
 	}
 
 	internal static string Format(int v, int len, char padding) {
-		return bririlin.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len, padding);
+		return kairo.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len, padding);
 	}
 
 	internal static string Format(long v, int len) {
-		return bririlin.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len);
+		return kairo.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len);
 	}
 
 	internal static string Format(long v, int len, char padding) {
-		return bririlin.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len, padding);
+		return kairo.unity.util.StringUtil.FormatString(java.lang.JString.ValueOf(v), len, padding);
 	}
 
 	public static string Replace(string text, string arg) {
-		return bririlin.unity.util.StringUtil.Replace(text, arg);
+		return kairo.unity.util.StringUtil.Replace(text, arg);
 	}
 
 	public static string Replace(string text, string oldStr, string newStr) {
-		return bririlin.unity.util.StringUtil.Replace(text, oldStr, newStr);
+		return kairo.unity.util.StringUtil.Replace(text, oldStr, newStr);
 	}
 
 	internal void DrawStringShadow(Graphics g, string str, int x, int y) {
@@ -199,11 +199,11 @@ public class MyFormBase : FormBase {
 	}
 
 	internal static bool Jp() {
-		return bririlin.unity.util.Language.Japanese();
+		return kairo.unity.util.Language.Japanese();
 	}
 
 	internal static bool En() {
-		return bririlin.unity.util.Language.English();
+		return kairo.unity.util.Language.English();
 	}
 
 	private void SetSoftLabel(int left, int right) {
@@ -230,7 +230,7 @@ public class MyFormBase : FormBase {
 		// Outside Japanese, English and "*" language codes, amounts are shown in a single 币 unit:
 		// ten-thousand values are scaled up by 100 and plain values scaled down by 100 (integer
 		// division). For example, 250 with "万円" gives "25,000币", and 1,234 with "円" gives "12币".
-		if (bririlin.unity.util.Language.GetLanguageCode() != "ja-JP" && bririlin.unity.util.Language.GetLanguageCode() != "en-US" && bririlin.unity.util.Language.GetLanguageCode().StartsWith("*") == false) {
+		if (kairo.unity.util.Language.GetLanguageCode() != "ja-JP" && kairo.unity.util.Language.GetLanguageCode() != "en-US" && kairo.unity.util.Language.GetLanguageCode().StartsWith("*") == false) {
 			if (text.Equals("万円") || text.Equals("万")) {
 				value *= 100;
 			} else {
@@ -316,7 +316,7 @@ public class MyFormBase : FormBase {
 	}
 
 	public override void SetTouchValue(int type, int value) {
-		bririlin.unity.ui.SoundPlayer sp = bririlin.unity.ui.SoundPlayer.GetInstance();
+		kairo.unity.ui.SoundPlayer sp = kairo.unity.ui.SoundPlayer.GetInstance();
 		type = (int)(type & 0xffff0000L);
 		switch (type) {
 		case 0x10000:
@@ -425,10 +425,10 @@ public class MyFormBase : FormBase {
 		// Arrows are drawn only while this form is on top. draw_%20/5 steps 0..3 every 5 frames,
 		// so the arrows move back and forth.
 		if (apdat_.IsTopForm(this)) {
-			if (bririlin.unity.util.BitUtil.Check(flag, WNDFLAG_LEFT_ARW)) {
+			if (kairo.unity.util.BitUtil.Check(flag, WNDFLAG_LEFT_ARW)) {
 				apdat_.resCom_.seb[0].DrawFrame(g, 120-width/2+15-this.draw_%20/5, (float)(8+(240-height)/2), apdat_.resCom_.img, 3, -1);
 			}
-			if (bririlin.unity.util.BitUtil.Check(flag, WNDFLAG_RIGHT_ARW)) {
+			if (kairo.unity.util.BitUtil.Check(flag, WNDFLAG_RIGHT_ARW)) {
 				apdat_.resCom_.seb[0].DrawFrame(g, 120+width/2-15+this.draw_%20/5-5, (float)(8+(240-height)/2), apdat_.resCom_.img, 1, -1);
 			}
 		}
@@ -448,7 +448,7 @@ public class MyFormBase : FormBase {
 		this.drawWindow_tmp[WNDRET_BOX_WIDTH]  = (this.drawWindow_tmp[WNDRET_BOX_RIGHT] - this.drawWindow_tmp[WNDRET_BOX_LEFT] + 1);
 		this.drawWindow_tmp[WNDRET_BOX_HEIGHT] = (this.drawWindow_tmp[WNDRET_BOX_BOTTOM] - this.drawWindow_tmp[WNDRET_BOX_TOP] + 1);
 
-		if (bririlin.unity.util.BitUtil.Check(flag, WNDFLAG_BOX)) {
+		if (kairo.unity.util.BitUtil.Check(flag, WNDFLAG_BOX)) {
 			apdat_.DrawBox(g, this.drawWindow_tmp[WNDRET_BOX_LEFT], this.drawWindow_tmp[WNDRET_BOX_TOP], this.drawWindow_tmp[WNDRET_BOX_RIGHT], this.drawWindow_tmp[WNDRET_BOX_BOTTOM]);
 		}
 
@@ -456,18 +456,18 @@ public class MyFormBase : FormBase {
 	}
 
 	public static string LT(string text) {
-		return bririlin.unity.util.Language.TranslateText(text, true);
+		return kairo.unity.util.Language.TranslateText(text, true);
 	}
 
 	public static string LT(string text, string arg) {
-		return Replace(bririlin.unity.util.Language.TranslateText(text, true), arg);
+		return Replace(kairo.unity.util.Language.TranslateText(text, true), arg);
 	}
 
 	public static string LT(string text, long arg) {
-		return Replace(bririlin.unity.util.Language.TranslateText(text, true), java.lang.JString.ValueOf(arg));
+		return Replace(kairo.unity.util.Language.TranslateText(text, true), java.lang.JString.ValueOf(arg));
 	}
 
-	public TextFormat LF(string format) {
+	public static TextFormat LF(string format) {
 		return TextFormat.Create(format);
 	}
 }

@@ -2,7 +2,6 @@ using kairo.common;
 using kairo.common.cfg;
 using kairo.unity.ui;
 using kairo.unity.util;
-using kairo.util;
 using java.lang;
 using main;
 

@@ -11,7 +11,7 @@ namespace form
 	/// work by changing the shared GameForm statics, and the drawing code then picks up those
 	/// values on the next frame.
 	/// </summary>
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		/// <summary>
 		/// Called every frame. The draw calls come before the input checks, so the three screens
@@ -590,16 +590,16 @@ namespace form
 					// from 0 gives (0 - 1 + 8) % 8 = 7. The currency row is skipped for language
 					// codes other than ja-JP and en-US. The skip itself has no wrap, so it relies
 					// on CONFIG_CURRENCY not being at the end of the list it steps off.
-					this.select_ = (this.select_ - 1 + MyFormBase.CONFIG_NAMES.Length) % MyFormBase.CONFIG_NAMES.Length;
-					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == MyFormBase.CONFIG_CURRENCY)
+					this.select_ = (this.select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
+					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_CURRENCY)
 					{
 						this.select_--;
 					}
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					this.select_ = (this.select_ + 1) % MyFormBase.CONFIG_NAMES.Length;
-					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == MyFormBase.CONFIG_CURRENCY)
+					this.select_ = (this.select_ + 1) % CONFIG_NAMES.Length;
+					if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_CURRENCY)
 					{
 						this.select_++;
 					}
@@ -607,12 +607,12 @@ namespace form
 				// The stored value is converted into a display index before editing. Reversed
 				// settings are flipped with (n+1)%2, which only works for two-valued settings. For
 				// orientation, -1 becomes index 0 and any other stored value becomes index 1.
-				int num = base.GetTouchValue((int)MyFormBase.CONFIG_VALUES[this.select_], 0);
-				if (MyFormBase.CONFIG_VALUE_REVERSE[this.select_])
+				int num = base.GetTouchValue((int)CONFIG_VALUES[this.select_], 0);
+				if (CONFIG_VALUE_REVERSE[this.select_])
 				{
 					num = (num + 1) % 2;
 				}
-				if (this.select_ == MyFormBase.CONFIG_ORIENTATION)
+				if (this.select_ == CONFIG_ORIENTATION)
 				{
 					if (num == -1)
 					{
@@ -628,20 +628,20 @@ namespace form
 				int num2 = num;
 				// The speed setting can only be edited when sysSave_.ints[11] is nonzero. The
 				// orientation setting cannot be edited in the trial build.
-				if (this.select_ != MyFormBase.CONFIG_SPEED || this.apdat_.sysSave_.ints[11] != 0)
+				if (this.select_ != CONFIG_SPEED || this.apdat_.sysSave_.ints[11] != 0)
 				{
-					if (this.select_ != MyFormBase.CONFIG_ORIENTATION || !Config.TRIAL_VERSION)
+					if (this.select_ != CONFIG_ORIENTATION || !Config.TRIAL_VERSION)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
 							// Adding CONFIG_VALUE_MAX before the modulo keeps the result
 							// non-negative. For example, with max 3, moving back from 0 gives (0 -
 							// 1 + 3) % 3 = 2.
-							num = (num - 1 + (int)MyFormBase.CONFIG_VALUE_MAX[this.select_]) % (int)MyFormBase.CONFIG_VALUE_MAX[this.select_];
+							num = (num - 1 + (int)CONFIG_VALUE_MAX[this.select_]) % (int)CONFIG_VALUE_MAX[this.select_];
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							num = (num + 1) % (int)MyFormBase.CONFIG_VALUE_MAX[this.select_];
+							num = (num + 1) % (int)CONFIG_VALUE_MAX[this.select_];
 						}
 					}
 				}
@@ -650,11 +650,11 @@ namespace form
 					// The conversion is undone before saving, in reverse order. Orientation index
 					// 0 is stored as -1, and index 1 is stored as whatever orientation the app
 					// currently reports.
-					if (MyFormBase.CONFIG_VALUE_REVERSE[this.select_])
+					if (CONFIG_VALUE_REVERSE[this.select_])
 					{
 						num = (num + 1) % 2;
 					}
-					if (this.select_ == MyFormBase.CONFIG_ORIENTATION)
+					if (this.select_ == CONFIG_ORIENTATION)
 					{
 						if (num == 0)
 						{
@@ -662,10 +662,10 @@ namespace form
 						}
 						else
 						{
-							num = (int)MyFormBase.app_.GetOrientation();
+							num = (int)this.app_.GetOrientation();
 						}
 					}
-					base.SetTouchValue((int)MyFormBase.CONFIG_VALUES[this.select_], num);
+					base.SetTouchValue((int)CONFIG_VALUES[this.select_], num);
 				}
 				// Leaving this form writes the system save. If that throws, the error is only
 				// logged, but the form still closes.
@@ -2484,7 +2484,7 @@ namespace form
 					GameForm.CameraControl();
 					if (GameForm.CameraX < -(((int)GameForm.MapMaxY - 2) * 30 - 30) - GameForm.GameWidth / 2)
 					{
-						GameForm.CameraX = -(((int)GameForm.MapMaxY - 2) * 30 - 30 - GameForm.GameWidth / 2);
+						GameForm.CameraX = -(((int)GameForm.MapMaxY - 2) * 30 - 30) - GameForm.GameWidth / 2;
 					}
 					if (GameForm.CameraX > ((int)GameForm.MapMaxX - 2) * 30 + 30 - 2 - GameForm.GameWidth / 2)
 					{

@@ -1,44 +1,35 @@
 namespace form {
-using bririlin.unity;
+using kairo.unity;
 
 using java;
 using java.io;
 using java.lang;
 using java.util;
-using bririlin.lang;
 using System.Runtime.CompilerServices;
 
-using math = bririlin.unity.math.BririlinMath;
-using graphics = bririlin.unity.graphics;
-using ui = bririlin.unity.ui;
-using util = bririlin.unity.util;
-using form = bririlin.unity.form;
+using math = kairo.unity.math.KairoMath;
+using graphics = kairo.unity.graphics;
+using ui = kairo.unity.ui;
+using util = kairo.unity.util;
+using form = kairo.unity.form;
 
-using BririlinConsts = bririlin.lang.BririlinConsts;
 
-using Image = bririlin.unity.ui.Image;
-using Graphics = bririlin.unity.ui.Graphics;
-using Hashtable = java.util.Hashtable;
-using Vector = java.util.Vector;
-using Enumeration = java.util.Enumeration;
+using Image = kairo.unity.ui.Image;
+using Graphics = kairo.unity.ui.Graphics;
 
-using surface = bririlin.unity.surface;
-using TouchEvent = bririlin.unity.surface.TouchEvent;
-using TouchComponent = bririlin.unity.surface.TouchComponent;
-using TouchEffect = bririlin.unity.surface.TouchEffect;
-using Parameter = bririlin.unity.surface.Parameter;
-using Component = bririlin.unity.surface.Component;
-using M3DToolKit = bririlin.unity.m3d4.util3d.M3DToolKit;
-using Vector3D = bririlin.unity.m3d4.util3d.Vector3D;
-using FastVector = bririlin.unity.util.FastVector;
+using surface = kairo.unity.surface;
+using TouchEvent = kairo.unity.surface.TouchEvent;
+using TouchComponent = kairo.unity.surface.TouchComponent;
+using TouchEffect = global::surface.TouchEffect;
+using Vector3D = kairo.unity.m3d4.util3d.Vector3D;
+using FastVector = kairo.unity.util.FastVector;
 
-using Offscreen = bririlin.unity.graphics.Offscreen;
+using Offscreen = kairo.unity.graphics.Offscreen;
 
 
 
 using main;
 using form;
-using java.lang.@ref;
 
 public partial class SubForm : MyFormBase
 {

@@ -8,7 +8,7 @@ namespace form {
   /// フォーム拡張クラス。
   /// 追加標準要素などを記述します。
   /// </summary>
-  public class SubForm:MyFormBase {
+  public partial class SubForm : MyFormBase {
     /// <summary>施設の情報。</summary>
     private void _draw1_2(Graphics g) {
       int i, j, k = 0, zm, zd, l = 0, v;
@@ -768,7 +768,7 @@ namespace form {
                     j ++;
                   }
                 }
-                string er = LT("", j);
+                string er = LT("<0>人", j);
                 g.DrawString(er, 208, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
               }
             }

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 
-using swf.framework;
 using surface;
-using bririlin.unity.debug;
-using bririlin.common.cfg;
-using bririlin.unity.graphics;
+using kairo.common.cfg;
+using kairo.unity.graphics;
 
 using UnityEngine;
-using bririlin.sdk4;
 
 
 namespace form
@@ -15,10 +12,10 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		// モードごとの画面（開始画面の続き）
-		private void _draw1_3(bririlin.unity.ui.Graphics g)
+		private void _draw1_3(kairo.unity.ui.Graphics g)
 		{
 			int t, t2, sw;
-			bririlin.unity.ui.Font fo;
+			kairo.unity.ui.Font fo;
 
 
 			fo = g.GetFont(null);
@@ -44,7 +41,7 @@ namespace form
 				//見本だよ
 				if (GameForm.StatusX == 0)
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
+					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
 
 
 					g.DrawImage(GameForm.imgMain, 23 - (MyFormBase.Jp() ? 0 : 4), 68, 38, 68, 19, TITLE_HEIGHT);
@@ -186,7 +183,7 @@ namespace form
 				}
 				else if (GameForm.StatusX == 1) //制服
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] { 1, 1, 131072 }));
+					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 131072 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString("導入されたもの", 120, 70, 2);
@@ -213,7 +210,7 @@ namespace form
 
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT("<0>種類", t2), 118, 90 + 20, 2);
-					g.DrawString(MyFormBase.LT("", sw), 186, 90 + 20, 2);
+					g.DrawString(MyFormBase.LT("<0>種類", sw), 186, 90 + 20, 2);
 
 					g.SetColor(60, 100, 200);
 					g.DrawString("男子", 103, 95);
@@ -270,7 +267,7 @@ namespace form
 				}
 				else if (GameForm.StatusX == 20) //試験結果
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
+					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString("試験の結果", 38, 70);
@@ -564,11 +561,11 @@ namespace form
 				g.SetOrigin(0, 0);
 				if (view_.CheckFirstTouch(17))
 				{
-					surface.GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, bririlin.unity.surface.TouchOption.Drag(1, 1).Flag(40));
+					surface.GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, kairo.unity.surface.TouchOption.Drag(1, 1).Flag(40));
 				}
 				else
 				{
-					surface.GameView.AddTouch(g, 17, 0, 0, GameForm.VIEW_W, GameForm.VIEW_H + 23, 0, bririlin.unity.surface.TouchOption.Drag(1, 1));
+					surface.GameView.AddTouch(g, 17, 0, 0, GameForm.VIEW_W, GameForm.VIEW_H + 23, 0, kairo.unity.surface.TouchOption.Drag(1, 1));
 				}
 
 				GameForm.G2 = GameForm.imgOff.GetGraphics();
@@ -582,19 +579,19 @@ namespace form
 
 				if (miniMap == null)
 				{
-					miniMap = bririlin.unity.graphics.Offscreen.CreateOffscreen(delegate(bririlin.unity.ui.Graphics g2) {
+					miniMap = kairo.unity.graphics.Offscreen.CreateOffscreen(delegate(kairo.unity.ui.Graphics g2) {
 						for (int y = 0; y < GameForm.MapMaxY; y++)
 						{
 							for (int x = 0; x < GameForm.MapMaxX; x++)
 							{
 								int ts;
-								ts = GameForm.ChipColor[GameForm.MapData[(y + GameForm.MapY) * GameForm.MapMaxX + (x + GameForm.MapX)]];
+								ts = GameForm.ChipColor[GameForm.MapData[x + GameForm.MapX][y + GameForm.MapY]];
 								g2.SetColor(ts >> 16, ts >> 8, ts);
 								g2.FillRect(WX + x * 4, TMapY + y * 4, 4, 4);
 							}
 						}
 					}, null,delegate() {
-						return new bririlin.unity.ui.ImageLayout{
+						return new kairo.unity.ui.ImageLayout{
 							width = GameForm.MapMaxX* 4 + GameForm.MapMaxY * 4 + sw * 2,
 							height = (float)GameForm.MapMaxY* 4}; }, 0);
 				}
@@ -799,8 +796,8 @@ namespace form
 						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 105, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 103, 64, 14, 131073);
-					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
-					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
+					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
+					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, kairo.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
 
 					errorFunc_ = 30040;
 					if (GameForm.StatusY == 2)
@@ -815,8 +812,8 @@ namespace form
 						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 125, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 123, 64, 14, 131074);
-					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
-					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
+					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
+					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, kairo.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
 
 					if (GameForm.StatusY == 3)
 					{
@@ -830,8 +827,8 @@ namespace form
 						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 145, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 143, 64, 14, 131075);
-					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, bririlin.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
-					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, bririlin.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
+					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
+					surface.GameView.AddTouch(g, 27, 204 + GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, kairo.unity.surface.TouchOption.Create().ExtendValues(65554).Margin(25, 35, 15, 15));
 
 					if (GameForm.StatusY == 4)
 					{
@@ -890,7 +887,7 @@ namespace form
 						scrollValue_ = GameForm.FormY;
 					}
 
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144, bririlin.unity.surface.TouchOption.Create(new int[] { 1, 6, 131072 }));
+					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 6, 131072 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LF(",+11"), "ｸﾘｱﾎﾟｲﾝﾄ", 212, 74, 4);
@@ -924,10 +921,10 @@ namespace form
 								g.DrawString(GameForm.JG(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + t]]) + "P ", 212, 110 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
 							}
 
-							surface.GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * t - 13 - 1, 189, 14, 131072 | scrollValue_ + t, bririlin.unity.surface.TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+							surface.GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * t - 13 - 1, 189, 14, 131072 | scrollValue_ + t, kairo.unity.surface.TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
 						}
 
-						if (bririlin.common.cfg.Config.TRIAL_VERSION)
+						if (kairo.common.cfg.Config.TRIAL_VERSION)
 						{
 							g.SetColor(60, 100, 200);
 							g.DrawString("このLite版では一番上の", 120, 130, 2);
@@ -942,7 +939,7 @@ namespace form
 
 					GameForm.DrawBox(g, 17, 74, 219, 183);
 
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 75, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
+					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 75, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
 
 
 					g.DrawImage(GameForm.imgMain, 28 - (MyFormBase.Jp() ? 0 : 6), 83 - (MyFormBase.Jp() ? 0 : 2), 38, 68, 19, TITLE_HEIGHT);
@@ -997,10 +994,10 @@ namespace form
 					}
 					surface.GameView.AddTouch(g, 3, 157, 109, 46, 14, 131073);
 					surface.GameView.AddTouch(g, 3, 157, 135, 46, 14, 131074);
-					surface.GameView.AddTouch(g, 28, 150 - GameForm.KeyAnimeT / 4 % 3, 112, 0, 8, 131073, bririlin.unity.surface.TouchOption.Create(4).ExtendValues(65552).Margin(35, 25, 15, 15));
-					surface.GameView.AddTouch(g, 27, 206 + GameForm.KeyAnimeT / 4 % 3, 112, 0, 8, 131073, bririlin.unity.surface.TouchOption.Create(4).ExtendValues(65554).Margin(25, 35, 15, 15));
-					surface.GameView.AddTouch(g, 28, 150 - GameForm.KeyAnimeT / 4 % 3, 138, 0, 8, 131074, bririlin.unity.surface.TouchOption.Create(4).ExtendValues(65552).Margin(35, 25, 15, 15));
-					surface.GameView.AddTouch(g, 27, 206 + GameForm.KeyAnimeT / 4 % 3, 138, 0, 8, 131074, bririlin.unity.surface.TouchOption.Create(4).ExtendValues(65554).Margin(25, 35, 15, 15));
+					surface.GameView.AddTouch(g, 28, 150 - GameForm.KeyAnimeT / 4 % 3, 112, 0, 8, 131073, kairo.unity.surface.TouchOption.Create(4).ExtendValues(65552).Margin(35, 25, 15, 15));
+					surface.GameView.AddTouch(g, 27, 206 + GameForm.KeyAnimeT / 4 % 3, 112, 0, 8, 131073, kairo.unity.surface.TouchOption.Create(4).ExtendValues(65554).Margin(25, 35, 15, 15));
+					surface.GameView.AddTouch(g, 28, 150 - GameForm.KeyAnimeT / 4 % 3, 138, 0, 8, 131074, kairo.unity.surface.TouchOption.Create(4).ExtendValues(65552).Margin(35, 25, 15, 15));
+					surface.GameView.AddTouch(g, 27, 206 + GameForm.KeyAnimeT / 4 % 3, 138, 0, 8, 131074, kairo.unity.surface.TouchOption.Create(4).ExtendValues(65554).Margin(25, 35, 15, 15));
 
 					errorFunc_ = 30400;
 					g.SetColor(30, 30, 30);
@@ -1043,7 +1040,7 @@ namespace form
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
+				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
 				//進路一覧
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LF("11,,+1"), "進路", 28, 70);

@@ -1,18 +1,9 @@
 using System;
 using System.Collections.Generic;
-using bririlin.unity;
-using bririlin.unity.form;
-using bririlin.unity.ui;
-using bririlin.unity.surface;
-using java = bririlin.unity.java;
-using process = bririlin.unity.process;
-using android;
-using bririlin.unity.draw;
-using bririlin.unity.media;
-using bririlin.unity.interfa;
-using bririlin.hantei;
-using local;
-using bririlin.unity.set;
+using kairo.unity;
+using kairo.unity.form;
+using kairo.unity.ui;
+using kairo.unity.surface;
 
 namespace form {
 public partial class SubForm : MyFormBase {
@@ -153,16 +144,15 @@ public partial class SubForm : MyFormBase {
 					g.DrawString("総合成績 500点満点",120,70,2);
 					g.SetColor( 30,30,30);
 					// Integer division truncates the average, so a 1234-point total over 5
-					// students shows 246. If no student qualifies, ListMax is 0 and this divides
-					// by zero.
-					g.DrawString(LT("<0>点",ssoutenn[0]/GameForm.ListMax), 212,198,4);
+					// students shows 246. With no student listed the average shows 0.
+					g.DrawString(LT("<0>点",GameForm.ListMax > 0 ? ssoutenn[0]/GameForm.ListMax : 0), 212,198,4);
 				}
 				else{
 					// KamokuName is indexed from 0 while StatusX-1 runs 1 to 5 for subjects, hence
 					// the extra -1.
 					g.DrawString( LT("<0> 100点満点", LT(GameForm.KamokuName[GameForm.StatusX -1 -1])), 120,70 ,2);
 					g.SetColor( 30,30,30);
-					g.DrawString(LT("<0>点",ssoutenn[GameForm.StatusX -1]/GameForm.ListMax), 212,198,4);
+					g.DrawString(LT("<0>点",GameForm.ListMax > 0 ? ssoutenn[GameForm.StatusX -1]/GameForm.ListMax : 0), 212,198,4);
 				}
 				for(cnt1=0;cnt1<6;cnt1++){
 					// Shows six rows per page starting at scroll offset FormY and skips slots past

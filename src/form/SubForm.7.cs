@@ -1,7 +1,8 @@
 using System;
-using bririlin.unity.ui;
-using bririlin.unity.surface;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.surface;
+using kairo.unity.util;
+using GameView = surface.GameView;
 
 namespace form
 {
@@ -61,9 +62,9 @@ namespace form
                     select_ = GameForm.StatusY + scrollValue_;
                 }
 
-                // This registers the scroll bar touch area for the whole human list, with 6 rows
+                // This registers the scroll bar touch area for the whole human list, with 5 rows
                 // visible per page.
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1024 * 256, TouchOption.Create(new int[]{GameForm.TParaHumanListMax, 6}));
+                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1024 * 256, TouchOption.Create(new int[]{GameForm.TParaHumanListMax, 5}));
 
                 for (i_ = 0; i_ < 4; i_++)
                 {

@@ -1,5 +1,5 @@
-using bririlin.unity.ui;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.util;
 
 namespace form {
 public partial class SubForm : MyFormBase{

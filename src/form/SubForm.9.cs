@@ -2,11 +2,11 @@ using System;
 using System.IO;
 
 using java.util;
-using bririlin.unity.form;
-using bririlin.unity.surface;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using bririlin.common.cfg;
+using kairo.unity.form;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.util;
+using kairo.common.cfg;
 
 namespace form
 {
@@ -23,7 +23,7 @@ namespace form
 			surface.GameView.AddTouch(
 				g,TYPE_SAVE_MENU, 219,86,3,(107),
 				1048576,
-				bririlin.unity.surface.TouchOption.Create(new int[]{1, 1, 0})
+				kairo.unity.surface.TouchOption.Create(new int[]{1, 1, 0})
 				);
 			g.SetColor(60, 100, 200);
 			if (TMode == 0)

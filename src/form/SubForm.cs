@@ -1,25 +1,20 @@
 using System;
 using System.Reflection;
-using bririlin.unity.ui;
-using bririlin.unity.utils;
-using bririlin.unity.form;
-using bririlin.unity.graphics;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.graphics;
 using main;
 using java.lang;
 using form;
-using bririlin.unity.security;
-using bririlin.unity.utils;
-using bririlin.unity.graphics;
-using bririlin.unity.m3d4;
-using bririlin.unity.m3d4.geometry;
-using bririlin.unity.m3d4.util3d;
-using bririlin.unity.common;
-using bririlin.unity.util;
-using bririlin.unity.ui;
+using kairo.unity.graphics;
+using kairo.unity.m3d4;
+using kairo.unity.m3d4.util3d;
+using kairo.unity.util;
+using kairo.unity.ui;
 using form;
 using surface;
 using java.lang;
-using bririlin.unity;
+using kairo.unity;
 
 namespace form{
 
@@ -352,9 +347,9 @@ namespace form{
         internal bool touchDragCamera_;
         internal bool touchBuildDrag_;
         internal int TDragOn = 0, TDragStart = 0;
-        internal bririlin.unity.m3d4.util3d.Vector3D touchCameraSpeed_ = new bririlin.unity.m3d4.util3d.Vector3D();
-        internal bririlin.unity.m3d4.util3d.Vector3D touchCameraDecimal_ = new bririlin.unity.m3d4.util3d.Vector3D();
-        internal bririlin.unity.util.FastVector touchCameraPoint_ = new bririlin.unity.util.FastVector();
+        internal kairo.unity.m3d4.util3d.Vector3D touchCameraSpeed_ = new kairo.unity.m3d4.util3d.Vector3D();
+        internal kairo.unity.m3d4.util3d.Vector3D touchCameraDecimal_ = new kairo.unity.m3d4.util3d.Vector3D();
+        internal kairo.unity.util.FastVector touchCameraPoint_ = new kairo.unity.util.FastVector();
 
         /// <summary>
         /// The CONFIG_ indices address the parallel arrays below, so all of them must keep six

@@ -3,7 +3,6 @@ using System;
 using surface;
 using kairo.unity.ui;
 using kairo.unity.surface;
-using common;
 using kairo;
 using kairo.unity.util;
 
@@ -573,7 +572,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
                 //増やす,へらす
                 for (int a = 0; a < 5; a++) {
-                    GameView.AddTouch(g, 3, 167, 91 + (21 * a) - 1, 30, 14, (65536 * 2) | 1);
+                    GameView.AddTouch(g, 3, 167, 91 + (21 * a) - 1, 30, 14, (65536 * 2) | a);
                     // Touch types 28 and 27 are the left and right arrows for row a. Their
                     // ExtendValues differ only in the low part (16 against 18), and the margins
                     // widen them on the outer side.

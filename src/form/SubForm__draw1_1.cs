@@ -1,5 +1,5 @@
-using bririlin.unity.ui;
-using bririlin.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.surface;
 
 namespace form { 
     public partial class SubForm: MyFormBase {
@@ -20,8 +20,8 @@ namespace form {
                 int bx_ = x_+65;
                 int rx_ = boxInfo[WNDRET_BOX_RIGHT]-15;
                 for (int i = 0; i < 6; ++i) {
-                    if (bririlin.unity.util.Language.GetLanguageCode() != "ja-JP" && 
-                        bririlin.unity.util.Language.GetLanguageCode() != "en-US" && i == CONFIG_CURRENCY) {
+                    if (kairo.unity.util.Language.GetLanguageCode() != "ja-JP" && 
+                        kairo.unity.util.Language.GetLanguageCode() != "en-US" && i == CONFIG_CURRENCY) {
                         continue;
                     }
                     int itw = 36;
@@ -93,7 +93,7 @@ namespace form {
                             if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0) {
                                 g.SetColor(128, 128, 128);
                             }
-                            if (i == CONFIG_ORIENTATION && bririlin.common.cfg.Config.TRIAL_VERSION && j == 0) {
+                            if (i == CONFIG_ORIENTATION && kairo.common.cfg.Config.TRIAL_VERSION && j == 0) {
                                 g.SetColor(128, 128, 128);
                             }
                             g.DrawString(CONFIG_VALUE_NAMES[i][j], b_[0]+(b_[1]-b_[0])/2, y_, 2);
@@ -104,7 +104,7 @@ namespace form {
                                 } else {
                                     ev = app_.GetOrientation();
                                 }
-                                if (i == CONFIG_ORIENTATION && j == 0 && bririlin.common.cfg.Config.TRIAL_VERSION) {
+                                if (i == CONFIG_ORIENTATION && j == 0 && kairo.common.cfg.Config.TRIAL_VERSION) {
                                     ev = app_.GetOrientation();
                                 }
                             } else {
@@ -161,7 +161,7 @@ namespace form {
                     g.DrawString("\\100 = $1というレートです", boxInfo[WNDRET_BOX_LEFT]+15, y_+18, 
                                  17);
                 } else if (select_ == CONFIG_ORIENTATION) {
-                    if (bririlin.common.cfg.Config.TRIAL_VERSION) {
+                    if (kairo.common.cfg.Config.TRIAL_VERSION) {
                         g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
                         g.DrawString("横画面モードは", boxInfo[WNDRET_BOX_LEFT]+15, y_, 
                                      17);

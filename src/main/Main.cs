@@ -7,7 +7,6 @@ using kairo.unity.form;
 using kairo.unity.io;
 using kairo.unity.ui;
 using kairo.unity.util;
-using Microsoft.CSharp;
 using analytics;
 using SoundPlayer = kairo.unity.ui.SoundPlayer;
 using Canvas = kairo.unity.ui.Canvas;

@@ -308,7 +308,7 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		
 		// The banner sits just below the space left for view and pad.
 		surface.SurfaceManager.gban_.SetLocation(0, h2);
-		surface.SurfaceManager.gban_.SetSize(w, surface.GameDefines.GetAdHeight());
+		surface.SurfaceManager.gban_.SetSize(w, GameDefines.GetAdHeight());
 		
 		return ;
 	}
