@@ -41,6 +41,8 @@ namespace run
 						kairo.common.cfg.Config.DEBUG = true;
 						kairo.common.cfg.Config.DEBUG_CMD = true;
 						kairo.common.cfg.Config.PRINT = true;
+						kairo.common.cfg.Config.DEBUG_FAST = true;
+						kairo.common.cfg.Config.DEBUG_SLOW = true;
 						break;
 					default:
 						Console.Error.WriteLine("unknown option " + args[i]);
@@ -81,6 +83,12 @@ namespace run
 						waited = 0;
 						steps.Dequeue();
 					}
+				}
+				else if (step == "failwrite")
+				{
+					kairo.unity.io.RecordStore.FailNextWrite = true;
+					steps.Dequeue();
+					continue;
 				}
 				else if (step.StartsWith("text:"))
 				{

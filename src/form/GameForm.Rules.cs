@@ -13,41 +13,17 @@ namespace form
 		private const string EventIssue = "Events and dialogues: talks, event pictures, transfer students, school events, study abroad, mini-game, rank-up, the end";
 		private const string ActivityIssue = "Activities: research, items, confession, clubs, challenges, special classes";
 		private const string SystemIssue = "System menu, settings, sound, currency and language";
-		private const string DebugIssue = "Debug tools, error handling, text entry and record-write recovery";
 
 		// マップ・画面
-		public static int Rndm(int n) { throw new NotImplementedException(MapIssue); }
-		public static void SaveForm(int form) { throw new NotImplementedException(MapIssue); }
-		public static void LoadForm(int form) { throw new NotImplementedException(MapIssue); }
-		public static void SoftKeyChange() { throw new NotImplementedException(MapIssue); }
-		public static void AddMessage(int a, int b, string text) { throw new NotImplementedException(MapIssue); }
-		public static void CameraControl() { throw new NotImplementedException(MapIssue); }
-		public static void SetCursorCamera() { throw new NotImplementedException(MapIssue); }
 		public static int TakasaY(int human) { throw new NotImplementedException(MapIssue); }
-		public static int HumanBody(int human) { throw new NotImplementedException(MapIssue); }
-		public void ResetOffscreenImage() { throw new NotImplementedException(MapIssue); }
 
-		public static void DrawHuman(Graphics g, int x, int y, int face, int body, int pose) { throw new NotImplementedException(MapIssue); }
-		public static void DrawHuman(Graphics g, int x, int y, int face, int body, int pose, int fire) { throw new NotImplementedException(MapIssue); }
-		public static void DrawHuman(Graphics g, int x, int y, int face, int body, int pose, int fire, int fish) { throw new NotImplementedException(MapIssue); }
 		public static void DrawHuman2(Graphics g, int x, int y, int face, int body, int pose, int a) { throw new NotImplementedException(MapIssue); }
-		public static void DrawFuki(Graphics g, int x, int y, int fuki) { throw new NotImplementedException(MapIssue); }
 		public static void DrawFukiParam(Graphics g, int x, int y, int a, int b) { throw new NotImplementedException(MapIssue); }
 		public static void DrawFukiSeisyun(Graphics g, int x, int y, int a) { throw new NotImplementedException(MapIssue); }
 		public static void DrawWindow(Graphics g, int w, int h, int style, string title) { main.AppData.GetInstance().DrawWindow(g, w, h, style, title); }
 		public static void DrawBox(Graphics g, int x1, int y1, int x2, int y2) { main.AppData.GetInstance().DrawBox(g, x1, y1, x2, y2); }
 		public static void DrawScrollBarY(Graphics g, int x, int y, int h, int a, int pos, int max) { throw new NotImplementedException(MapIssue); }
-		public static void DrawYen(Graphics g, int x, int y, long value, int mode, int sign) { throw new NotImplementedException(MapIssue); }
-		public static void DrawYen(Graphics g, int x, int y, long value, int mode, int sign, int style) { throw new NotImplementedException(MapIssue); }
 		public static void DrawMoneyImage(Graphics g, int x, int y, int value, int a, int b) { throw new NotImplementedException(MapIssue); }
-
-		// 施設
-		public static string BillName2(int bill) { throw new NotImplementedException(BuildIssue); }
-		public static void DrawBillSample(Graphics g, int x, int y, int kentiku) { throw new NotImplementedException(BuildIssue); }
-		public static void CallKentikuSetumei(int mode) { throw new NotImplementedException(BuildIssue); }
-		public static int SubKentikuKenkyu(int mode, int index, int stat) { throw new NotImplementedException(BuildIssue); }
-		public static int SubKentikuSeikaku(int mode, int index, int stat) { throw new NotImplementedException(BuildIssue); }
-		public static int CallSeikakuPower(int value) { throw new NotImplementedException(BuildIssue); }
 
 		// 一覧・人物・学園情報
 		public static void CheckSchool() { throw new NotImplementedException(ListIssue); }
@@ -63,7 +39,6 @@ namespace form
 		public static void AddTargetBox(string text) { throw new NotImplementedException(ListIssue); }
 
 		// 学園の一年
-		public static void Calcu(long amount, int category) { throw new NotImplementedException(YearIssue); }
 		public static int SchoolGessya(int kind) { throw new NotImplementedException(YearIssue); }
 		public static void CallNinkiUp(int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, int a10, int a11, int a12, int a13, int a14, int a15, int a16) { throw new NotImplementedException(YearIssue); }
 		public static void DelHuman(int human) { throw new NotImplementedException(YearIssue); }
@@ -78,11 +53,7 @@ namespace form
 		public static int Distan(int x1, int y1, int x2, int y2) { throw new NotImplementedException(YearIssue); }
 
 		// イベント・会話
-		public static void AddKaiwa(string text, int backForm) { throw new NotImplementedException(EventIssue); }
-		public static void AddKaiwa(string text, int backForm, int withSpeaker, int form, int pageLines) { throw new NotImplementedException(EventIssue); }
-		public static void AddKaiwa(string text, int backForm, int withSpeaker, int form, int pageLines, string name, int face, int body) { throw new NotImplementedException(EventIssue); }
 		public static void AddEvent(int a, int b, int c) { throw new NotImplementedException(EventIssue); }
-		public static void Event_init(int image) { throw new NotImplementedException(EventIssue); }
 		public static void DrawEvent(Graphics g, int x, int y, int graphic) { throw new NotImplementedException(EventIssue); }
 		public static void DrawFuki2(Graphics g, int x, int y, int fuki) { throw new NotImplementedException(EventIssue); }
 		public static void CallGoSister() { throw new NotImplementedException(EventIssue); }
@@ -100,11 +71,5 @@ namespace form
 		public static void CommonClass() { throw new NotImplementedException(ActivityIssue); }
 
 		// システム
-		public static int SoundMainBGM() { throw new NotImplementedException(SystemIssue); }
-		public static string JG(long value) { throw new NotImplementedException(SystemIssue); }
-
-		// デバッグ
-		public static void Print(string s) { throw new NotImplementedException(DebugIssue); }
-		public static int[] SerchWall(int x, int y) { throw new NotImplementedException(DebugIssue); }
 	}
 }

@@ -36,10 +36,6 @@ namespace form
 		public static int[] ObjecWX;
 		public static int[] ObjecWY;
 		public static int[] ObjecSY;
-		// 表
-		public static int[] ChipColor;
-		public static string[] MapFieldName;
-		public static string[] MapFieldMemo;
 
 		// 施設 (Bill = 置かれた施設, Kentiku = 施設の種類)
 		public static int BillIndex;
@@ -154,10 +150,6 @@ namespace form
 		public static int TParaHumanListMax;
 		public static int[] KokuhakuHuman;
 		public static int KokuhakuOK;
-		// 表
-		public static int[] BodySeibetu;
-		public static int[] BodySyurui;
-		public static int[] WalkAnime;
 
 		// 住人 (Zyumin = 生徒・教員とその候補)
 		public static int ZyuminIndex;
@@ -188,7 +180,6 @@ namespace form
 		public static int[] SenseiUpPoint;
 		public static long SenseiUpMax;
 		// 表
-		public static string[] TypeName;
 		public static string[] DreamName;
 		public static int[] DreamSyurui;
 		public static int[] DreamNenpo;
@@ -251,7 +242,6 @@ namespace form
 		public static int[] OfferEnabled;
 		// 表
 		public static string[] StarName;
-		public static int[][] SeifukuGraph;
 		public static int[][] SeifukuKigae;
 		public static string[] SisterName;
 		public static string[] SisterMemo;
@@ -427,7 +417,6 @@ namespace form
 		public static int[] PanMoveY;
 		public static int[] PanOK;
 		// 表
-		public static string[] FukiText;
 
 		// 画面の状態 (メニュー・フォーム・キー・一覧)
 		public static int ModeMenu;

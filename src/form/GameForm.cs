@@ -444,6 +444,9 @@ namespace form
 			MenuZenkaiY = new int[6];
 			SoundBGM = 0;
 			SoundNextBGM = 0;
+
+			NewBuild();
+			NewSchool();
 		}
 	}
 }

@@ -150,9 +150,10 @@ namespace form {
                                     g.DrawString("周囲の環境によって何かが育つ" ,120,198 ,GDxConst.ALIGN_CENTER); 
                             }else {
 
-                                    // The memo has to contain at least one '\n'. With no newline,
-                                    // nmm[1] throws IndexOutOfRangeException.
-                                    String[] nmm = GameForm.KentikuMemo[GameForm.KentikuIndex].Split('\n');
+                                    // The memo has to contain at least one '|' (its line break, as
+                                    // on the facility screen 11). With none, nmm[1] throws
+                                    // IndexOutOfRangeException.
+                                    String[] nmm = GameForm.KentikuMemo[GameForm.KentikuIndex].Split('|');
                                     // The memo lines are written into the shared KaiwaLine buffer,
                                     // so whatever that buffer held before is overwritten.
                                     GameForm.KaiwaLine[0] = nmm[0];

@@ -2,11 +2,14 @@ using System;
 using System.IO;
 using System.Text;
 using form;
+using java.io;
 using kairo.common.cfg;
 using kairo.unity.form;
 using kairo.unity.io;
 using kairo.unity.net;
 using kairo.unity.ui;
+using kairo.unity.util;
+using system;
 
 namespace main
 {
@@ -16,8 +19,6 @@ namespace main
 	/// </summary>
 	public class AppData
 	{
-		private const string ISSUE_SAVE = "Title, new game and the school map; save and continue";
-
 		/// <summary>
 		/// Pack file names by record store and record. Store 1 holds the downloaded data: record 0 the
 		/// language archive, 1 the common pack, 3 the game pack, 4 the sound pack.
@@ -74,6 +75,8 @@ namespace main
 			frmBoot_ = new BootForm();
 			frmTitle_ = new TitleForm();
 			frmGame_ = new GameForm();
+			// One page a line; <br> breaks a line within a page.
+			manualTexts_ = Encoding.UTF8.GetString(Storage.Read(3, false, "manual.txt")).TrimEnd('\n').Split('\n');
 		}
 
 		public static AppData GetInstance()
@@ -112,13 +115,21 @@ namespace main
 		{
 			try
 			{
-				sysSave_ = SaveData.Read(RecordStore.ReadRecord(0, 0));
+				// Two blocks, each led by its length: sysSave_, then the online service's part.
+				InputStream stream = new InputStream(RecordStore.ReadRecord(0, 0));
+				sysSave_ = SaveData.Read(StreamUtil.Read(stream, true));
+				KairoService.GetInstance().Load(StreamUtil.Read(stream, true));
 			}
 			catch (IOException)
 			{
 				return false;
 			}
-			return sysSave_.ints.Length > 0;
+			if (sysSave_.ints.Length == 0)
+			{
+				return false;
+			}
+			ReflectSoundLevels();
+			return true;
 		}
 
 		public void InitSystemSaveData()
@@ -131,21 +142,55 @@ namespace main
 			sysSave_.ints[4] = 1;
 			sysSave_.ints[12] = -1;
 			sysSave_.ints[14] = 1;
+			ReflectSoundLevels();
 		}
 
 		public void SaveSystem()
 		{
-			RecordStore.WriteRecord(0, 0, sysSave_.Write());
+			OutputStream os = new OutputStream();
+			StreamUtil.Write(os, sysSave_.Write(), true);
+			StreamUtil.Write(os, KairoService.GetInstance().Write(), true);
+			RecordStore.WriteRecord(0, 0, os.ToByteArray());
 		}
 
+		/// <summary>
+		/// Game save, store 0 record 1: three blocks, each led by its length: save_, GameForm's state
+		/// and the online service's game part. A fresh or deleted record leads with length 0: no game.
+		/// </summary>
 		public void SaveGame()
 		{
-			throw new NotImplementedException(ISSUE_SAVE);
+			OutputStream os = new OutputStream();
+			StreamUtil.Write(os, save_.Write(), true);
+			StreamUtil.Write(os, GameForm.WriteGame(), true);
+			StreamUtil.Write(os, KairoService.GetInstance().WriteGame(), true);
+			RecordStore.WriteRecord(0, 1, os.ToByteArray());
 		}
 
+		/// <summary>Both kinds (KairoService.SaveAll) are this one record.</summary>
 		public void SaveGame(bool b)
 		{
-			throw new NotImplementedException(ISSUE_SAVE);
+			SaveGame();
+		}
+
+		/// <summary>Loads the game save into save_, GameForm and the service; false when there is none.</summary>
+		public bool LoadGame()
+		{
+			InputStream stream = new InputStream(RecordStore.ReadRecord(0, 1));
+			byte[] save = StreamUtil.Read(stream, true);
+			if (save.Length == 0)
+			{
+				return false;
+			}
+			save_ = SaveData.Read(save);
+			GameForm.LoadGame(StreamUtil.Read(stream, true));
+			KairoService.GetInstance().LoadGame(StreamUtil.Read(stream, true));
+			return true;
+		}
+
+		public void DeleteGame()
+		{
+			RecordStore.WriteRecord(0, 1, new byte[4]);
+			save_ = null;
 		}
 
 		// Game server.
@@ -170,7 +215,8 @@ namespace main
 			return "通信に失敗しました。\n" + httpError_;
 		}
 
-		private byte[] Post(string cgi, string body)
+		/// <summary>A game-server call (the ranking's too); a failure is kept for GetHttpErrorText.</summary>
+		internal byte[] Post(string cgi, string body)
 		{
 			try
 			{
@@ -220,6 +266,18 @@ namespace main
 		}
 
 		// Sound.
+
+		/// <summary>The saved BGM and effect levels 0..5 (sysSave_.ints[2], [3]) on the player: volume ×51, 0 mutes.</summary>
+		private void ReflectSoundLevels()
+		{
+			SoundPlayer sp = SoundPlayer.GetInstance();
+			for (int ch = 0; ch < 2; ch++)
+			{
+				sp.SetVolume(ch, sysSave_.ints[2 + ch] * 51);
+				sp.SetMute(ch, sysSave_.ints[2 + ch] == 0);
+			}
+			sp.ReflectVolumeAndMute();
+		}
 
 		public void PlaySe(int id)
 		{

@@ -291,6 +291,7 @@ namespace main
 		/// </summary>
 		protected override void OnDestroy()
 		{
+			system.KairoService.GetInstance().Finish();
             AppPlugin.Finish();
 		}
 

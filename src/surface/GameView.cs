@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using kairo.unity.io;
 using kairo.unity.surface;
@@ -149,8 +150,21 @@ namespace surface
 			global::form.FormManager.GetInstance().DrawForms(g);
 		}
 
-		/// <summary>A press picks the area under it; its release there is a tap (type 5).</summary>
-		public override void OnTouch(int type, int x, int y)
+		/// <summary>The touch areas as outlines (touch-range debugging).</summary>
+		public override void DrawComponents(Graphics g)
+		{
+			foreach (TouchComponent c in areas_)
+			{
+				g.DrawRect(c.x, c.y, c.w, c.h);
+			}
+		}
+
+		/// <summary>
+		/// A press picks the area under it and the top form gets every event of the touch. A drag
+		/// moves a slider or a scroll bar; a release inside the area is a tap (type 5), which the view
+		/// acts on when the form leaves it to the view.
+		/// </summary>
+		public override bool OnTouch(int type, int x, int y)
 		{
 			TouchComponent area = pressed_;
 			if (type == 0)
@@ -166,21 +180,84 @@ namespace surface
 			}
 			if (area == null)
 			{
-				return;
+				return true;
 			}
-			Send(area, type, x, y);
+			kairo.unity.form.FormBase top = global::form.FormManager.GetInstance().GetTopForm();
+			bool free = Send(area, type, x, y);
+			if (free && Slide(top, area, x, y))
+			{
+				return true;
+			}
 			if (type == 1 && Hit(area, x, y) && Send(area, 5, x, y))
 			{
-				kairo.unity.form.FormBase top = global::form.FormManager.GetInstance().GetTopForm();
-				if (area.id == 2)
+				Tap(top, area);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A value without a type is a key: 0 on a button is ok, any other n presses key 1 &lt;&lt; n.
+		/// A typed value goes to the form with its index, then the extend values; a button (ids 2
+		/// and 3) then decides, and so does a second tap on the row or menu entry already chosen.
+		/// </summary>
+		private static void Tap(kairo.unity.form.FormBase top, TouchComponent area)
+		{
+			Canvas canvas = Canvas.GetInstance();
+			int type = area.value & unchecked((int)0xFFFF0000);
+			int index = area.value & 0xFFFF;
+			if (type == 0)
+			{
+				canvas.KeyClick((area.id == 2 && index == 0) ? 1048576 : 1 << index);
+				return;
+			}
+			bool chosen = (type == 0x20000 || type == 0xC0000) && top.GetTouchValue(area.value, 0) == index;
+			if (type != 0x100000)
+			{
+				top.SetTouchValue(area.value, index);
+			}
+			if (area.option != null)
+			{
+				foreach (int v in area.option.extendValues)
 				{
-					Canvas.GetInstance().KeyClick(1048576);
-				}
-				else if (area.value != 0)
-				{
-					top.SetTouchValue(area.value, area.value & 0xFFFF);
+					top.SetTouchValue(v, v & 0xFFFF);
 				}
 			}
+			if (area.id == 2 || area.id == 3 || chosen)
+			{
+				canvas.KeyClick(1048576);
+			}
+		}
+
+		/// <summary>
+		/// A slider (Drag with its rectangle and step count) takes the step under the touch; a scroll
+		/// bar (Create with count, visible rows) takes the first visible row. False for other areas.
+		/// </summary>
+		private static bool Slide(kairo.unity.form.FormBase top, TouchComponent area, int x, int y)
+		{
+			TouchOption o = area.option;
+			if (o != null && o.drag != null && o.drag.Length >= 5)
+			{
+				int steps = o.drag[4];
+				int step = (o.drag[2] <= 0) ? 0 : ((x - o.drag[0]) * (steps - 1) + o.drag[2] / 2) / o.drag[2];
+				foreach (int v in o.extendValues)
+				{
+					top.SetTouchValue(v, v & 0xFFFF);
+				}
+				top.SetTouchValue(area.value, Math.Clamp(step, 0, steps - 1));
+				return true;
+			}
+			if (o != null && o.values != null && o.values.Length >= 2 && (area.value & 0xFFFF0000) == 0x40000)
+			{
+				int count = o.values[0];
+				int visible = o.values[1];
+				if (count > visible && area.h > 0)
+				{
+					int first = (y - area.y) * count / area.h - visible / 2;
+					top.SetTouchValue(area.value, Math.Clamp(first, 0, count - visible));
+				}
+				return true;
+			}
+			return false;
 		}
 
 		/// <summary>Hands a touch event to the top form; true when the form leaves it to the view.</summary>

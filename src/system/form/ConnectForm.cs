@@ -1,14 +1,15 @@
-using System;
 using kairo.unity.form;
+using kairo.unity.ui;
 
 namespace system.form
 {
 	/// <summary>
-	/// "Connecting" form shown while a service thread works; closes itself once close_ is set.
+	/// "Connecting" form shown over the game while a service thread works; closes itself once close_ is
+	/// set.
 	/// </summary>
 	public class ConnectForm : FormBase
 	{
-		/// <summary>Set by the worker when done; may already be set when the form opens.</summary>
+		/// <summary>Set by the worker when done; may already be set when the form opens, so only the closing form clears it.</summary>
 		public static bool close_;
 
 		public ConnectForm()
@@ -18,7 +19,25 @@ namespace system.form
 
 		public override bool Update()
 		{
-			throw new NotImplementedException(system.billing.MyBilling.ISSUE);
+			if (close_)
+			{
+				close_ = false;
+				Pop();
+			}
+			return true;
+		}
+
+		public override void Draw(Graphics g)
+		{
+			main.AppData.GetInstance().DrawWindow(g, 180, 40, 0, KairoText.LT("通信中"));
+			g.SetColor(0, 0, 60);
+			g.DrawString(KairoText.LT("しばらくお待ちください"), 120, 122, Graphics.HCENTER);
+		}
+
+		/// <summary>An overlay: the form below stays drawn.</summary>
+		public override bool CheckMainWindow()
+		{
+			return false;
 		}
 	}
 }

@@ -1,13 +1,16 @@
-using System;
+using System.IO;
 
 namespace system.lineup
 {
 	/// <summary>
-	/// The publisher's app line-up, kept in the system save.
+	/// The publisher's app line-up (app names), kept in the system save. Nothing in this build fills
+	/// it, so it stays empty.
 	/// </summary>
 	public class MyLineup
 	{
 		private static MyLineup instance_;
+
+		private string[] apps_ = new string[0];
 
 		public static MyLineup GetInstance()
 		{
@@ -20,17 +23,30 @@ namespace system.lineup
 
 		public void Init()
 		{
-			throw new NotImplementedException(system.billing.MyBilling.ISSUE);
+			apps_ = new string[0];
 		}
 
 		public void Load(byte[] data)
 		{
-			throw new NotImplementedException(system.billing.MyBilling.ISSUE);
+			BinaryReader r = new BinaryReader(new MemoryStream(data));
+			apps_ = new string[r.ReadInt32()];
+			for (int i = 0; i < apps_.Length; i++)
+			{
+				apps_[i] = r.ReadString();
+			}
 		}
 
 		public byte[] Write()
 		{
-			throw new NotImplementedException(system.billing.MyBilling.ISSUE);
+			MemoryStream ms = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(ms);
+			w.Write(apps_.Length);
+			foreach (string app in apps_)
+			{
+				w.Write(app);
+			}
+			w.Flush();
+			return ms.ToArray();
 		}
 	}
 }

@@ -1,9 +1,9 @@
-using System;
+using System.Collections.Generic;
 
 namespace system.billing.ui
 {
 	/// <summary>
-	/// Talks to the store: registers market purchases and applies bought items.
+	/// Talks to the store and the server: registers market purchases as apply tasks and applies them.
 	/// </summary>
 	public class BillingManager
 	{
@@ -18,24 +18,46 @@ namespace system.billing.ui
 			return instance_;
 		}
 
+		/// <summary>
+		/// Registers with the server every store purchase not yet registered (runs after each server
+		/// call). The task is taken before the call, so the call's own Connected finds nothing new.
+		/// </summary>
 		public void ConnectRegistMarketPurchase()
 		{
-			throw new NotImplementedException(MyBilling.ISSUE);
+			MyBilling billing = MyBilling.GetInstance();
+			foreach (int item in billing.GetUnregistered())
+			{
+				billing.AddApplyTask(item);
+				try
+				{
+					KairoService.GetInstance().Connect("billing/regist", System.Text.Encoding.UTF8.GetBytes("item=" + item), false);
+				}
+				catch (System.Exception)
+				{
+					billing.RemoveApplyTask(item);
+					throw;
+				}
+			}
 		}
 
+		/// <summary>Reads the store's purchases and registers the new ones as apply tasks.</summary>
 		public void RegistApplyTask(bool b)
 		{
-			throw new NotImplementedException(MyBilling.ISSUE);
+			MyBilling.GetInstance().UpdateBillingItems(b);
+			ConnectRegistMarketPurchase();
 		}
 
-		public void UpdateApplyTask(bool b)
+		public void UpdateApplyTask(bool save)
 		{
-			throw new NotImplementedException(MyBilling.ISSUE);
+			MyBilling.GetInstance().UpdateApplyTask(save);
 		}
 
+		/// <summary>True while the store still holds a purchase after the tasks were applied.</summary>
 		public bool CheckNextConsume()
 		{
-			throw new NotImplementedException(MyBilling.ISSUE);
+			MyBilling billing = MyBilling.GetInstance();
+			billing.UpdateBillingItems(false);
+			return billing.CheckNextConsume();
 		}
 	}
 }

@@ -73,9 +73,10 @@ namespace kairo.unity.surface
 		{
 		}
 
-		/// <summary>A touch inside this surface, in surface coordinates.</summary>
-		public virtual void OnTouch(int type, int x, int y)
+		/// <summary>A touch inside this surface, in surface coordinates; false leaves it to the surfaces below.</summary>
+		public virtual bool OnTouch(int type, int x, int y)
 		{
+			return false;
 		}
 	}
 }

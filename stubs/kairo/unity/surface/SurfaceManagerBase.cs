@@ -39,14 +39,14 @@ namespace kairo.unity.surface
 			AdjustSurfaceLayout();
 		}
 
+		/// <summary>Hands a touch to the topmost surface under it that takes it.</summary>
 		public void DispatchTouch(int type, int x, int y)
 		{
 			for (int i = surfaceList_.Size() - 1; i >= 0; i--)
 			{
 				SurfaceBase s = surfaceList_.ElementAt(i);
-				if (s.Contains(x, y))
+				if (s.Contains(x, y) && s.OnTouch(type, x - s.GetX(), y - s.GetY()))
 				{
-					s.OnTouch(type, x - s.GetX(), y - s.GetY());
 					return;
 				}
 			}

@@ -14,7 +14,7 @@ namespace kairo.unity.ui
 		public const int KEY_SOFT1 = 1 << 23;
 		public const int KEY_SOFT2 = 1 << 24;
 
-		/// <summary>Browser and version-up requests, in order ("browser URL", "versionup URL").</summary>
+		/// <summary>Browser, version-up and ad-view requests, in order ("browser URL", "versionup URL", "admob").</summary>
 		public static readonly List<string> Requests = new List<string>();
 		public static bool Vibrating;
 
@@ -287,12 +287,10 @@ namespace kairo.unity.ui
 			fullscreen_ = on;
 		}
 
-		/// <summary>How often the game told the ad view to refresh its state.</summary>
-		public int AdMobViewUpdates;
-
+		/// <summary>The game tells the ad view to refresh its state (recorded as "admob").</summary>
 		public void UpdateAdMobView()
 		{
-			AdMobViewUpdates++;
+			Requests.Add("admob");
 		}
 
 		// Frames.

@@ -1,0 +1,99 @@
+using System.IO;
+using java.io;
+using kairo.unity.util;
+using main;
+using Xunit;
+
+namespace Program.Tests
+{
+	public class DebugTests
+	{
+		// A fresh save to the map: boot, the set-up with its defaults, the friend sign-up put off.
+		private const string NewGame = "form:TitleForm wait:ゲーム開始 ok 2 down 1 down 1 down 1 down 1 ok 2 ok 2 down 1 down 1 down 1 ok 2 form:FriendForm back 3";
+		// From the map: the main menu, ｼｽﾃﾑ, then セーブ with the next record write failing.
+		private const string FailedSave = " ok 3 up 3 ok 5 failwrite ok";
+
+		[Fact]
+		public void TheDebugWindowOpensTheFundsEditor_WhichStepsTheSchoolsFundsBy10000()
+		{
+			// main menu, debug key, row 6 (資金増額), ok; two steps up and one down; back; the editor again
+			string input = NewGame + " ok 3 key:512 3 down 1 down 1 down 1 down 1 down 1 down 1 ok 3 right 2 right 2 left 2 soft2 3 ok 3";
+			var (exit, output) = Play.Run(Play.NewSave(), input, "--debug --show each --frames 1");
+			Assert.Equal(0, exit);
+			Assert.Contains("ﾃﾞﾊﾞｯｸﾞｳｨﾝﾄﾞｳ 1", output);
+			string[] frames = output.Split("== frame");
+			Assert.Contains(frames, f => f.Contains("form.DebugForm") && f.Contains("120,10 5,000,000 円"));
+			Assert.Contains(frames, f => f.Contains("form.DebugForm") && f.Contains("120,10 5,020,000 円"));
+			// opened again, the editor shows the funds it left behind
+			Assert.Contains("forms: form.GameForm > SubForm:9 > form.DebugForm\n", frames[^1].Replace("\r", ""));
+			Assert.Contains("120,10 5,010,000 円", frames[^1]);
+		}
+
+		[Fact]
+		public void ANameLongerThan14CharactersIsCutTo14()
+		{
+			var (exit, output) = Play.Run(Play.NewSave(), "form:TitleForm wait:ゲーム開始 text:ABCDEFGHIJKLMNOPQRSTUVWXYZ ok 2", "--frames 1");
+			Assert.Equal(0, exit);
+			Assert.Contains(" ABCDEFGHIJKLMN\n", output.Replace("\r", ""));
+		}
+
+		[Fact]
+		public void AnExceptionInAFrameShowsTheDialogAndKeepsTheLast1024CharactersOfTheLog_Key2048ShowsSpForm()
+		{
+			string save = Play.NewSave();
+			Assert.Equal(0, Play.Run(save, "form:TitleForm", "--frames 1").exit);
+			// an older log of 1000 characters in the system save
+			string record = Path.Combine(save, "rs0", "0.bin");
+			InputStream stream = new InputStream(File.ReadAllBytes(record));
+			SaveData sys = SaveData.Read(StreamUtil.Read(stream, true));
+			byte[] rest = StreamUtil.Read(stream, false);
+			sys.strs[10] = new string('x', 1000);
+			OutputStream os = new OutputStream();
+			StreamUtil.Write(os, sys.Write(), true);
+			StreamUtil.Write(os, rest, false);
+			File.WriteAllBytes(record, os.ToByteArray());
+
+			// the failed save frees the common pack, so the next frame fails; key 2048 is held then
+			var (exit, output) = Play.Run(save, NewGame + FailedSave + " key:2048 5", "--frames 1");
+			Assert.Equal(0, exit);
+			Assert.Contains("dialog ｴﾗｰ: エラーが発生しました。", output);
+			Assert.Contains("forms: form.SpForm", output);
+			Assert.Contains("2,2 System.NullReferenceException", output);
+			Assert.DoesNotContain("terminated", output);
+
+			string log = SaveData.Read(StreamUtil.Read(new InputStream(File.ReadAllBytes(record)), true)).strs[10];
+			Assert.Equal(1024, log.Length);
+			Assert.StartsWith("xxx", log);
+			Assert.Contains("System.NullReferenceException", log);
+			Assert.EndsWith(":form.GameForm\nSubForm:9\n", log);
+		}
+
+		[Fact]
+		public void AFailedRecordWriteIsRetriedAfterFreeingThePacks()
+		{
+			string save = Play.NewSave();
+			var (exit, output) = Play.Run(save, NewGame + FailedSave + " 5", "--frames 1 --debug");
+			Assert.Equal(0, exit);
+			// the retry wrote the game save
+			Assert.Contains("ゲームセーブ完了", output);
+			Assert.NotEqual(81920, new FileInfo(Path.Combine(save, "rs0", "1.bin")).Length);
+			// the freed common pack is reloaded from record store 1, which this build never fills: the
+			// next frame fails on it and the game ends
+			Assert.Contains("dialog ｴﾗｰ: エラーが発生しました。\nSystem.NullReferenceException", output.Replace("\r", ""));
+			Assert.Contains("at form.SubForm.Update()", output);
+			Assert.Contains("terminated", output);
+		}
+
+		[Fact]
+		public void BootsLoadErrorWithKey2048ShowsSpFormWithTheException()
+		{
+			string program = Play.CopyProgram();
+			File.Delete(Path.Combine(program, "assets", "face.dat"));
+			var (exit, output) = Play.Run(Play.NewSave(), "wait:読み込みに失敗しました。b6300 ok key:2048 3", "--frames 1", program);
+			Assert.Equal(0, exit);
+			Assert.Contains("forms: form.SpForm", output);
+			Assert.Contains("face.dat", output);
+			Assert.DoesNotContain("terminated", output);
+		}
+	}
+}
