@@ -60,6 +60,7 @@ namespace run
 			int idle = 0;
 			string shown = null;
 			int exit = 0;
+			int lastKeys = 0;
 			while (!app.IsTerminated())
 			{
 				string step = steps.Count > 0 ? steps.Peek() : null;
@@ -132,6 +133,15 @@ namespace run
 					Console.Error.WriteLine("unknown step " + step);
 					return 2;
 				}
+				if (keys != 0 && keys == lastKeys)
+				{
+					// The same key twice in a row: let it go for a frame, so it is pressed again.
+					canvas.SetInput(0);
+					app.Update();
+					app.OnPostRender();
+					frame++;
+				}
+				lastKeys = keys;
 				canvas.SetInput(keys);
 				app.Update();
 				if (!app.IsTerminated())

@@ -190,7 +190,11 @@ namespace form
 				List<int> spot = new List<int> { bill };
 				foreach (int q in SenmonKentikuP[s])
 				{
-					int near = (q == 0 || q == p) ? bill : NearBill(bill, q);
+					if (q == 0 || q == p)
+					{
+						continue;
+					}
+					int near = NearBill(bill, q);
 					if (near < 0)
 					{
 						spot = null;

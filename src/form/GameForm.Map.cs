@@ -32,6 +32,7 @@ namespace form
 		public override bool Update()
 		{
 			base.Update();
+			apdat_.PlayBgm(SoundBGM);
 			for (int i = 0; i < MessageTime.Length; i++)
 			{
 				if (MessageTime[i] > 0)
@@ -39,12 +40,14 @@ namespace form
 					MessageTime[i]--;
 				}
 			}
+			UpdateBuild();
 			if (ModeMenu == 0 && ModeForm == 0 && PointerMode == 0
 				&& (canvas_.CheckKeyPulse(1048576) || apdat_.IsPushSoftLabel(2)))
 			{
 				MenuTime[0] = 0;
 				ModeMenu = 1;
 			}
+			YearStep();
 			CameraControl();
 			SoftKeyChange();
 			SetSoftLabel(SoftLabelTemp1, SoftLabelTemp2, null, null);
@@ -71,6 +74,7 @@ namespace form
 				MapDrawFlag = 1;
 			}
 			g.DrawImage(imgOff, 0, 0, 0, 0, GameWidth, GameHeight);
+			DrawBuild(g);
 
 			// 自由ポインタ: a tile outline round the pointer
 			if (PointerMode == 0)

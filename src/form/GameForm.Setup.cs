@@ -11,7 +11,10 @@ namespace form
 		// body sprite of each uniform, [0] boys, [1] girls (as long as SeifukuEnabled's rows)
 		public static int[][] SeifukuGraph = { new int[] { 0, 1, 2, 3, 4, 5, 6, 7 }, new int[] { 8, 9, 10, 11, 12, 13, 14, 15 } };
 
-		/// <summary>Four types and three uniforms a gender to choose from, the first field, and the first student (human 0, resident 0).</summary>
+		/// <summary>
+		/// Four types and three uniforms a gender to choose from, the first field, and the first student
+		/// (human 0, resident 0).
+		/// </summary>
 		private static void NewSchool()
 		{
 			SchoolName = "さくら学園";

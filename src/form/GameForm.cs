@@ -39,10 +39,10 @@ namespace form
 		public static int SenmonMax = 32;
 		public static int DreamMax = 32;
 		public static int TypeMax = 16;
-		public static int ZyugyoMax = 48;
-		public static int BukatuMax = 16;
-		public static int ItemMax = 32;
-		public static int KadaiMax = 8;
+		public static int ZyugyoMax = 8;
+		public static int BukatuMax = 5;
+		public static int ItemMax = 4;
+		public static int KadaiMax = 3;
 		public static int FukiMax = 150;
 		public static int PanMax = 10;
 
@@ -284,7 +284,7 @@ namespace form
 			TimeDay = 0;
 			GakuenSeason = 0;
 			GakuenBillKoumon = -1;
-			SchoolStar = 0;
+			SchoolStar = 1;
 			SchoolHumanMax = new int[2];
 			SchoolClassMax = new int[3];
 			SchoolData = new int[2];
@@ -447,6 +447,10 @@ namespace form
 
 			NewBuild();
 			NewSchool();
+			NewPeople();
+			NewActivity();
+			NewLists();
+			NewEvents();
 		}
 	}
 }

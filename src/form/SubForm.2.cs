@@ -1141,6 +1141,7 @@ namespace form
                 _draw2_2(g);
                 _draw2_3(g);
                 _draw3(g);
+                DrawListSort(g);
 			}
 		}
 	}

@@ -12,6 +12,11 @@ namespace main
 		{
 			// The forms read SurfaceManager.view_ in Init, so the surfaces come first.
 			surface.SurfaceManager.Setup();
+			// The debug build draws its overlay over every form.
+			if (kairo.common.cfg.Config.DEBUG)
+			{
+				form.FormManager.GetInstance().SetOverlayForm(new form.PrintForm());
+			}
 			// A failed record write frees the packs and tries again.
 			kairo.unity.io.RecordStore.SetListener(new RecordStoreResume());
 			// The service is initialised before the first layout, which asks it for the ad flag.

@@ -8,20 +8,17 @@ namespace Program.Tests
 	/// <summary>One game on a fresh save: building from the palette, as a player does it.</summary>
 	public class BuildRun
 	{
-		private const string NewGame = "form:TitleForm wait:ﾌﾚﾝﾄﾞ登録 back 2 wait:ゲーム開始 down 2 down 2 down 2 down 2 ok 2"
-			+ " wait:ｸﾘｱﾎﾟｲﾝﾄ ok 2 wait:次へ進む down 2 down 2 down 2 ok form:GameForm 3";
-
 		// 建築 → 特殊 時計塔 (dearer than the starting funds; its first try also shows the placing talk,
-		// so the oks that page it are refusals too) → 施設 図書室 on the same cell → 1年教室 two cells
-		// on → 環境 木 on the class room, then two cells on → 47 of the library and back → back to the
-		// map, ok on the tree (11) and back.
-		private const string Steps = NewGame + " ok wait:建築 2 ok 5"
-			+ " right 2 right 2 right 2 right 2 down 2 right 2 ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2 form:GameForm 2 ok 3"
-			+ " back 3 left 2 left 2 down 2 down 2 left 2 ok form:GameForm 2 ok 3"
-			+ " back 3 up 2 up 2 ok form:GameForm 2 right 2 right 2 ok 3"
-			+ " back 3 left 2 ok form:GameForm 2 ok 3 down 2 down 2 ok 3"
-			+ " back 3 right 2 down 2 right 2 track 3 back 3"
-			+ " back form:GameForm 2 ok 3 back form:GameForm 2";
+		// so the oks that page it are refusals too) → 環境 木 on the same cell → back to the map, ok on
+		// the tree (11) and back, all before the first week passes (no event talk yet) → ﾒﾆｭｰ 建築 →
+		// 施設 図書室 on the tree, then a cell on → 1年教室 two cells on → 47 of the library and back.
+		private const string Steps = Play.ToMap + " ok wait:建築 2 ok 5"
+			+ " right 1 right 1 right 1 right 1 down 1 right 1 ok 2 wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2 form:GameForm 1 ok 1 back 2"
+			+ " left 1 left 1 left 1 left 1 ok form:GameForm 1 ok 1 back 2"
+			+ " back form:GameForm 1 ok 2 wait:施設の情報 back form:GameForm 1 soft1 wait:建築 2 ok 5"
+			+ " right 1 right 1 down 1 down 1 ok form:GameForm 1 ok 1 down 1 ok 1 back 2"
+			+ " up 1 up 1 ok form:GameForm 1 right 1 right 1 ok 1 back 2"
+			+ " down 1 right 1 track 2 back 2";
 
 		public readonly int Exit;
 		public readonly string[] Frames;
@@ -52,8 +49,8 @@ namespace Program.Tests
 		public void FacilitiesFromTwoTabs_ArePlaced_PayTheirCosts_AndLowerTheCountLeft()
 		{
 			Assert.Equal(0, run_.Exit);
-			Assert.Contains("資金 4,750,000円", run_.First("図書室を建てました"));
-			Assert.Contains("資金 4,430,000円", run_.First("木を建てました"));
+			Assert.Contains("資金 4,980,000円", run_.First("木を建てました"));
+			Assert.Contains("資金 4,730,000円", run_.First("図書室を建てました"));
 
 			// the palette's 環境 tab (its road cell): 木 can be built 30 times, then 29
 			string[] tab0 = run_.Frames.Where(f => f.Contains("[image 60x29 map_03_road00 0,29]")).ToArray();
@@ -69,8 +66,8 @@ namespace Program.Tests
 			Assert.DoesNotContain(run_.Frames, f => f.Contains("時計塔を建てました"));
 
 			string occupied = run_.First("そこには建てられません");
-			Assert.Contains("資金 4,450,000円", occupied);
-			Assert.DoesNotContain("木を建てました", occupied);
+			Assert.Contains("資金 4,980,000円", occupied);
+			Assert.DoesNotContain("図書室を建てました", occupied);
 		}
 
 		[Fact]
@@ -78,25 +75,25 @@ namespace Program.Tests
 		{
 			Assert.Equal(0, run_.Exit);
 			int built = Array.FindIndex(run_.Frames, f => f.Contains("1年教室を建てました"));
-			Assert.Contains("資金 4,450,000円", run_.Frames[built]);
+			Assert.Contains("資金 4,430,000円", run_.Frames[built]);
 			// back on the 施設 tab, its first cell (under the cursor) is now the second grade's
 			string palette = run_.Frames.Skip(built).First(f => f.Contains("環境"));
 			Assert.Matches(@"\n8,\d+ 2年教室\n", palette);
 		}
 
 		[Fact]
-		public void TheInfoScreenAndABuildingsScreen_OpenAndBackOut()
+		public void ABuildingsScreenAndTheInfoScreen_OpenAndBackOut()
 		{
 			Assert.Equal(0, run_.Exit);
+			int bill = Array.FindIndex(run_.Frames, f => f.Contains("施設の情報"));
+			Assert.Matches(@"\n\d+,\d+ 木\n", run_.Frames[bill]);
+			Assert.Contains("近くを通る人にリラックス", run_.Frames[bill]);
+			Assert.Contains(run_.Frames.Skip(bill), f => f.Contains("forms: form.GameForm\n"));
+
 			int info = Array.FindIndex(run_.Frames, f => f.Contains("施設の詳細"));
 			Assert.Contains("校内 1個", run_.Frames[info]);
 			Assert.Contains("維持費", run_.Frames[info]);
 			Assert.Contains(run_.Frames.Skip(info), f => f.Contains("環境") && !f.Contains("施設の詳細"));
-
-			int bill = Array.FindIndex(run_.Frames, f => f.Contains("施設の情報"));
-			Assert.Matches(@"\n\d+,\d+ 木\n", run_.Frames[bill]);
-			Assert.Contains("近くを通る人にリラックス", run_.Frames[bill]);
-			Assert.Contains("forms: form.GameForm\n", run_.Frames.Last());
 		}
 
 		// the digits (imgNum, 8 wide from x 9) drawn in the palette's second cell

@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Program.Tests
@@ -10,28 +8,10 @@ namespace Program.Tests
 	/// <summary>The online services: registration, version check, friends, purchases and ads.</summary>
 	public class OnlineTests
 	{
-		/// <summary>As Play.Run, with the stand-in server's settings ("NAME=value") and the log (--debug) kept.</summary>
+		/// <summary>A run with the stand-in server's settings ("NAME=value") and the log (--debug) kept.</summary>
 		private static (int exit, string output, string log) Run(string save, string input, params string[] env)
 		{
-			ProcessStartInfo psi = new ProcessStartInfo("dotnet")
-			{
-				RedirectStandardOutput = true,
-				RedirectStandardError = true,
-				UseShellExecute = false,
-			};
-			foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Run.dll"), "--save", save, "--input", input, "--show", "each", "--debug" })
-			{
-				psi.ArgumentList.Add(arg);
-			}
-			foreach (string e in env)
-			{
-				psi.Environment[e.Substring(0, e.IndexOf('='))] = e.Substring(e.IndexOf('=') + 1);
-			}
-			using Process p = Process.Start(psi);
-			Task<string> log = p.StandardError.ReadToEndAsync();
-			string output = p.StandardOutput.ReadToEnd();
-			p.WaitForExit();
-			return (p.ExitCode, output, log.Result);
+			return Play.RunWith(save, input, "--show each --debug", null, env);
 		}
 
 		[Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
 using kairo.unity.form;
@@ -9,26 +11,30 @@ namespace Program.Tests
 {
 	public class SystemTests
 	{
-		// A fresh save through the set-up to the map (as in MapTests).
-		private const string NewGame = "form:TitleForm wait:ﾌﾚﾝﾄﾞ登録 back 2 wait:ゲーム開始 text:佐藤花子 ok 2 down 2 right 2 down 2 right 2 down 2 down 2 ok 2"
-			+ " wait:ｸﾘｱﾎﾟｲﾝﾄ ok 2 wait:次へ進む text:ひまわり学園 ok 2 down 2 right 2 down 2 down 2 ok form:GameForm 3";
-		// Main menu → ｼｽﾃﾑ (up from the first entry).
-		private const string SystemMenu = " ok wait:ｼｽﾃﾑ 2 up 2 ok 4";
+		// The main menu opens on its first entry (建築) and remembers the last one; ｼｽﾃﾑ is above 建築.
+		// Time passes only while the bare map is on top (a week in 20 frames), so the steps leave it at once.
+		private const string Palette = " ok wait:ｼｽﾃﾑ 2 ok wait:通路 2 back form:GameForm";
 
 		[Fact]
-		public void SettingsSurviveARestart_HelpPages_HighScoreIsRefused_QuitEndsTheGame()
+		public void SettingsSurviveARestart_CurrencyShowsDollars_HelpPages_HighScoreIsRefused_QuitEndsTheGame()
 		{
 			string save = Play.NewSave();
-			// 設定変更: 画面 → 描画優先, ｽﾋﾟｰﾄﾞ stays (locked), BGM 3 → 1, 効果音 3 → 5, 通貨単位 → ドル,
-			// 画面回転 refused; back saves. Then 遊び方 forward and back round the ends, ﾊｲｽｺｱ, セーブ, ｹﾞｰﾑ終了 → はい.
-			string input = NewGame + SystemMenu + " down 2 ok 4 right 2 down 2 right 2 down 2 left 2 left 2 down 2 right 2 right 2"
-				+ " down 2 right 2 down 2 right 4 back 4 form:GameForm 2"
-				+ " ok wait:ｼｽﾃﾑ 2 ok 4 down 2 ok 4 right 2 left 2 left 4 back 4 form:GameForm 2"
-				+ " ok wait:ｼｽﾃﾑ 2 ok 4 down 2 ok wait:でご利用いただけます!! 2 ok 4 up 2 up 2 up 2 ok wait:ゲームセーブ完了 ok 4"
+			// The build palette in yen; 設定変更: 画面 → 描画優先, ｽﾋﾟｰﾄﾞ stays (locked), BGM 3 → 1,
+			// 効果音 3 → 5, 通貨単位 → ドル, 画面回転 refused; back saves. The palette in dollars; 遊び方 forward
+			// and back round the ends; ﾊｲｽｺｱ; セーブ; ｹﾞｰﾑ終了 → はい.
+			string input = Play.ToMap + Palette
+				+ " ok wait:ｼｽﾃﾑ 2 up 2 ok 4 down 2 ok 4 right 2 down 2 right 2 down 2 left 2 left 2 down 2 right 2 right 2"
+				+ " down 2 right 2 down 2 right 4 back form:GameForm"
+				+ " ok wait:ｼｽﾃﾑ 2 down 2 ok wait:通路 2 back form:GameForm"
+				+ " ok wait:ｼｽﾃﾑ 2 up 2 ok 4 down 2 ok 4 right 2 left 2 left 4 back form:GameForm"
+				+ " ok wait:ｼｽﾃﾑ 2 ok 4 down 2 ok wait:でご利用いただけます!! 2 ok 4 up 2 up 2 up 2 ok wait:ゲームセーブ完了 back form:GameForm"
 				+ " ok wait:ｼｽﾃﾑ 2 ok 4 up 2 ok wait:ゲームを終了します left 2 ok";
 			var (exit, output) = Play.Run(save, input, "--show each --frames 5");
 			Assert.Equal(0, exit);
 			string[] frames = output.Split("== frame ");
+			string[] palette = frames.Where(f => f.Contains("通路")).ToArray();
+			long yen = long.Parse(Regex.Match(palette.First(), @"(?m)^\d+,\d+ ([\d,]+)円$").Groups[1].Value.Replace(",", ""));
+			Assert.Matches(@"(?m)^\d+,\d+ \$" + (yen / 100).ToString("N0") + "$", palette.Last());
 			Assert.Contains(frames, f => f.Contains("横画面モードは") && f.Contains("正式版でご利用頂けます!!"));
 			Assert.Contains(frames, f => f.Contains("遊び方 2/32") && f.Contains("▼ゲームの流れ"));
 			Assert.Contains(frames, f => f.Contains("遊び方 32/32") && f.Contains("このゲームについて") && f.Contains("名門ポケット学院2 Lite"));
@@ -48,6 +54,30 @@ namespace Program.Tests
 			Assert.Matches(@"\[rect 54x14\]\n\d+,\d+ ドル\n", output);
 			Assert.Matches(@"\[rect 54x14\]\n\d+,\d+ 普通\n", output);
 			Assert.Matches(@"\[rect 54x14\]\n\d+,\d+ 自動\n", output);
+		}
+
+		[Fact]
+		public void OtherLanguagesShowMoneyIn币_AndTheLanguagePackInRecordStore1Translates()
+		{
+			string save = Play.NewSave();
+			Directory.CreateDirectory(Path.Combine(save, "rs1"));
+			using (ZipArchive zip = ZipFile.Open(Path.Combine(save, "rs1", "0.bin"), ZipArchiveMode.Create))
+			{
+				using (StreamWriter w = new StreamWriter(zip.CreateEntry("softkey.txt").Open()))
+				{
+					w.Write("戻る\tBack\t返回\n");
+				}
+				using (StreamWriter w = new StreamWriter(zip.CreateEntry("text.txt").Open()))
+				{
+					w.Write("遊び方\tHow to play\t玩法\n");
+				}
+			}
+			var (exit, output) = Play.Run(save, Play.ToMap + Palette + " ok wait:ｼｽﾃﾑ 2 up 2 ok 4 down 2 down 2 ok wait:1/32 2",
+				"--show each --frames 1 --lang zh-CN");
+			Assert.Equal(0, exit);
+			string[] frames = output.Split("== frame ");
+			Assert.Contains(frames, f => f.Contains("通路") && Regex.IsMatch(f, @"(?m)^\d+,\d+ [\d,]+币$"));
+			Assert.Contains("玩法 1/32", frames.Last());
 		}
 
 		/// <summary>
@@ -91,7 +121,8 @@ namespace Program.Tests
 			}
 			app.OnApplicationQuit();
 			Assert.True(playing > 10, "muted while playing: " + playing + " frames");
-			Assert.InRange(after, 20, 21);
+			// jingleWait_ 20 counts down to 0 (21 frames); the frame the jingle stops in may count once more
+			Assert.InRange(after, 21, 22);
 			Assert.Equal(153, sp.GetVolume(0));
 			Assert.Null(main.Main.GetJingle());
 		}

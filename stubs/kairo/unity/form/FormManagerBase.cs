@@ -8,6 +8,7 @@ namespace kairo.unity.form
 	public class FormManagerBase
 	{
 		private readonly List<FormBase> forms_ = new List<FormBase>();
+		private FormBase overlay_;
 
 		public FormManagerBase()
 		{
@@ -121,6 +122,17 @@ namespace kairo.unity.form
 			{
 				forms_[i].Draw(g);
 			}
+			if (overlay_ != null)
+			{
+				overlay_.Draw(g);
+			}
+		}
+
+		/// <summary>A form drawn over all the others every frame and never updated (a debug display).</summary>
+		public void SetOverlayForm(FormBase form)
+		{
+			overlay_ = form;
+			form.Init();
 		}
 
 		/// <summary>Replaces the top form (or starts the stack) with form.</summary>

@@ -36,9 +36,15 @@ namespace kairo.unity.util
 		}
 
 		// Fills the "<0>" placeholder.
+		// Fills "<0>", "<1>", ... with the tab-separated fields of arg.
 		public static string Replace(string text, string arg)
 		{
-			return Replace(text, "<0>", arg);
+			string[] args = arg.Split('\t');
+			for (int i = 0; i < args.Length; i++)
+			{
+				text = Replace(text, "<" + i + ">", args[i]);
+			}
+			return text;
 		}
 
 		public static string Replace(string text, string oldStr, string newStr)
