@@ -15,7 +15,7 @@ namespace form
 		};
 
 		// 学校の規模 SchoolStar n → n + 1: students and popular spots needed (SchoolStar 1..6)
-		private static readonly int[] StarSeito = { 0, 10, 20, 35, 50, 70 };
+		private static readonly int[] StarSeito = { 0, 8, 20, 35, 50, 70 };
 		private static readonly int[] StarSenmon = { 0, 0, 1, 3, 5, 8 };
 
 		// ｸﾘｱﾎﾟｲﾝﾄ: points per unit of the tally's rows 1..12 (row 0 is the funds, a point per 10,000)

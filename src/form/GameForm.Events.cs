@@ -47,9 +47,16 @@ namespace form
 			KaiwaName = string.Empty;
 		}
 
-		/// <summary>Queues event a (with b, c) to show when the map is next free.</summary>
+		/// <summary>Queues event a (with b, c) to show when the map is next free; one already waiting is not queued twice.</summary>
 		public static void AddEvent(int a, int b, int c)
 		{
+			for (int i = 0; i < EventQueueMax; i++)
+			{
+				if (EventQueue[i * 3] == a && EventQueue[i * 3 + 1] == b)
+				{
+					return;
+				}
+			}
 			EventQueue[EventQueueMax * 3] = a;
 			EventQueue[EventQueueMax * 3 + 1] = b;
 			EventQueue[EventQueueMax * 3 + 2] = c;
@@ -64,8 +71,8 @@ namespace form
 		{
 			if (EventDay != TimeDay)
 			{
+				EventWeek(TimeDay - EventDay);
 				EventDay = TimeDay;
-				EventWeek();
 			}
 			if (ModeForm != 0 || ModeMenu != 0 || PointerMode == 1)
 			{
@@ -95,24 +102,24 @@ namespace form
 			}
 		}
 
-		/// <summary>What a new week brings.</summary>
-		private static void EventWeek()
+		/// <summary>What the weeks that have passed since the last look bring.</summary>
+		private static void EventWeek(int weeks)
 		{
-			EventCall[EcTenkou]++;
-			EventCall[EcNora]++;
-			EventCall[EcSister]++;
-			EventCall[57]++;
+			EventCall[EcTenkou] += weeks;
+			EventCall[EcNora] += weeks;
+			EventCall[EcSister] += weeks;
+			EventCall[57] += weeks;
 			if (TimeDay % 4 == 0)
 			{
 				Array.Clear(EventMonthCall);
 			}
 			// the one away (invitation or study abroad) comes back after SisterGoDayMax weeks
-			if (SisterGoDayNow > 0 && ++SisterGoDayNow >= SisterGoDayMax)
+			if (SisterGoDayNow > 0 && (SisterGoDayNow += weeks) >= SisterGoDayMax)
 			{
 				SisterGoDayNow = 0;
 				AddEvent(EvBack, 0, 0);
 			}
-			if (ZyugyoZikkoIndex >= 0 && EventCall[EcGyouzi] >= 0 && ++EventCall[EcGyouzi] >= 3)
+			if (ZyugyoZikkoIndex >= 0 && EventCall[EcGyouzi] >= 0 && (EventCall[EcGyouzi] += weeks) >= 3)
 			{
 				EventCall[EcGyouzi] = -2;
 				AddEvent(EvGyouziDay, 0, 0);
@@ -134,10 +141,6 @@ namespace form
 					EventCall[EcKisetu] = GakuenSeason + 1;
 					AddEvent(EvGyouzi, 0, 0);
 				}
-				if (EventCall[EcTenkou] >= 12 || TimeDay == 6)
-				{
-					AddEvent(EvTenkou, 0, 0);
-				}
 				if (EventCall[57] >= 16 && SisterGoDayNow == 0)
 				{
 					AddEvent(EvOffer, 0, 0);
@@ -146,9 +149,13 @@ namespace form
 				{
 					AddEvent(EvNora, 0, 0);
 				}
-				if (EventCall[EcSister] >= 40 && SisterGoDayNow == 0)
+				if (EventCall[EcSister] >= 20 && SisterGoDayNow == 0)
 				{
 					AddEvent(EvSister, 0, 0);
+				}
+				if (EventCall[EcTenkou] >= 12 || TimeDay == 6)
+				{
+					AddEvent(EvTenkou, 0, 0);
 				}
 			}
 			if (TimeDay % 12 == 2)
@@ -458,7 +465,7 @@ namespace form
 			SisterGoDayMax = SisterWeeks;
 			HumanSisterDay[h] = SisterWeeks;
 			BackToHome(h);
-			AddKaiwa(LT("<0>を|<1>へ送り出しました!!/<2>週間後に帰って来ます。", ZyuminName[HumanZyumin[h]] + "\t" + SisterName[SisterIndex] + "\t" + (SisterWeeks - 1)), 0);
+			AddKaiwa(LT("<0>を|<1>へ|送り出しました!!/<2>週間後に帰ります。", ZyuminName[HumanZyumin[h]] + "\t" + SisterName[SisterIndex] + "\t" + (SisterWeeks - 1)), 0);
 		}
 
 		/// <summary>The person h leaves the school for a while (an invitation or study abroad).</summary>
@@ -467,30 +474,32 @@ namespace form
 			PutAtHome(human);
 		}
 
-		// 帰還: the one away is back; an invitation pays its reward, a stay abroad adds a star of friendship.
+		// 帰還: the one away is back; a stay abroad adds a star of friendship, an invitation pays its
+		// reward and its return scene follows the talk (KaiwaNextAction 2).
 		private static void SisterBack()
 		{
 			int h = SisterGoHuman;
-			string text;
-			if (HumanSisterDay[h] > 0)
+			bool abroad = HumanSisterDay[h] > 0;
+			HumanSisterDay[h] = 0;
+			HumanData[h][1] = 0;
+			HumanData[h][4] = 0;
+			SisterGoHuman = -1;
+			if (abroad)
 			{
 				if (SisterStarNow[SisterGoIndex] < SisterStarMax[SisterGoIndex])
 				{
 					SisterStarNow[SisterGoIndex]++;
 				}
-				text = LT("ただいま戻りました!!|<0>での留学はとても良い経験になりました。", SisterName[SisterGoIndex]);
+				HumanKaiwa(LT("ただいま戻りました!!|<0>での留学はとても良い経験になりました。", SisterName[SisterGoIndex]), h, 0);
+				return;
 			}
-			else
-			{
-				text = LT("ただいま戻りました!!|<0>の出演料として|<1>を頂きました!!", OfferName[SisterGoIndex] + "\t" + YEN(OfferHousyu[SisterGoIndex]));
-				KaiwaNextShikin = OfferHousyu[SisterGoIndex];
-				KaiwaNextShikinMode = 2;
-			}
-			HumanSisterDay[h] = 0;
-			HumanData[h][1] = 0;
-			HumanData[h][4] = 0;
-			SisterGoHuman = -1;
-			HumanKaiwa(text, h, 0);
+			HumanKaiwa(LT("ただいま戻りました!!|出演料として|<0>を頂きました!!", YEN(OfferHousyu[SisterGoIndex])), h, 0);
+			KaiwaNextShikin = OfferHousyu[SisterGoIndex];
+			KaiwaNextShikinMode = 2;
+			OfferIndex = SisterGoIndex;
+			HumanIndex = h;
+			GyouziIndex = GyouziPointIndex[14];
+			KaiwaNextAction = 2;
 		}
 
 		// エンディング: the clear points of the school (ModeForm 48, three pages), recorded as the high score.
@@ -543,6 +552,9 @@ namespace form
 			}
 			MapFieldClear[MapFieldIndex] = Math.Max(MapFieldClear[MapFieldIndex], ClearPointTotal);
 			HiScoreSave();
+			// a cleared game lets the speed setting change
+			AppData.GetInstance().sysSave_.ints[11] = 1;
+			AppData.GetInstance().SaveSystem();
 			FormX = 0;
 			FormUnload = 0;
 			AddKaiwa(LT("おめでとうございます!!|開校から10年が経ち、|<0>は立派な学園になりました。/ここまでの学園運営の成果を、ｸﾘｱﾎﾟｲﾝﾄとして計算します。", SchoolName), 48);
@@ -551,7 +563,7 @@ namespace form
 		/// <summary>After the tally: the game goes on.</summary>
 		public static void EndingClose()
 		{
-			AddKaiwa(LT("ｸﾘｱﾎﾟｲﾝﾄ <0>点でした!!|おつかれさまでした。/この後もずっと学園の運営を続けることができます。", JG(ClearPointTotal)), 0);
+			AddKaiwa(LT("ｸﾘｱﾎﾟｲﾝﾄは<0>点!!|おつかれさまでした。/この後もずっと学園の運営を続けることができます。", JG(ClearPointTotal)), 0);
 		}
 
 		private static int Count(int[] a, int least)

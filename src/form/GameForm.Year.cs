@@ -14,7 +14,7 @@ namespace form
 	/// </summary>
 	public partial class GameForm
 	{
-		public const int WeekFrames = 20;
+		public const int WeekFrames = 40;
 
 		// the steps of the year's ceremonies (YearEvent): which screen is open and what follows it
 		private const int YearShinro = 1;		// the careers' results scene → their list (37)
@@ -588,6 +588,7 @@ namespace form
 			Array.Clear(ZyugyoUpTime);
 			SceneStringMode = 0;
 			SceneStringTime = -1;
+			EventStringCenter = 1;
 			SetSceneStringMemo((kind == 1) ? MyFormBase.LT("<0>が始まりました", MyFormBase.LT(GyouziName[index])) : "");
 			if (SceneMode == 2)
 			{

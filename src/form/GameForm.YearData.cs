@@ -66,6 +66,12 @@ namespace form
 			SchoolNinki = new int[][] { new int[] { 12, 12 }, new int[] { 6, 8 }, new int[] { 8, 4 }, new int[] { 6, 6 } };
 
 			ZyuminPara(0, 0, 0);
+			HumanDream[0] = KnownDream();
+			HumanObjec[0] = 0;
+			ObjecEnabled[0] = 1;
+			ObjecWX[0] = 16;
+			ObjecWY[0] = 24;
+			PutAtHome(0);
 			for (int i = 0; i < CandidateMax; i++)
 			{
 				NewZyumin(1, Rndm(2), i % 4);

@@ -2,20 +2,13 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		// The screen the activity keys ran for last, and in which frame (loopCounter_).
-		private int actForm_ = -1;
-		private int actLoop_ = -1;
-
 		/// <summary>
-		/// Whether the keys act on the activity screen now on: not in the frame it was opened in, whose
-		/// key (taken by Update1 or the screen before) must not act on it too.
+		/// Whether the keys act on the activity screen now on: not in the frame it was opened in
+		/// (ZenkaiForm is the screen of the frame before), whose key must not act on it too.
 		/// </summary>
 		private bool ActKeys()
 		{
-			bool on = actForm_ == GameForm.ModeForm && actLoop_ == loopCounter_ - 1;
-			actForm_ = GameForm.ModeForm;
-			actLoop_ = loopCounter_;
-			return on;
+			return ZenkaiForm == GameForm.ModeForm;
 		}
 
 		/// <summary>Up/down through a list of max entries shown rows at a time (StatusY the row, FormY the first shown).</summary>

@@ -15,10 +15,10 @@ namespace Program.Tests
 		[Fact]
 		public void TapsOpenTheMenuAndAnEntry_TheOverviewDragMovesThePointer_ASliderDragSetsItsLevel()
 		{
-			// A tap on the map opens the menu; ﾏｯﾌﾟ is chosen by tapping it twice (select, then decide).
+			// A tap on the map opens the menu, a tap beside it closes it; ﾏｯﾌﾟ is chosen by tapping it twice (select, then decide).
 			var (exit, output) = Play.Run(Play.NewSave(), Play.ToMap
-				+ " tap:120,150 wait:ｼｽﾃﾑ 2 tap:5,5 2 tap:120,150 wait:ｼｽﾃﾑ 2 tap:30,140 3 tap:30,140 wait:通路 2 drag:119,164,150,190 3"
-				+ " back wait:ｼｽﾃﾑ 3 down 2 ok 3 down 2 ok wait:効果音 drag:125,140,179,140 3 drag:170,164,121,164 3",
+				+ " tap:120,150 wait:ｼｽﾃﾑ 2 tap:5,5 2 tap:120,150 wait:ｼｽﾃﾑ 2 up 2 ok 3 down 2 ok wait:効果音 drag:125,140,179,140 3 drag:170,164,121,164 3"
+				+ " back 3 tap:120,150 wait:ｼｽﾃﾑ 2 tap:30,140 3 tap:30,140 wait:通路 2 drag:119,164,150,190 3",
 				"--show each --frames 1");
 			Assert.Equal(0, exit);
 			// The pointer cross of the overview followed the drag from its centre.
