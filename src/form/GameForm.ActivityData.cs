@@ -15,7 +15,7 @@ namespace form
 		public static int BukatuEnseiEnd;
 		public static int BukatuEnseiRank;
 
-		/// <summary>The activity tables, and a fresh school's state of them. Called by NewGamePara after NewBuild.</summary>
+		/// <summary>The activity tables, and a fresh school's state of them. Called by NewGamePara after NewBuild (the club room's index).</summary>
 		private static void NewActivity()
 		{
 			KenkyuString = new string[] { "学問", "芸術", "体育" };
@@ -82,8 +82,6 @@ namespace form
 			{
 				ZyugyoEnabled[z] = 2;
 			}
-			ZyugyoIndex = -1;
-			KadaiIndex = -1;
 		}
 	}
 }

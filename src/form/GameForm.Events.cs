@@ -113,6 +113,11 @@ namespace form
 			{
 				Array.Clear(EventMonthCall);
 			}
+			if (TimeDay >= EndDay && EventCall[EcEnding] == 0)
+			{
+				EventCall[EcEnding] = 1;
+				AddEvent(EvEnding, 0, 0);
+			}
 			// the one away (invitation or study abroad) comes back after SisterGoDayMax weeks
 			if (SisterGoDayNow > 0 && (SisterGoDayNow += weeks) >= SisterGoDayMax)
 			{
@@ -165,11 +170,6 @@ namespace form
 			if (TimeDay % 4 == 1)
 			{
 				AddEvent(EvStar, 0, 0);
-			}
-			if (TimeDay >= EndDay && EventCall[EcEnding] == 0)
-			{
-				EventCall[EcEnding] = 1;
-				AddEvent(EvEnding, 0, 0);
 			}
 		}
 
@@ -324,9 +324,13 @@ namespace form
 		// 行事: a new term's school events to choose from (KaiwaNextAction 7 → ModeForm 45).
 		private static void Gyouzi()
 		{
+			if (ZyugyoZikkoIndex >= 0)
+			{
+				return;
+			}
 			for (int i = 0; i < ZyugyoMax; i++)
 			{
-				if (ZyugyoEnabled[i] == 2 && ZyugyoSyurui[i] == 1 + GakuenSeason && ZyugyoRank[i] <= SchoolStar && ZyugyoZikkoIndex < 0)
+				if (ZyugyoEnabled[i] == 2 && ZyugyoSyurui[i] == 1 + GakuenSeason && ZyugyoRank[i] <= SchoolStar)
 				{
 					AddKaiwa(LT("新しい学期が始まりました。|今学期に開催する行事を選びましょう!!/行事の準備は実行委員長の生徒が行います。行事が成功すると入学希望者が増えます。"), 0);
 					KaiwaNextAction = 7;
@@ -350,7 +354,7 @@ namespace form
 			ZyugyoIndex = ZyugyoZikkoIndex;
 			HumanKigae[ZyugyoZikkoHuman] = 0;
 			ZyugyoZikkoIndex = -1;
-			AddKaiwa(text + LT("<0>は大成功でした!!|実行委員長の<1>、おつかれさまでした。", ZyugyoName[ZyugyoIndex] + "\t" + ZyuminName[HumanZyumin[ZyugyoZikkoHuman]]), 0);
+			AddKaiwa(text + LT("<0>は大成功でした!!|実行委員長の<1>|おつかれさまでした。", ZyugyoName[ZyugyoIndex] + "\t" + ZyuminName[HumanZyumin[ZyugyoZikkoHuman]]), 0);
 			KaiwaNextAction = 9;
 		}
 
@@ -406,15 +410,8 @@ namespace form
 		// 学校の規模: enough students and popular spots make the school grow (EventActionMode 5 explains).
 		private static void SchoolStarUp()
 		{
-			int seito = 0;
-			for (int h = 0; h < HumanMax; h++)
-			{
-				if (HumanEnabled[h] > 0 && HumanSyurui[h] == 0)
-				{
-					seito++;
-				}
-			}
-			if (SchoolStar < 1 || SchoolStar >= StarSeito.Length || seito < StarSeito[SchoolStar] || SchoolSenmonMax < StarSenmon[SchoolStar])
+			CheckSchool();
+			if (SchoolStar < 1 || SchoolStar >= StarSeito.Length || SchoolHumanMax[0] < StarSeito[SchoolStar] || SchoolSenmonMax < StarSenmon[SchoolStar])
 			{
 				return;
 			}
@@ -505,13 +502,12 @@ namespace form
 		// エンディング: the clear points of the school (ModeForm 48, three pages), recorded as the high score.
 		private static void Ending()
 		{
-			int seito = 0;
+			CheckSchool();
 			long gakuryoku = 0;
 			for (int h = 0; h < HumanMax; h++)
 			{
 				if (HumanEnabled[h] > 0 && HumanSyurui[h] == 0)
 				{
-					seito++;
 					foreach (int k in ZyuminKamokuNow[HumanZyumin[h]])
 					{
 						gakuryoku += k;
@@ -519,22 +515,19 @@ namespace form
 				}
 			}
 			Array.Clear(ClearMax);
-			foreach (int k in KadaiLevelNow)
-			{
-				ClearMax[1] += k;
-			}
+			ClearMax[1] = SchoolGoukeiGakka;
 			foreach (int[] k in SchoolNinki)
 			{
 				ClearMax[2] += k[0] + k[1];
 			}
 			ClearMax[3] = Count(KentikuEnabled, 3);
+			ClearMax[4] = SchoolHakkenDream;
 			for (int d = 0; d < DreamMax; d++)
 			{
-				ClearMax[4] += DreamPoint[d] > 0 ? 1 : 0;
 				ClearMax[5] += DreamNenpo[d] >= 500 ? DreamOB[d] : 0;
 				ClearMax[6] += DreamNenpo[d] >= 1000 ? DreamOB[d] : 0;
 			}
-			ClearMax[7] = seito == 0 ? 0 : (int)(gakuryoku / seito);
+			ClearMax[7] = SchoolHumanMax[0] == 0 ? 0 : (int)(gakuryoku / SchoolHumanMax[0]);
 			ClearMax[8] = SchoolSenmonMax;
 			ClearMax[9] = SchoolSeisyunMax;
 			ClearMax[10] = SchoolCouple;
@@ -618,12 +611,12 @@ namespace form
 			PanHumanX = 400;
 			PanHumanY = 1200;
 			PanStartX = 600;
-			PanGoalX = 7600;
+			PanGoalX = 5600;
 			PanJumpOn = 0;
 			PanJumpY = 0;
 			for (int i = 0; i < PanMax; i++)
 			{
-				PanX[i] = 1200 + 600 * i;
+				PanX[i] = 1000 + 450 * i;
 				PanY[i] = i % 2 == 0 ? 1180 : 1100;
 				PanMoveY[i] = 0;
 				PanOK[i] = 0;

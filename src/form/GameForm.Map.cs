@@ -48,6 +48,7 @@ namespace form
 				ModeMenu = 1;
 			}
 			YearStep();
+			HosokuStep();
 			CameraControl();
 			SoftKeyChange();
 			SetSoftLabel(SoftLabelTemp1, SoftLabelTemp2, null, null);
@@ -75,6 +76,7 @@ namespace form
 			}
 			g.DrawImage(imgOff, 0, 0, 0, 0, GameWidth, GameHeight);
 			DrawBuild(g);
+			DrawYear(g);
 
 			// 自由ポインタ: a tile outline round the pointer
 			if (PointerMode == 0)

@@ -66,8 +66,6 @@ namespace form
 			}
 			else
 			{
-				GameForm.SisterIndex = GameForm.List[GameForm.StatusX];
-				GameForm.SaveForm(40);
 				GameForm.SeitoListMax = 0;
 				for (int h = 0; h < GameForm.HumanMax; h++)
 				{
@@ -76,6 +74,13 @@ namespace form
 						GameForm.SeitoList[GameForm.SeitoListMax++] = h;
 					}
 				}
+				if (GameForm.SeitoListMax == 0)
+				{
+					GameForm.AddKaiwa(MyFormBase.LT("いま登校している生徒がいません。"), 40);
+					return;
+				}
+				GameForm.SisterIndex = GameForm.List[GameForm.StatusX];
+				GameForm.SaveForm(40);
 				GameForm.StatusX = 0;
 				GameForm.StatusY = 0;
 				GameForm.FormX = 2;

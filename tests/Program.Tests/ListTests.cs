@@ -11,7 +11,7 @@ namespace Program.Tests
 	{
 		// from the open main menu: 建築 → 施設 職員室 (past the one-time placing talk), built at the
 		// pointer, back to the map, ok on it (施設の情報)
-		public const string StaffRoom = "wait:建築 2 ok 5 right 2 right 2 down 2 right 2 ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2"
+		public const string StaffRoom = "wait:建築 tap:62,40 2 tap:62,40 wait:特殊 5 right 2 right 2 down 2 right 2 ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2"
 			+ " form:GameForm ok back 2 back form:GameForm ok wait:教員を新規採用";
 
 		// the first empty seat → the candidates' message → the first candidate (28) → 採用する → its talk
@@ -69,7 +69,7 @@ namespace Program.Tests
 			string steps = Play.ToMap + " ok " + ListSteps.StaffRoom + " " + ListSteps.Hire
 				+ " back form:GameForm 1 soft1 wait:建築 " + ListSteps.Teachers + " wait:教員一覧 5 ok wait:教員情報 5"
 				+ " ok wait:会話ウィンドウ 50 ok wait:教員情報 5 down 2 ok wait:解雇 5 left 2 ok wait:会話ウィンドウ 50 ok 50 ok 50 ok"
-				+ " form:GameForm 1 soft1 wait:建築 " + ListSteps.SchoolInfo + " down 2 down 2 wait:合計学科 up 2 ok wait:運営予算";
+				+ " form:GameForm 1 soft1 wait:建築 " + ListSteps.SchoolInfo + " down 2 down 2 wait:合計学科 up 2 up 2 ok wait:運営予算";
 			string output;
 			(Exit, output) = Play.Run(Play.NewSave(), steps, "--show each --frames 1");
 			Frames = ListSteps.Frames(output);
@@ -78,6 +78,12 @@ namespace Program.Tests
 		public string First(string text)
 		{
 			return Frames.First(f => f.Contains(text));
+		}
+
+		// the teacher list's page (not the lists menu's entry)
+		public string TeacherList()
+		{
+			return Frames.First(f => f.Contains("教員一覧") && f.Contains("給料"));
 		}
 	}
 
@@ -103,9 +109,9 @@ namespace Program.Tests
 			string room = run_.Frames.Last(f => f.Contains("教員を新規採用") && f.Contains(name));
 			Assert.Equal(3, Regex.Matches(room, "空き").Count);
 
-			string list = run_.First("教員一覧");
+			string list = run_.TeacherList();
 			Assert.Contains(name, list);
-			Assert.Matches(@"\d,\d{3}円", list);
+			Assert.Matches(@"\n\d+,132 \d+,\d{3}円\n", list);
 		}
 
 		[Fact]
@@ -124,7 +130,7 @@ namespace Program.Tests
 		public void Dismissal_RemovesTheTeacher_AndBooksTheSalaryAsSeverance()
 		{
 			Assert.Equal(0, run_.Exit);
-			long salary = long.Parse(Regex.Match(run_.First("教員一覧"), @"(\d{1,3}(,\d{3})+)円").Groups[1].Value.Replace(",", ""));
+			long salary = long.Parse(Regex.Match(run_.TeacherList(), @"(?m)^\d+,132 (\d{1,3}(,\d{3})+)円$").Groups[1].Value.Replace(",", ""));
 			Assert.Contains(run_.Frames, f => f.Contains("残念ですが"));
 
 			string gakuryoku = run_.First("合計学科");
@@ -133,6 +139,133 @@ namespace Program.Tests
 			// 人件費 (expenses, right column) holds the severance, in 万
 			string budget = run_.First("運営予算(年間)");
 			Assert.Matches(@"\n1\d\d,202 " + salary / 10000 + "万\n", budget);
+		}
+	}
+
+	/// <summary>
+	/// A game on a fresh save with the debug switches: the teacher list while there is none, the debug
+	/// window's 研究ポイント満タン, a staff room and a teacher, whose level-up (event) and point allocation
+	/// (3 points to the first subject, 2 to the second) end on the teacher's page.
+	/// </summary>
+	public class LevelUpRun
+	{
+		public readonly int Exit;
+		public readonly string[] Frames;
+
+		public LevelUpRun()
+		{
+			string cheat = "key:512 wait:ﾃﾞﾊﾞｯｸﾞｳｨﾝﾄﾞｳ down 2 down 2 down 2 down 2 down 2 down 2 right 2 ok 2 back";
+			string steps = Play.ToMap + " ok wait:建築 " + ListSteps.Teachers + " wait:会話ウィンドウ 50 ok form:GameForm 1 ok wait:建築 "
+				+ cheat + " form:GameForm 1 ok " + ListSteps.StaffRoom + " " + ListSteps.Hire + " ok wait:教員情報 5"
+				+ " ok wait:イベント 20 ok 20 ok 20 ok 20 ok 20 ok wait:ﾎﾟｲﾝﾄの割り振り 5"
+				+ " right 2 right 2 right 2 down 2 right 2 right 2 down 2 down 2 down 2 down 2 ok wait:教員情報 5";
+			string output;
+			(Exit, output) = Play.Run(Play.NewSave(), steps, "--show each --frames 1 --debug");
+			Frames = ListSteps.Frames(output);
+		}
+	}
+
+	public class LevelUpTests : IClassFixture<LevelUpRun>
+	{
+		private readonly LevelUpRun run_;
+
+		public LevelUpTests(LevelUpRun run)
+		{
+			run_ = run;
+		}
+
+		[Fact]
+		public void WithoutTeachers_TheTeacherListSaysSo()
+		{
+			Assert.Equal(0, run_.Exit);
+			Assert.Contains(run_.Frames, f => ListSteps.Talk(f).Contains("教員が一人もいません"));
+			Assert.DoesNotContain(run_.Frames, f => f.Contains("教員一覧") && f.Contains("給料"));
+		}
+
+		[Fact]
+		public void LevelUp_RaisesLevelAndSalary_AndTheAllocatedPointsGoToTheSubjects()
+		{
+			Assert.Equal(0, run_.Exit);
+			string before = run_.Frames.First(f => f.Contains("教員情報"));
+			string after = run_.Frames.Last(f => f.Contains("教員情報"));
+			Assert.Equal(1, ListSteps.Numbers(before, 216)[50]);
+			Assert.Equal(2, ListSteps.Numbers(after, 216)[50]);
+
+			// the salary: 20% up, rounded down to a thousand
+			long salary0 = Salary(before);
+			Assert.Equal(salary0 * 120 / 100 / 1000 * 1000, Salary(after));
+
+			// the five subjects (国語 数学 ...): +3 and +2 from the allocation
+			int[] s0 = Subjects(before);
+			int[] s1 = Subjects(after);
+			Assert.Equal(new[] { s0[0] + 3, s0[1] + 2, s0[2], s0[3], s0[4] }, s1);
+
+			// the allocation screen counted the points down
+			int[] rest = run_.Frames.Where(f => f.Contains("ﾎﾟｲﾝﾄの割り振り")).Select(f => ListSteps.Numbers(f, 206).Values.First()).Distinct().ToArray();
+			Assert.Equal(rest[0] - 5, rest.Last());
+		}
+
+		private static long Salary(string frame)
+		{
+			return long.Parse(Regex.Match(frame, @"(?m)^\d+,134 (\d{1,3}(,\d{3})+)円$").Groups[1].Value.Replace(",", ""));
+		}
+
+		private static int[] Subjects(string frame)
+		{
+			return ListSteps.Numbers(frame, 216).Where(n => n.Key > 60).OrderBy(n => n.Key).Select(n => n.Value).ToArray();
+		}
+	}
+
+	/// <summary>
+	/// The student sort on a fresh save (--debug): the date moved on twice through the debug window
+	/// (Year.Date) so that two transfer students join (whatever opens on the way cleared with
+	/// Year.Settle), then the student list in its first order (学年順), the sort popup's 学力順, and its
+	/// 人気順 on the list's second page.
+	/// </summary>
+	public class SortTests
+	{
+		[Fact]
+		public void TheStudentList_IsInTheOrderOfTheChosenSort()
+		{
+			string steps = string.Join(" ", Play.ToMap, Year.Settle(20), Year.Date(0, 3, 1), Year.Settle(50), Year.Date(0, 6, 1), Year.Settle(50),
+				"form:GameForm 1 soft1 2 wait:建築", ListSteps.Lists, "tap:95,118 2 tap:95,118 wait:全校生徒 5",
+				"track 4 down 4 ok 4 track 4 track 4 down 4 down 4 ok 4 track 4 right 4");
+			var (exit, output) = Play.Run(Play.NewSave(), steps, "--debug --show each --frames 1");
+			Assert.Equal(0, exit);
+			string[] frames = ListSteps.Frames(output);
+			Assert.Contains(frames, f => f.Contains("並び替え") && f.Contains("学力順") && f.Contains("人気順"));
+
+			// the first page's orders before and after the popup's 学力順, the second page (no names; the
+			// same rows) after 人気順
+			Func<string, bool> page1 = f => f.Contains("生徒一覧 1/3") && !f.Contains("並び替え");
+			string grade = frames.First(page1);
+			int popup = Array.FindIndex(frames, f => f.Contains("並び替え"));
+			string gakuryoku = frames.Skip(popup).First(page1);
+			string ninki = frames.Last(f => f.Contains("生徒一覧 2/3"));
+			string[] names = Names(grade);
+			Assert.True(names.Length >= 3);
+			Assert.Equal(names.OrderBy(n => n), Names(gakuryoku).OrderBy(n => n));
+
+			// 学年: the grade's label (source y 157 + 11 a grade) goes up; 学力 and 人気 (the last of the
+			// three figures) come down
+			int[] grades = Regex.Matches(grade, @"(?m)^124,\d+ \[image 18x11 com_88_main 43,(\d+)\]").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+			Assert.Equal(names.Length, grades.Length);
+			Assert.Equal(grades.OrderBy(g => g), grades);
+			int[] totals = Rows(gakuryoku).Select(y => ListSteps.Numbers(gakuryoku, y + 2).Values.Single()).ToArray();
+			Assert.Equal(totals.OrderByDescending(t => t), totals);
+			int[] popular = Rows(grade).Select(y => ListSteps.Numbers(ninki, y + 2).OrderBy(n => n.Key).Last().Value).ToArray();
+			Assert.Equal(popular.OrderByDescending(t => t), popular);
+		}
+
+		// the rows' names (x 48) top down, and their lines
+		private static string[] Names(string frame)
+		{
+			return Regex.Matches(frame, @"(?m)^48,(1[3-9]\d|2[01]\d) (.+)$").Select(m => m.Groups[2].Value).ToArray();
+		}
+
+		private static int[] Rows(string frame)
+		{
+			return Regex.Matches(frame, @"(?m)^48,(1[3-9]\d|2[01]\d) .+$").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
 		}
 	}
 }
