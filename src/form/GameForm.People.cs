@@ -313,7 +313,7 @@ namespace form
 		// ---------------------------------------------------------------
 
 		/// <summary>Moves everyone at the school one frame (those away or on holiday stay at home).</summary>
-		public static void HumanStep()
+		private static void HumanStep()
 		{
 			for (int h = 0; h < HumanMax; h++)
 			{
@@ -426,7 +426,7 @@ namespace form
 		/// its kind (KentikuRaikyaku); a student's personality takes the building's effects, a
 		/// teacher gains its research points; at KentikuLvUpRaikyaku the kind levels up (46).
 		/// </summary>
-		public static void Visit(int h, int bill)
+		private static void Visit(int h, int bill)
 		{
 			int k = BillKentiku[bill];
 			int z = HumanZyumin[h];

@@ -26,7 +26,6 @@ namespace form
 
 		public static int YearFrame;		// frames into the week
 		public static int YearEvent;		// the ceremony step running (0 none)
-		public static int SikenStep;		// exams held
 		private static string sceneMemo_ = "";
 
 		/// <summary>
@@ -69,7 +68,7 @@ namespace form
 		}
 
 		/// <summary>A week passes: the budget's periods, the month's payments, the season, study, exams and the year's ceremonies.</summary>
-		public static void NextWeek()
+		private static void NextWeek()
 		{
 			TimeDay++;
 			int week = TimeDay % 4;
@@ -231,8 +230,9 @@ namespace form
 				return;
 			}
 			SikenRank();
-			ModeForm = 0;
-			KeyTime = -999;
+			CheckSchool();
+			StatusX = 20;
+			ModeForm = 13;
 		}
 
 		/// <summary>
@@ -240,7 +240,7 @@ namespace form
 		/// (ZyuminTestTen); the school's subject averages (SchoolKamokuTest [0], the last ones to [1])
 		/// and its average total and national rank join the history (SchoolSeiseki, SchoolRank).
 		/// </summary>
-		public static void Siken()
+		private static void Siken()
 		{
 			int n = 0;
 			int[] sum = new int[5];
@@ -264,11 +264,10 @@ namespace form
 				SchoolKamokuTest[s][0] = (n > 0) ? sum[s] / n : 0;
 				total += SchoolKamokuTest[s][0];
 			}
-			Array.Copy(SchoolSeiseki, 1, SchoolSeiseki, 0, SchoolSeiseki.Length - 1);
-			Array.Copy(SchoolRank, 1, SchoolRank, 0, SchoolRank.Length - 1);
-			SchoolSeiseki[SchoolSeiseki.Length - 1] = total;
-			SchoolRank[SchoolRank.Length - 1] = (n > 0) ? 1 + (500 - total) * 199 / 500 : 0;
-			SikenStep++;
+			Array.Copy(SchoolSeiseki, 0, SchoolSeiseki, 1, SchoolSeiseki.Length - 1);
+			Array.Copy(SchoolRank, 0, SchoolRank, 1, SchoolRank.Length - 1);
+			SchoolSeiseki[0] = total;
+			SchoolRank[0] = (n > 0) ? 1 + (500 - total) * 199 / 500 : 0;
 		}
 
 		// each student's rank in the total (0) and in each subject (1..5): 1 + those who scored more
@@ -423,7 +422,7 @@ namespace form
 				}
 			}
 			int[] up = { bills / 4, levels * 2, (SchoolHumanMax[0] > 0) ? undo / SchoolHumanMax[0] / 20 : 0,
-				(SchoolSeiseki[SchoolSeiseki.Length - 1] - 250) / 25 + SchoolZenkaiGokakuPer / 25 };
+				(SchoolSeiseki[0] - 250) / 25 + SchoolZenkaiGokakuPer / 25 };
 			for (int i = 0; i < 8; i++)
 			{
 				NinkiHenka[i % 4][i / 4] += up[i % 4] + Rndm(5) - 2;
@@ -489,7 +488,7 @@ namespace form
 		/// a course and gender drawn by the applicants' numbers, come to the entrance ceremony
 		/// (List, ListMax).
 		/// </summary>
-		public static void Nyugaku()
+		private static void Nyugaku()
 		{
 			int sum = 0;
 			for (int i = 0; i < 8; i++)

@@ -58,7 +58,6 @@ namespace form
 			GyouziIndex = -1;
 			ZyugyoIndex = -1;
 			KadaiIndex = -1;
-			SikenStep = 0;
 			YearEvent = 0;
 			YearFrame = 0;
 

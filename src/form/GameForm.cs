@@ -59,8 +59,8 @@ namespace form
 
 		// 画像 (BootForm fills these while loading; the four counts sum to 123)
 		public static int DDAnimalMax = 16;
-		public static int DDBillMax = 46;
-		public static int DDBodyMax = 48;
+		public static int DDBillMax = 38;
+		public static int DDBodyMax = 56;
 		public static int DDRoadMax = 13;
 
 		public static Image[] imgAnimal = new Image[DDAnimalMax];

@@ -187,4 +187,41 @@ namespace Program.Tests
 			return totals;
 		}
 	}
+
+	/// <summary>
+	/// The year's turn on a fresh save (one student, the first): the date set to March's last week;
+	/// April brings the applicants' change (26), the entrance ceremony with the new students and
+	/// their fees, and the opening ceremony; then the student list.
+	/// </summary>
+	public class NewYearTests
+	{
+		[Fact]
+		public void TheNewYear_ShowsTheApplicants_TheEntranceCeremonyEnrolsTheNewStudents_AndTheListHasThem()
+		{
+			string steps = string.Join(" ", Play.ToMap, Year.Settle(40), Year.Pages(30), Year.Date(0, 11, 3), Year.Settle(45), Year.Pages(60),
+				"form:GameForm 1 soft1 2 down 2 down 2 down 2 ok 4 ok 4");
+			var (exit, output) = Play.Run(Play.NewSave(), steps, "--debug --show each --frames 1");
+			Assert.Equal(0, exit);
+			string[] frames = output.Split("== frame ");
+
+			int henka = Array.FindIndex(frames, f => f.Contains("入学希望者の変化"));
+			int entrance = Array.FindIndex(frames, f => f.Contains("新入生の入場です"));
+			int done = Array.FindIndex(frames, f => f.Contains("入学式が無事に終了しました"));
+			int opening = Array.FindIndex(frames, f => f.Contains("始業式が終了しました"));
+			Assert.True(henka > 0 && entrance > henka && done > entrance && opening > done);
+
+			// the new students walk in by name, and pay the entrance fee (100,000円 each)
+			int n = Year.Number(Regex.Match(output, @"新入生(\d+)人が入学しました").Groups[1].Value);
+			Assert.True(n > 0);
+			Assert.Equal("合計入学金 " + (n * 100000).ToString("N0", CultureInfo.InvariantCulture) + "円", Regex.Match(frames[done], @"合計入学金 [\d,]+円").Value);
+			string[] names = frames.Skip(entrance).Take(done - entrance)
+				.SelectMany(f => Regex.Matches(f, @"(?m)^\d+,\d+ 1年(?:\d+組| 無所属) (\S+ \S+?)(くん|さん)$").Select(m => m.Groups[1].Value)).Distinct().ToArray();
+			Assert.InRange(names.Length, 1, n);
+
+			// the student list then: the first student and the new ones
+			string after = frames.Last(f => f.Contains("生徒一覧") && f.Contains("全校生徒"));
+			Assert.True(Year.Number(Regex.Match(after, @"(?m)^\d+,236 (\d+)人$").Groups[1].Value) >= 1 + n);
+			Assert.Contains(names, name => after.Contains(name));
+		}
+	}
 }
