@@ -150,7 +150,7 @@ namespace form
 				{
 					AddEvent(EvOffer, 0, 0);
 				}
-				if (EventCall[EcNora] >= 30 && Rndm(4) == 0)
+				if (EventCall[EcNora] >= 40 && Rndm(4) == 0)
 				{
 					AddEvent(EvNora, 0, 0);
 				}
