@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using form;
 using java.io;
 using kairo.unity.util;
@@ -19,8 +20,12 @@ namespace Program.Tests
 			+ " wait:ｸﾘｱﾎﾟｲﾝﾄ ok 2 wait:次へ進む down 2 down 2 down 2 ok form:GameForm 3";
 		// from the main menu on its first entry: ｼｽﾃﾑ → セーブ
 		private const string Save = " up 3 ok 3 ok wait:ゲームセーブ完了 ok 3";
-		// 続きから, and the main menu (saved on ｼｽﾃﾑ) on its first entry
-		private const string Continue = "form:TitleForm form:FriendForm back form:SubForm 3 ok form:GameForm ok 3 wait:ﾏｯﾌﾟ down 3";
+		// 続きから; and the main menu (saved on ｼｽﾃﾑ) on its first entry
+		private const string Resume = "form:TitleForm form:FriendForm back form:SubForm 3 ok form:GameForm";
+		private const string Continue = Resume + " ok 3 wait:ﾏｯﾌﾟ down 3";
+		// from the main menu's first entry: 建築 → the 施設 entry the moves {0} reach → placed at the pointer (past the
+		// one-time placing talk), back on the map; the pointer stays on it (soft1 opens the menu)
+		private const string Build = "ok 5 right 2 right 2 {0} ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2 form:GameForm ok back 2 back form:GameForm 3";
 
 		// the pages of a talk (key 64: the debug build's ok, which does nothing on the map)
 		private const string Talk = " key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 form:GameForm";
@@ -37,14 +42,20 @@ namespace Program.Tests
 		{
 			string save = Play.NewSave();
 			Assert.Equal(0, Play.Run(save, NewGame + " ok 3" + Save).exit);
+			return (save, Again(save, edit, Continue + " " + steps + Save));
+		}
+
+		/// <summary>The save set up again by edit and played on by steps (from the title); returns what was drawn.</summary>
+		private static string Again(string save, Action edit, string steps)
+		{
 			Game(save, () =>
 			{
 				GameForm.YearFrame = -10000;
 				edit();
 			}, true);
-			var (exit, output) = Play.Run(save, Continue + " " + steps + Save, "--show each --frames 1 --debug");
+			var (exit, output) = Play.Run(save, steps, "--show each --frames 1 --debug");
 			Assert.Equal(0, exit);
-			return (save, output);
+			return output;
 		}
 
 		/// <summary>GameForm's state from the game save of save (store 0 record 1) for use; written back when write.</summary>
@@ -163,6 +174,74 @@ namespace Program.Tests
 				Assert.Equal(5000000 - 100000 - 375000, GameForm.Shikin);
 				// the consolation of 理数科 (学問): 10 to 15, and 5 more with 40 or fewer
 				Assert.InRange(GameForm.KenkyuPoint[0], 15, 20);
+			}, false);
+		}
+
+		[Fact]
+		public void AClubJoinedEntersATournament_AndItsPlaceIsBooked()
+		{
+			// 野球部 set up, the club room researched, an 入部届; 部室 built; 運営 → 部活動 → この部にする;
+			// 一覧 → 生徒一覧 → the student → 入部届 → 入部する; 運営 → 部活動 → 大会に出場 (the departure)
+			var (save, output) = PlayOn(() =>
+			{
+				GameForm.BukatuEnabled[1] = 3;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[80]] = 3;
+				GameForm.ItemHave[3] = 1;
+				GameForm.ZyuminKamokuNow[0] = new int[] { 20, 20, 20, 20, 20 };
+			}, string.Format(Build, "down 2 right 2 down 2 left 2 down 2")
+				+ " soft1 wait:建築 3 down 3 ok 3 down 3 down 3 ok 5 ok wait:ました。 20 ok 5 back 5"
+				+ " soft1 5 down 3 down 3 ok 3 ok 3 ok 3 ok 3 ok 5 ok wait:入部しました!! 30 ok 5 back 5 back 5 form:GameForm 5"
+				+ " soft1 5 up 3 up 3 ok 3 ok 5 ok wait:大会に出発しました 300 ok 5 form:GameForm 5 soft1 3 up 3");
+			Assert.Contains("部室を野球部の部室にし", output);
+			Assert.Contains("野球部に入部しました!!", output);
+			Assert.Contains("野球部員 1人が", Frame(output, "大会に出発しました"));
+			Assert.Contains("野球部 遠征中", output);
+			// two weeks on (and their events looked at): the return, and the result
+			output = Again(save, () =>
+			{
+				GameForm.TimeDay += 2;
+				GameForm.EventDay = GameForm.TimeDay;
+			}, Resume + " wait:大会から帰ってきました 460 ok wait:これまでで最高の成績で 20 ok 5 form:GameForm 5 soft1 3 down 3" + Save);
+			Assert.Contains("野球部員 1人が", Frame(output, "大会から帰ってきました"));
+			// 16 less the members' strength (a total of 100: 3) less up to 3
+			int rank = int.Parse(Regex.Match(Frame(output, "野球部の大会の結果は"), @"(\d+)位でした!!").Groups[1].Value);
+			Assert.InRange(rank, 10, 13);
+			Game(save, () =>
+			{
+				Assert.Equal(rank, GameForm.BukatuMaxChart[1]);
+				Assert.Equal(0, GameForm.BukatuEnsei);
+				Assert.Equal(1, GameForm.HumanBukatu[0]);
+				Assert.Equal(0, GameForm.HumanData[0][4]);
+				Assert.Equal(1, GameForm.BillBukatu[0]);
+				Assert.Equal(0, GameForm.ItemHave[3]);
+				Assert.Equal(5000000 - 200000 - 300000, GameForm.Shikin);
+			}, false);
+		}
+
+		[Fact]
+		public void ASpecialClassRaisesItsStudentsSubjects_ForItsPoints()
+		{
+			// 2年教室 built; the student seated in it, 学問 100; 校内 → 特別授業 → 特別授業を行う → 自習指導
+			// (学問 10, every subject 2 up to 60 less 1 plus 0..1, now and then 2 more); its gains (38)
+			var (save, _) = PlayOn(() => { }, string.Format(Build, "right 2") + " soft1 wait:建築 3");
+			string output = Again(save, () =>
+			{
+				GameForm.SetClass(0, 1);
+				GameForm.KenkyuPoint = new int[] { 100, 100, 100 };
+				GameForm.ZyuminKamokuNow[0] = new int[] { 20, 20, 20, 20, 20 };
+			}, Resume + " 3 soft1 3 down 3 down 3 down 3 ok 5 down 3 ok 5 up 3 ok 5 ok wait:クラスの平均学力 10 ok"
+				+ " wait:自習指導の結果 20 ok 5 form:GameForm 5 soft1 3 up 3 up 3" + Save);
+			Assert.Contains("自習指導", Frame(output, "2年教室に特別授業"));
+			Assert.Contains("山田", Frame(output, "自習指導の結果"));
+			Game(save, () =>
+			{
+				Assert.Equal(new[] { 90, 100, 100 }, GameForm.KenkyuPoint);
+				Assert.Equal(1, GameForm.ZyugyoKaisai[0]);
+				for (int s = 0; s < 5; s++)
+				{
+					Assert.InRange(GameForm.ZyuminKamokuNow[0][s], 21, 24);
+					Assert.Equal(GameForm.ZyuminKamokuNow[0][s] - 20, GameForm.HumanPlusPara[0][s]);
+				}
 			}, false);
 		}
 
