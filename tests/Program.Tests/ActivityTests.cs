@@ -38,7 +38,7 @@ namespace Program.Tests
 		/// A new game, saved, set up by edit, played on by steps (from the main menu's first entry back
 		/// to it) and saved; returns the save and what was drawn.
 		/// </summary>
-		private static (string save, string output) PlayOn(Action edit, string steps)
+		internal static (string save, string output) PlayOn(Action edit, string steps)
 		{
 			string save = Play.NewSave();
 			Assert.Equal(0, Play.Run(save, NewGame + " ok 3" + Save).exit);

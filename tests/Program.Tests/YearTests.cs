@@ -188,6 +188,27 @@ namespace Program.Tests
 		}
 	}
 
+	public class NoStudentTests
+	{
+		[Fact]
+		public void ASchoolWithoutStudents_HoldsItsExam_AndShowsItsResultsAndHistory()
+		{
+			// the student gone and the week before June's exam; the map runs, the results page through
+			var (_, output) = ActivityTests.PlayOn(() =>
+			{
+				form.GameForm.DelHuman(0);
+				form.GameForm.TimeDay = 9;
+				form.GameForm.EventDay = 9;
+				form.GameForm.YearFrame = 0;
+			}, "back 3 wait:期末試験 ok 3 ok 3 wait:試験結果 right 3 right 3 right 3 right 3 right 3 right 3 ok 3 wait:過去の試験結果 ok 3 wait:成績推移 back 3 back 3 wait:選びましょう 3 ok wait:増えます。 3 ok wait:行事開催 3 back wait:見送ります 3 left 3 ok wait:しょう!! 3 ok form:GameForm ok 3");
+			Assert.DoesNotContain("dialog", output);
+			// the results' average is 0点 (no one to divide by), the school's page and the history show none
+			Assert.Contains("194,236 0点", output);
+			Assert.Contains("80,137 --点", output);
+			Assert.Contains("96,236 ---点", output);
+		}
+	}
+
 	/// <summary>
 	/// The year's turn on a fresh save (one student, the first): the date set to March's last week;
 	/// April brings the applicants' change (26), the entrance ceremony with the new students and
