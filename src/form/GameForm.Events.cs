@@ -586,7 +586,7 @@ namespace form
 			}
 		}
 
-		/// <summary>Caption 155's はい: the teacher keeps the points given so far and the rest are dropped.</summary>
+		/// <summary>The allocation's end (caption 155's はい when points are left): the teacher keeps the points given, the rest are dropped; back to the teacher's page.</summary>
 		public static void CallEndPointUp()
 		{
 			for (int i = 0; i < SenseiUpPoint.Length; i++)
@@ -595,7 +595,10 @@ namespace form
 				SenseiUpPoint[i] = 0;
 			}
 			SenseiUpMax = 0;
-			ModeForm = 0;
+			StatusX = Array.IndexOf(SeitoList, HumanIndex, 0, SeitoListMax);
+			StatusY = 0;
+			FormPageNow = 1;
+			ModeForm = 10;
 		}
 
 		// パン食い競争 (ModeForm 51, run by SubForm.MainProcess): the runner passes PanMax breads, every

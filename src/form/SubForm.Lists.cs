@@ -155,8 +155,8 @@ namespace form
 
 		/// <summary>
 		/// Point allocation after a teacher's level-up (ModeForm 50): rows 0-4 the subjects (right adds a
-		/// point of the rest, left takes one back), row 5 決定 adds them to the teacher's subjects and
-		/// returns to the teacher's page.
+		/// point of the rest, left takes one back), row 5 決定 adds them to the teacher's subjects (CallEndPointUp;
+		/// with points left, after caption 155) and returns to the teacher's page.
 		/// </summary>
 		private void UpdateSenseiUp()
 		{
@@ -186,18 +186,17 @@ namespace form
 					GameForm.SenseiUpMax++;
 				}
 			}
+			else if (canvas_.CheckKeyPulse(1048576) && GameForm.SenseiUpMax > 0)
+			{
+				// points left: caption 155 asks before they are dropped
+				GameForm.ModeFormBack = 50;
+				GameForm.ModeForm = 15;
+				GameForm.ModeCaption = 155;
+				GameForm.YesNoX = 1;
+			}
 			else if (canvas_.CheckKeyPulse(1048576))
 			{
-				for (int i = 0; i < 5; i++)
-				{
-					GameForm.ZyuminKamokuNow[GameForm.ZyuminIndex][i] += GameForm.SenseiUpPoint[i];
-					GameForm.SenseiUpPoint[i] = 0;
-				}
-				GameForm.SenseiUpMax = 0;
-				GameForm.StatusX = System.Array.IndexOf(GameForm.SeitoList, GameForm.HumanIndex, 0, GameForm.SeitoListMax);
-				GameForm.StatusY = 0;
-				GameForm.FormPageNow = 1;
-				GameForm.ModeForm = 10;
+				GameForm.CallEndPointUp();
 			}
 		}
 

@@ -158,7 +158,7 @@ namespace Program.Tests
 			string steps = Play.ToMap + " ok wait:建築 " + ListSteps.Teachers + " wait:会話ウィンドウ 50 ok form:GameForm 1 ok wait:建築 "
 				+ cheat + " form:GameForm 1 ok " + ListSteps.StaffRoom + " " + ListSteps.Hire + " ok wait:教員情報 5"
 				+ " ok wait:イベント 20 ok 20 ok 20 ok 20 ok 20 ok wait:ﾎﾟｲﾝﾄの割り振り 5"
-				+ " right 2 right 2 right 2 down 2 right 2 right 2 down 2 down 2 down 2 down 2 ok wait:教員情報 5";
+				+ " right 2 right 2 right 2 down 2 right 2 right 2 down 2 down 2 down 2 down 2 ok wait:割り振りを終了します 5 ok wait:ﾎﾟｲﾝﾄの割り振り 5 ok wait:割り振りを終了します 5 left 2 ok wait:教員情報 5";
 			string output;
 			(Exit, output) = Play.Run(Play.NewSave(), steps, "--show each --frames 1 --debug");
 			Frames = ListSteps.Frames(output);
