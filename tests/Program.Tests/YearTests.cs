@@ -210,7 +210,7 @@ namespace Program.Tests
 	}
 
 	/// <summary>
-	/// The year's turn on a fresh save (one student, the first): the date set to March's last week;
+	/// The year's turn on a new game (one student, the first): the date set to March's last week in the save;
 	/// April brings the applicants' change (26), the entrance ceremony with the new students and
 	/// their fees, and the opening ceremony; then the student list.
 	/// </summary>
@@ -219,10 +219,12 @@ namespace Program.Tests
 		[Fact]
 		public void TheNewYear_ShowsTheApplicants_TheEntranceCeremonyEnrolsTheNewStudents_AndTheListHasThem()
 		{
-			string steps = string.Join(" ", Play.ToMap, Year.Settle(40), Year.Pages(30), Year.Date(0, 11, 3), Year.Settle(45), Year.Pages(60),
-				"form:GameForm 1 soft1 2 down 2 down 2 down 2 ok 4 ok 4");
-			var (exit, output) = Play.Run(Play.NewSave(), steps, "--debug --show each --frames 1");
-			Assert.Equal(0, exit);
+			var (_, output) = ActivityTests.PlayOn(() =>
+			{
+				form.GameForm.TimeDay = 47;
+				form.GameForm.EventDay = 47;
+				form.GameForm.YearFrame = 0;
+			}, string.Join(" ", "back 3", Year.Settle(60), "form:GameForm 1 soft1 2 down 2 down 2 down 2 ok 4 ok 4 back 4 form:GameForm ok 3 up 3 up 3 up 3"));
 			string[] frames = output.Split("== frame ");
 
 			int henka = Array.FindIndex(frames, f => f.Contains("入学希望者の変化"));
