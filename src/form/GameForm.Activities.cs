@@ -232,44 +232,13 @@ namespace form
 		{
 			SceneMode = mode;
 			SceneGraph = (mode == 18) ? KokuhakuGraph : BukatuGraph;
-			SceneTime = 0;
-			SceneTimeNow = 0;
-			SceneTimeMax = 0;
-			SceneCount = 0;
-			SceneHome = -1;
-			SceneKouchoLeft = 0;
-			SceneKouchoRight = 0;
-			SceneArchLeft = 0;
-			SceneArchRight = 0;
-			SceneZenmenHumanY = 0;
 			ZyugyoIndex = -1;
 			GyouziIndex = -1;
 			KadaiIndex = -1;
 			ChosenIndex = -1;
-			HumanSceneMax = 0;
-			for (int i = 0; i < HumanSceneX.Length; i++)
-			{
-				HumanSceneHuman[i] = -1;
-				HumanSceneMode[i] = 0;
-				HumanSceneTime[i] = 0;
-				HumanSceneAnime[i] = 3;
-				HumanSceneSpeed[i] = 8;
-				HumanSceneDirecAnime[i] = 0;
-				HumanSceneFukiIndex[i] = 0;
-				HumanSceneFukiMode[i] = 0;
-				HumanSceneFukiTime[i] = 0;
-				HumanSceneFukiY[i] = 0;
-				HumanSceneHeartTime[i] = 0;
-			}
-			SceneStringMode = 0;
+			OpenSceneForm();
 			SceneStringTime = 0;
 			SetSceneStringMemo("");
-			EventStringCenter = 1;
-			imgEvent[0] = main.AppData.GetInstance().resEvent_.img[SceneGraph];
-			FormTime = 0;
-			FormUnload = 0;
-			ModeMenu = 0;
-			ModeForm = 34;
 		}
 
 		/// <summary>Puts a person into the fire (boost) state: turns uses of x each.</summary>

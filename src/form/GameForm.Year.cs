@@ -548,16 +548,33 @@ namespace form
 			KadaiIndex = (kind == 2) ? index : -1;
 			SceneMode = (kind == 1) ? GyouziScene[index] : (kind == 2) ? 12 : (ZyugyoSyurui[index] == 0) ? 6 : 10;
 			SceneGraph = (kind == 1) ? GyouziGraph[index] : (kind == 2) ? 6 : (ZyugyoSyurui[index] == 0) ? 7 : 9;
-			SceneTime = 0;
+			OpenSceneForm();
 			SceneTimeNow = (kind == 1) ? 0 : 1;
 			SceneTimeMax = (kind == 1) ? 0 : (kind == 2) ? 120 : 100;
+			SceneKouchoLeft = (SceneMode == 1 || SceneMode == 2 || SceneMode == 4) ? 1 : 0;
+			SceneArchLeft = (SceneMode == 1) ? 1 : 0;
+			SceneArchRight = (SceneMode == 4) ? 1 : 0;
+			SceneStringTime = -1;
+			SetSceneStringMemo((kind == 1) ? MyFormBase.LT("<0>が始まりました", MyFormBase.LT(GyouziName[index])) : "");
+			if (SceneMode == 2)
+			{
+				Shigyo();
+			}
+		}
+
+		/// <summary>The scene screen (34) on SceneMode and SceneGraph, cleared: no walkers, the clock and the caption at their start.</summary>
+		private static void OpenSceneForm()
+		{
+			SceneTime = 0;
+			SceneTimeNow = 0;
+			SceneTimeMax = 0;
 			SceneCount = 0;
 			SceneGokaku = 0;
 			SceneHome = -1;
-			SceneKouchoLeft = (SceneMode == 1 || SceneMode == 2 || SceneMode == 4) ? 1 : 0;
+			SceneKouchoLeft = 0;
 			SceneKouchoRight = 0;
-			SceneArchLeft = (SceneMode == 1) ? 1 : 0;
-			SceneArchRight = (SceneMode == 4) ? 1 : 0;
+			SceneArchLeft = 0;
+			SceneArchRight = 0;
 			SceneZenmenHumanY = 0;
 			Array.Fill(SceneSpot, -1);
 			HumanRange = 30;
@@ -586,13 +603,7 @@ namespace form
 			Array.Clear(ZyugyoUpKenkyu);
 			Array.Clear(ZyugyoUpTime);
 			SceneStringMode = 0;
-			SceneStringTime = -1;
 			EventStringCenter = 1;
-			SetSceneStringMemo((kind == 1) ? MyFormBase.LT("<0>が始まりました", MyFormBase.LT(GyouziName[index])) : "");
-			if (SceneMode == 2)
-			{
-				Shigyo();
-			}
 			imgEvent[0] = AppData.GetInstance().resEvent_.img[SceneGraph];
 			FormTime = 0;
 			FormUnload = 0;

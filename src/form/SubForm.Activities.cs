@@ -3,8 +3,8 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		/// <summary>
-		/// Whether the keys act on the activity screen now on: not in the frame it was opened in
-		/// (ZenkaiForm is the screen of the frame before), whose key must not act on it too.
+		/// Whether the keys act on the screen now on: not in the frame it was opened in (ZenkaiForm is
+		/// the screen of the frame before), whose key must not act on it too.
 		/// </summary>
 		private bool ActKeys()
 		{

@@ -6,21 +6,6 @@ namespace form
 	{
 		// the sort popup was open at the end of the last frame (its close key must not open it again)
 		private bool sortOpen_;
-		// the screen my keys ran for last, and the frame (KeyAnimeT)
-		private int keysForm_ = -1;
-		private int keysTime_;
-
-		/// <summary>
-		/// False on the frame a screen opens: the key that opened it (in Update1, the same frame) must
-		/// not act on it too.
-		/// </summary>
-		private bool Settled()
-		{
-			bool settled = keysForm_ == GameForm.ModeForm && keysTime_ == GameForm.KeyAnimeT - 1;
-			keysForm_ = GameForm.ModeForm;
-			keysTime_ = GameForm.KeyAnimeT;
-			return settled;
-		}
 
 		/// <summary>
 		/// Lists (ModeForm 12): an empty teacher list says so instead (as the student list does); on
@@ -68,7 +53,7 @@ namespace form
 		/// </summary>
 		private void UpdateHire()
 		{
-			if (!Settled())
+			if (!ActKeys())
 			{
 				return;
 			}
@@ -95,7 +80,7 @@ namespace form
 		/// <summary>Past results (ModeForm 41): left/right pick a test (left = older); back or confirm return.</summary>
 		private void UpdateKako()
 		{
-			if (!Settled())
+			if (!ActKeys())
 			{
 				return;
 			}
@@ -137,7 +122,7 @@ namespace form
 		/// </summary>
 		private void UpdateDream()
 		{
-			if (!Settled())
+			if (!ActKeys())
 			{
 				return;
 			}
@@ -160,7 +145,7 @@ namespace form
 		/// </summary>
 		private void UpdateSenseiUp()
 		{
-			if (!Settled())
+			if (!ActKeys())
 			{
 				return;
 			}
@@ -206,7 +191,7 @@ namespace form
 		/// </summary>
 		private void UpdateSeifuku()
 		{
-			if (!Settled())
+			if (!ActKeys())
 			{
 				return;
 			}
