@@ -416,8 +416,8 @@ namespace form
 		}
 
 		/// <summary>
-		/// Worker entry point. States run in the order boot, optional registration, load, then
-		/// finish; a failure switches to the error state and returns, so later steps are skipped.
+		/// Worker entry point. States run in the order boot, optional registration, the download
+		/// until it is complete, load, then finish; a failure switches to the error state and returns, so later steps are skipped.
 		/// </summary>
 		public void Run()
 		{
@@ -486,6 +486,31 @@ namespace form
 						this.e_ = e2;
 						// A failed registration shows the HTTP error text instead of a load error
 						// code.
+						this.error_ = this.apdat_.GetHttpErrorText();
+						this.ChangeState(4);
+						return;
+					}
+				}
+				// Until bit 1 of ints[1] marks it complete, the data is fetched before loading.
+				if (this.state_ == 2 && !BitUtil.Check(this.apdat_.sysSave_.ints[1], 1))
+				{
+					this.ChangeState(1);
+				}
+				if (this.state_ == 1)
+				{
+					BootForm.errorFunc_ = 5200;
+					try
+					{
+						this.Download();
+						this.ChangeState(2);
+					}
+					catch (Exception e4)
+					{
+						if (Config.PRINT)
+						{
+							Log.Info(e4);
+						}
+						this.e_ = e4;
 						this.error_ = this.apdat_.GetHttpErrorText();
 						this.ChangeState(4);
 						return;

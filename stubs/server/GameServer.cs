@@ -42,7 +42,7 @@ namespace kairo.unity.net
 	//   rank/regist   name, kind, score   "OK": a ranking entry, dated now
 	//   rank/list     kind, period, page  "OK\n<next page or -1>" then "name,score" lines, best first, 5 a page
 	//   rank/mine     name, kind          "OK" then the name's rank for each period ("-" when none)
-	//   dl            file       the bytes stored by PutFile
+	//   dl            file       the bytes of the data file the game ships (the build's assets folder)
 	// Periods: 0 today, 1 the last 7 days, 2 the last 30 days, 3 all time.
 	// An unknown user, a wrong pass, a missing file or an unknown call is refused (IOException).
 	public static class GameServer
@@ -69,19 +69,9 @@ namespace kairo.unity.net
 		private static readonly List<string> purchases_ = new List<string>();
 		// name, kind, score, time (ticks)
 		private static readonly List<string[]> ranks_ = new List<string[]>();
-		private static readonly Dictionary<string, byte[]> files_ = new Dictionary<string, byte[]>();
 		private static int nextId_ = 1;
 		private static bool loaded_;
 		private static readonly object lock_ = new object();
-
-		// Puts a file on the server for "dl".
-		public static void PutFile(string name, byte[] data)
-		{
-			lock (lock_)
-			{
-				files_[name] = data;
-			}
-		}
 
 		internal static byte[] Handle(string call, string body)
 		{
@@ -160,11 +150,7 @@ namespace kairo.unity.net
 						return Reply(lines);
 					}
 					case "dl":
-						if (!files_.TryGetValue(Param(p, "file"), out byte[] data))
-						{
-							throw new IOException("no such file: " + Param(p, "file"));
-						}
-						return data;
+						return kairo.unity.io.Storage.Read(3, false, Param(p, "file"));
 					default:
 						throw new IOException("unknown call: " + call);
 				}

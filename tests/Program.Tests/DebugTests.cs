@@ -41,7 +41,7 @@ namespace Program.Tests
 		public void AnExceptionInAFrameShowsTheDialogAndKeepsTheLast1024CharactersOfTheLog_Key2048ShowsSpForm()
 		{
 			string save = Play.NewSave();
-			Assert.Equal(0, Play.Run(save, "form:TitleForm", "--frames 1").exit);
+			Assert.Equal(0, Play.Run(save, NewGame + " ok 3 up 3 ok 5 ok wait:ゲームセーブ完了", "--frames 1").exit);
 			// an older log of 1000 characters in the system save
 			string record = Path.Combine(save, "rs0", "0.bin");
 			InputStream stream = new InputStream(File.ReadAllBytes(record));
@@ -52,36 +52,44 @@ namespace Program.Tests
 			StreamUtil.Write(os, sys.Write(), true);
 			StreamUtil.Write(os, rest, false);
 			File.WriteAllBytes(record, os.ToByteArray());
+			// a damaged game save
+			string game = Path.Combine(save, "rs0", "1.bin");
+			byte[] bytes = File.ReadAllBytes(game);
+			System.Array.Fill(bytes, (byte)0xff, 0x30, 0x20);
+			File.WriteAllBytes(game, bytes);
 
-			// the failed save frees the common pack, so the next frame fails; key 2048 is held then
-			var (exit, output) = Play.Run(save, NewGame + FailedSave + " key:2048 5", "--frames 1");
+			// the title reads the save in its first frame, which fails; key 2048 is held then
+			var (exit, output) = Play.Run(save, "form:TitleForm key:2048 5", "--frames 1");
 			Assert.Equal(0, exit);
 			Assert.Contains("dialog ｴﾗｰ: エラーが発生しました。", output);
 			Assert.Contains("forms: form.SpForm", output);
-			Assert.Contains("2,2 System.NullReferenceException", output);
+			Assert.Contains("at main.AppData.LoadGame()", output);
 			Assert.DoesNotContain("terminated", output);
 
 			string log = SaveData.Read(StreamUtil.Read(new InputStream(File.ReadAllBytes(record)), true)).strs[10];
 			Assert.Equal(1024, log.Length);
 			Assert.StartsWith("xxx", log);
-			Assert.Contains("System.NullReferenceException", log);
-			Assert.EndsWith(":form.GameForm\nSubForm:9\n", log);
+			Assert.Contains("at main.AppData.LoadGame()", log);
+			Assert.EndsWith(":form.TitleForm\n", log);
 		}
 
 		[Fact]
-		public void AFailedRecordWriteIsRetriedAfterFreeingThePacks()
+		public void AFailedRecordWriteIsRetriedAfterFreeingThePacks_AndTheGameGoesOn()
 		{
 			string save = Play.NewSave();
-			var (exit, output) = Play.Run(save, NewGame + FailedSave + " 5", "--frames 1 --debug");
+			var (exit, output) = Play.Run(save, Play.ToMap + FailedSave + " wait:ゲームセーブ完了 5 ok 5 ok 5", "--frames 1 --show each");
 			Assert.Equal(0, exit);
-			// the retry wrote the game save
-			Assert.Contains("ゲームセーブ完了", output);
-			Assert.NotEqual(81920, new FileInfo(Path.Combine(save, "rs0", "1.bin")).Length);
-			// the freed common pack is reloaded from record store 1, which this build never fills: the
-			// next frame fails on it and the game ends
-			Assert.Contains("dialog ｴﾗｰ: エラーが発生しました。\nSystem.NullReferenceException", output.Replace("\r", ""));
-			Assert.Contains("at form.SubForm.Update()", output);
-			Assert.Contains("terminated", output);
+			// the common pack freed for the retry came back from record store 1: the main menu opens again
+			Assert.DoesNotContain("dialog", output);
+			Assert.DoesNotContain("terminated", output);
+			string last = output.Substring(output.LastIndexOf("== frame")).Replace("\r", "");
+			Assert.Contains("forms: form.GameForm > SubForm:9\n", last);
+			Assert.Contains("ｼｽﾃﾑ", last);
+
+			// the retry wrote the game save: 続きから restores the school
+			(exit, output) = Play.Run(save, "form:FriendForm back form:SubForm 3 ok form:GameForm 3 ok 3 up 3 ok 5");
+			Assert.Equal(0, exit);
+			Assert.Contains("ひまわり学園", output);
 		}
 
 		[Fact]
