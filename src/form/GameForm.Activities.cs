@@ -148,8 +148,8 @@ namespace form
 		}
 
 		/// <summary>
-		/// Uses item ItemIndex on student ItemHuman (kinds 0 学力 and 1 ファイアー; 3 and 4 choose a
-		/// partner or a club first), then shows the use (54) with text and the effect balloon.
+		/// Uses item ItemIndex on student ItemHuman (kinds 0 学力 and 1 ファイアー; 2, 3 and 4 choose a
+		/// career, a partner or a club first), then shows the use (54) with text and the effect balloon.
 		/// </summary>
 		public static void ItemUse()
 		{
@@ -171,6 +171,11 @@ namespace form
 				text = LT("<0>が|やる気に燃えています!!", Seibetu(z));
 				fuki = 91;
 			}
+			else if (ItemPoint[ItemIndex] == 2)
+			{
+				text = LT("<0>の|希望進路が|<1>になりました!!", Seibetu(z) + "\t" + LT(DreamName[HumanDream[ItemHuman]]));
+				fuki = 40;
+			}
 			else
 			{
 				text = LT("<0>が|<1>に入部しました!!", Seibetu(z) + "\t" + LT(BukatuName[HumanBukatu[ItemHuman]]));
@@ -190,14 +195,15 @@ namespace form
 		}
 
 		/// <summary>
-		/// human1 confesses to human2: accepted by a chance that grows with their friendship (small
-		/// when human2 has a lover already), they become a couple, and the confession scene plays.
+		/// human1 confesses to human2: accepted by a chance that grows with their friendship and
+		/// human1's 人気 (small when human2 has a lover already), they become a couple, and the
+		/// confession scene plays.
 		/// </summary>
 		public static void CallKokuhaku(int human1, int human2)
 		{
 			KokuhakuHuman[0] = human1;
 			KokuhakuHuman[1] = human2;
-			int per = Math.Min(90, 30 + HumanFriend[human2][human1] * 5);
+			int per = Math.Min(90, 30 + HumanFriend[human2][human1] * 5 + ZyuminParaNow2(HumanZyumin[human1], 2) / 4);
 			for (int i = 0; i < HumanMax; i++)
 			{
 				if (i != human1 && HumanEnabled[i] > 0 && HumanFriend[human2][i] >= 100)
@@ -224,8 +230,21 @@ namespace form
 			HumanFriend[a][b] = 100;
 		}
 
+		/// <summary>The lover of person h, -1 when h has none.</summary>
+		public static int CallKoibito(int h)
+		{
+			for (int i = 0; i < HumanMax; i++)
+			{
+				if (i != h && HumanEnabled[i] > 0 && HumanFriend[h][i] >= 100)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
 		/// <summary>
-		/// Opens the scene screen (34) on scene mode (18 告白, 19 大会出発, 20 大会帰還), whose walkers the
+		/// Opens the scene screen (34) on scene mode (18 告白, 19 大会出発, 20 大会帰還, 21 恋人の弁当), whose walkers the
 		/// scene sets up itself; its caption is centred. It closes as StartScene's scenes do.
 		/// </summary>
 		private static void OpenScene(int mode)
@@ -332,7 +351,32 @@ namespace form
 			return null;
 		}
 
-		/// <summary>The club away comes back (scene 20): its place from the members' strength, and its best place.</summary>
+		/// <summary>
+		/// After the departure (scene 19): the members' lovers bring lunch (scene 21, the lovers its
+		/// walkers). False when no member has a lover.
+		/// </summary>
+		public static bool BukatuBentou()
+		{
+			int n = 0;
+			for (int i = 0; i < SeitoListMax; i++)
+			{
+				int lover = CallKoibito(SeitoList[i]);
+				if (lover >= 0)
+				{
+					TList[n++] = lover;
+				}
+			}
+			if (n == 0)
+			{
+				return false;
+			}
+			Array.Copy(TList, SeitoList, n);
+			SeitoListMax = n;
+			OpenScene(21);
+			return true;
+		}
+
+		/// <summary>The club away comes back (scene 20): its place from the members' strength (a member with a lover 4 more), and its best place.</summary>
 		private static void EnseiKikan()
 		{
 			int b = BukatuEnsei;
@@ -345,7 +389,7 @@ namespace form
 					HumanData[h][1] = 0;
 					HumanData[h][4] = 0;
 					SeitoList[SeitoListMax++] = h;
-					power += CallKamokuNow(HumanZyumin[h], -1) / 50 + 1;
+					power += CallKamokuNow(HumanZyumin[h], -1) / 50 + 1 + (CallKoibito(h) >= 0 ? 4 : 0);
 				}
 			}
 			BukatuEnseiRank = Math.Max(1, 16 - power - Rndm(4));
@@ -373,7 +417,7 @@ namespace form
 
 		/// <summary>
 		/// The result of the challenge scene: success by the predicted rate raises the course's level
-		/// (and the tuition by KadaiUpGessya). SceneCount 1 shows it.
+		/// (and the tuition by KadaiUpGessya) and may discover a career. SceneCount 1 shows it.
 		/// </summary>
 		public static void KadaiKekka()
 		{
@@ -381,6 +425,7 @@ namespace form
 			if (KadaiSuccessOK == 1)
 			{
 				KadaiLevelNow[KadaiIndex]++;
+				CallHakkenDream(HumanIndex, 200);
 			}
 			SceneCount = 1;
 		}

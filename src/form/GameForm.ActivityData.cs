@@ -37,12 +37,12 @@ namespace form
 			BukatuEnseiEnd = 0;
 			BukatuEnseiRank = 0;
 
-			// アイテム: ItemPoint is the kind of effect (0 学力, 1 ファイアー, 3 告白, 4 入部)
-			ItemName = new string[] { "参考書", "栄養ドリンク", "ラブレター", "入部届" };
-			ItemMemo = new string[] { "全教科の学力が|少し上がります", "しばらくの間|やる気に燃えます", "好きな人に|告白します", "好きな部活に|入部します" };
-			ItemPoint = new int[] { 0, 1, 3, 4 };
-			ItemStar = new int[] { 3, 3, 3, 3 };
-			ItemKenkyu = new int[][] { new int[] { 20, 0, 0 }, new int[] { 0, 0, 20 }, new int[] { 0, 20, 10 }, new int[] { 5, 5, 5 } };
+			// アイテム: ItemPoint is the kind of effect (0 学力, 1 ファイアー, 2 進路指導, 3 告白, 4 入部)
+			ItemName = new string[] { "参考書", "栄養ドリンク", "ラブレター", "入部届", "進路の手引き" };
+			ItemMemo = new string[] { "全教科の学力が|少し上がります", "しばらくの間|やる気に燃えます", "好きな人に|告白します", "好きな部活に|入部します", "希望進路を|指導します" };
+			ItemPoint = new int[] { 0, 1, 3, 4, 2 };
+			ItemStar = new int[] { 3, 3, 3, 3, 3 };
+			ItemKenkyu = new int[][] { new int[] { 20, 0, 0 }, new int[] { 0, 0, 20 }, new int[] { 0, 20, 10 }, new int[] { 5, 5, 5 }, new int[] { 15, 5, 0 } };
 
 			// 学科の課題: [k][0] the course, [k][1..5] its challenges; KadaiUpGessya [k][0] the fee at level 1,
 			// [k][2..5] the tuition raise a level brings

@@ -23,7 +23,7 @@ namespace form
 
 		// the events of the queue
 		private const int EvTenkou = 1, EvNora = 2, EvOffer = 3, EvGyouzi = 4, EvGyouziDay = 5, EvHelp = 6,
-			EvNews = 7, EvStar = 8, EvEnding = 9, EvBack = 10, EvSister = 11, EvYasumi = 12;
+			EvNews = 7, EvStar = 8, EvEnding = 9, EvBack = 10, EvSister = 11, EvYasumi = 12, EvHakken = 13, EvKokuhaku = 14;
 
 		public const int EndDay = 10 * 48;			// 11年4月目 (TimeDay 0 is April of the first year): the end of the game (遊び方)
 		private const int PanPrize = 10000;			// the mini-game pays this a catch
@@ -96,9 +96,10 @@ namespace form
 			{
 				int kind = EventQueue[0];
 				int b = EventQueue[1];
+				int c = EventQueue[2];
 				EventQueueMax--;
 				Array.Copy(EventQueue, 3, EventQueue, 0, EventQueueMax * 3);
-				StartEvent(kind, b);
+				StartEvent(kind, b, c);
 			}
 		}
 
@@ -162,6 +163,7 @@ namespace form
 				{
 					AddEvent(EvTenkou, 0, 0);
 				}
+				AddEvent(EvKokuhaku, 0, 0);
 			}
 			if (TimeDay % 12 == 2)
 			{
@@ -173,8 +175,8 @@ namespace form
 			}
 		}
 
-		/// <summary>Shows event kind (b its argument); one that no longer fits shows nothing.</summary>
-		private static void StartEvent(int kind, int b)
+		/// <summary>Shows event kind (b, c its arguments); one that no longer fits shows nothing.</summary>
+		private static void StartEvent(int kind, int b, int c)
 		{
 			switch (kind)
 			{
@@ -213,6 +215,12 @@ namespace form
 					break;
 				case EvYasumi:
 					Yasumi(b);
+					break;
+				case EvHakken:
+					Hakken(b, c);
+					break;
+				case EvKokuhaku:
+					Kokuhaku();
 					break;
 			}
 		}
@@ -297,6 +305,39 @@ namespace form
 			}
 			SoundBGM = 5;
 			OpenEvent(PicKoumon, "ノラ犬", text, 1);
+		}
+
+		// 進路の発見: student h names career d; the first discovery's talk ends in its explanation (KaiwaNextAction 10).
+		private static void Hakken(int d, int h)
+		{
+			HumanKaiwa(LT("新しい進路|『<0>』を|発見しました!!", LT(DreamName[d])), h, 0);
+			if (HelpTalk[10] == 0)
+			{
+				HelpTalk[10] = 1;
+				KaiwaNextAction = 10;
+			}
+		}
+
+		// 告白: a student confesses to a friend, by their 親しさ in 100 a week (a couple is left out); the
+		// talk's close (KaiwaNextAction 12) runs the confession.
+		private static void Kokuhaku()
+		{
+			int h = RndmSeito();
+			if (h < 0)
+			{
+				return;
+			}
+			for (int i = 0; i < HumanMax; i++)
+			{
+				if (i != h && Seito(i) && HumanFriend[h][i] < 100 && Rndm(100) < HumanFriend[h][i])
+				{
+					KokuhakuHuman[0] = h;
+					KokuhakuHuman[1] = i;
+					HumanKaiwa(LT("<0>に|伝えたいことがあります…/今日こそ|この気持ちを告白します!!", Seibetu(HumanZyumin[i])), h, 0);
+					KaiwaNextAction = 12;
+					return;
+				}
+			}
 		}
 
 		// 招待状: a student is invited; the talk leads to the offer picture (KaiwaNextAction 11) with はい/いいえ.

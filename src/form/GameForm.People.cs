@@ -243,6 +243,31 @@ namespace form
 			return known[Rndm(n)];
 		}
 
+		/// <summary>
+		/// Student h may discover a career not known yet, by per in 1000 a step of the school's scale:
+		/// it is known at once, and its talk shows when the map is next free.
+		/// </summary>
+		public static void CallHakkenDream(int h, int per)
+		{
+			int n = 0;
+			int[] unknown = new int[DreamMax];
+			for (int d = 0; d < DreamMax; d++)
+			{
+				if (DreamPoint[d] == 0 && DreamSyurui[d] <= 1 && DreamName[d].Length > 0)
+				{
+					unknown[n++] = d;
+				}
+			}
+			if (n == 0 || Rndm(1000) >= per * SchoolStar)
+			{
+				return;
+			}
+			int dream = unknown[Rndm(n)];
+			DreamEnabled[dream] = 2;
+			DreamPoint[dream] = 1;
+			AddEvent(EvHakken, dream, h);
+		}
+
 		/// <summary>A resident's name for messages: students with くん/さん, teachers with 先生.</summary>
 		public static string Seibetu(int zyumin)
 		{
@@ -423,8 +448,9 @@ namespace form
 
 		/// <summary>
 		/// Person h uses building bill: a visitor of the building this year (BillRaikyaku) and of
-		/// its kind (KentikuRaikyaku); a student's personality takes the building's effects, a
-		/// teacher gains its research points; at KentikuLvUpRaikyaku the kind levels up (46).
+		/// its kind (KentikuRaikyaku); a student's personality takes the building's effects and the
+		/// student may discover a career, a teacher (and now and then a student with a lover) gains
+		/// its research points; at KentikuLvUpRaikyaku the kind levels up (46).
 		/// </summary>
 		private static void Visit(int h, int bill)
 		{
@@ -438,8 +464,9 @@ namespace form
 				{
 					ZyuminSeikakuLevel[z][p] = Math.Clamp(ZyuminSeikakuLevel[z][p] + CallSeikakuPower(SubKentikuSeikaku(0, bill, p)), 0, 999);
 				}
+				CallHakkenDream(h, 2);
 			}
-			else
+			if (HumanSyurui[h] != 0 || (CallKoibito(h) >= 0 && Rndm(4) == 0))
 			{
 				for (int i = 0; i < 3; i++)
 				{

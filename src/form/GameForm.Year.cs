@@ -660,7 +660,7 @@ namespace form
 		/// <summary>
 		/// The scene screen (34) closes (once it set FormUnload): a ceremony of the year goes on to
 		/// its next step, a lesson shows its gains (ZyugyoKekka, 38), a challenge its result
-		/// (KadaiEnd); otherwise back to the map.
+		/// (KadaiEnd), a club's departure the lovers' lunch (BukatuBentou); otherwise back to the map.
 		/// </summary>
 		public static void SceneEnd()
 		{
@@ -675,6 +675,10 @@ namespace form
 			if (ZyugyoIndex >= 0 && SceneMode == 6)
 			{
 				ZyugyoKekka();
+				return;
+			}
+			if (SceneMode == 19 && BukatuBentou())
+			{
 				return;
 			}
 			ZyugyoIndex = -1;

@@ -41,7 +41,7 @@ namespace form
 		public static int TypeMax = 16;
 		public static int ZyugyoMax = 8;
 		public static int BukatuMax = 5;
-		public static int ItemMax = 4;
+		public static int ItemMax = 5;
 		public static int KadaiMax = 3;
 		public static int FukiMax = 150;
 		public static int PanMax = 10;

@@ -203,6 +203,23 @@ namespace form
 					GameForm.FormY = 0;
 					GameForm.ModeForm = 53;
 				}
+				else if (GameForm.ItemPoint[item] == 2)
+				{
+					// 進路変更 (49): the careers known
+					GameForm.ListMax = 0;
+					for (int d = 0; d < GameForm.DreamMax; d++)
+					{
+						if (GameForm.DreamPoint[d] != 0 && GameForm.DreamEnabled[d] >= 2 && GameForm.DreamSyurui[d] <= 1)
+						{
+							GameForm.List[GameForm.ListMax++] = d;
+						}
+					}
+					GameForm.SaveForm(52);
+					GameForm.HumanIndex = GameForm.ItemHuman;
+					GameForm.StatusY = 0;
+					GameForm.FormY = 0;
+					GameForm.ModeForm = 49;
+				}
 				else
 				{
 					GameForm.ItemUse();

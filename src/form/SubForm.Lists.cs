@@ -117,8 +117,9 @@ namespace form
 		}
 
 		/// <summary>
-		/// Career change (ModeForm 49) for HumanIndex over the careers in List: up/down choose, confirm
-		/// takes the chosen career, back leaves it as it was.
+		/// Career change (ModeForm 49) for HumanIndex over the careers in List, by the guidance item:
+		/// up/down choose, confirm takes the chosen career and uses the item, back returns to the items
+		/// with the career as it was.
 		/// </summary>
 		private void UpdateDream()
 		{
@@ -130,11 +131,12 @@ namespace form
 			if (canvas_.CheckKeyPulse(1048576) && GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
 			{
 				GameForm.HumanDream[GameForm.HumanIndex] = GameForm.List[GameForm.FormY + GameForm.StatusY];
-				GameForm.AddKaiwa(LT("<0>の希望進路を<1>に変更しました。", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex]) + "\t" + LT(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]])), GameForm.ModeFormBack);
+				GameForm.ItemUse();
 			}
 			else if (canvas_.CheckKeyPulse(4194304))
 			{
-				GameForm.ModeForm = GameForm.ModeFormBack;
+				GameForm.LoadForm(52);
+				GameForm.ModeForm = 52;
 			}
 		}
 

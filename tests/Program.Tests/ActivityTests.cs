@@ -19,18 +19,20 @@ namespace Program.Tests
 		private const string NewGame = "form:TitleForm wait:ﾌﾚﾝﾄﾞ登録 back 2 wait:ゲーム開始 down 2 down 2 down 2 down 2 ok 2"
 			+ " wait:ｸﾘｱﾎﾟｲﾝﾄ ok 2 wait:次へ進む down 2 down 2 down 2 ok form:GameForm 3";
 		// from the main menu on its first entry: ｼｽﾃﾑ → セーブ
-		private const string Save = " up 3 ok 3 ok wait:ゲームセーブ完了 ok 3";
+		internal const string Save = " up 3 ok 3 ok wait:ゲームセーブ完了 ok 3";
 		// 続きから; and the main menu (saved on ｼｽﾃﾑ) on its first entry
-		private const string Resume = "form:TitleForm form:FriendForm back form:SubForm 3 ok form:GameForm";
+		internal const string Resume = "form:TitleForm form:FriendForm back form:SubForm 3 ok form:GameForm";
 		private const string Continue = Resume + " ok 3 wait:ﾏｯﾌﾟ down 3";
 		// from the main menu's first entry: 建築 → the 施設 entry the moves {0} reach → placed at the pointer (past the
 		// one-time placing talk), back on the map; the pointer stays on it (soft1 opens the menu)
-		private const string Build = "ok 5 right 2 right 2 {0} ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2 form:GameForm ok back 2 back form:GameForm 3";
+		internal const string Build = "ok 5 right 2 right 2 {0} ok wait:会話ウィンドウ ok 2 ok 2 ok 2 ok 2 form:GameForm ok back 2 back form:GameForm 3";
 
 		// the pages of a talk (key 64: the debug build's ok, which does nothing on the map)
-		private const string Talk = " key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 form:GameForm";
+		internal const string Talk = " key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 form:GameForm";
+		// 800 frames at the debug build's fast pace (keys 16 and 48 held by turns)
+		internal static readonly string Fast = string.Concat(System.Linq.Enumerable.Repeat(" key:16 key:48", 400));
 		// the one-time talk of the challenges' screen, three pages
-		private const string Help = " wait:ます。 3 ok 3 wait:アップしていきます。 3 ok 3 wait:役立ちます。 3 ok 3";
+		internal const string Help = " wait:ます。 3 ok 3 wait:アップしていきます。 3 ok 3 wait:役立ちます。 3 ok 3";
 
 		private static readonly object game_ = new object();
 
@@ -46,7 +48,7 @@ namespace Program.Tests
 		}
 
 		/// <summary>The save set up again by edit and played on by steps (from the title); returns what was drawn.</summary>
-		private static string Again(string save, Action edit, string steps)
+		internal static string Again(string save, Action edit, string steps)
 		{
 			Game(save, () =>
 			{
@@ -59,7 +61,7 @@ namespace Program.Tests
 		}
 
 		/// <summary>GameForm's state from the game save of save (store 0 record 1) for use; written back when write.</summary>
-		private static void Game(string save, Action use, bool write)
+		internal static void Game(string save, Action use, bool write)
 		{
 			lock (game_)
 			{
@@ -81,7 +83,7 @@ namespace Program.Tests
 		}
 
 		// the last (or first) frame that draws text
-		private static string Frame(string output, string text, bool last = true)
+		internal static string Frame(string output, string text, bool last = true)
 		{
 			int at = last ? output.LastIndexOf(text, StringComparison.Ordinal) : output.IndexOf(text, StringComparison.Ordinal);
 			Assert.True(at >= 0, text);
