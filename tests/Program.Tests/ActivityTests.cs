@@ -29,8 +29,6 @@ namespace Program.Tests
 
 		// the pages of a talk (key 64: the debug build's ok, which does nothing on the map)
 		internal const string Talk = " key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 key:64 20 form:GameForm";
-		// 800 frames at the debug build's fast pace (keys 16 and 48 held by turns)
-		internal static readonly string Fast = string.Concat(System.Linq.Enumerable.Repeat(" key:16 key:48", 400));
 		// the one-time talk of the challenges' screen, three pages
 		internal const string Help = " wait:ます。 3 ok 3 wait:アップしていきます。 3 ok 3 wait:役立ちます。 3 ok 3";
 

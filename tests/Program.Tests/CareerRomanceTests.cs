@@ -66,6 +66,9 @@ namespace Program.Tests
 	/// <summary>Romance: a confession without an item, and the lovers' lunch (set up in the save as ActivityTests does).</summary>
 	public class RomanceTests
 	{
+		// 800 frames at the debug build's fast pace (keys 16 and 48 held by turns)
+		private static readonly string Fast = string.Concat(System.Linq.Enumerable.Repeat(" key:16 key:48", 400));
+
 		[Fact]
 		public void TwoCloseFriendsConfessWithoutAnItem_AsTheWeeksPass()
 		{
