@@ -58,7 +58,7 @@ namespace Program.Tests
 		{
 			string program = Play.CopyProgram();
 			File.Delete(Path.Combine(program, "assets", "face.dat"));
-			var (exit, output) = Play.Run(Play.NewSave(), "wait:読み込みに失敗しました。b6300 ok", "--frames 5", program);
+			var (exit, output) = Play.Run(Play.NewSave(), "wait:読み込みに失敗しました。b ok", "--frames 5", program);
 			Assert.Equal(0, exit);
 			Assert.DoesNotContain("dialog", output);
 			Assert.Contains("terminated", output);

@@ -97,7 +97,8 @@ namespace Program.Tests
 		{
 			string program = Play.CopyProgram();
 			File.Delete(Path.Combine(program, "assets", "face.dat"));
-			var (exit, output) = Play.Run(Play.NewSave(), "wait:読み込みに失敗しました。b6300 ok key:2048 3", "--frames 1", program);
+			// the step after "b" is BootForm.errorFunc_, which the drawing thread writes too: not waited for
+			var (exit, output) = Play.Run(Play.NewSave(), "wait:読み込みに失敗しました。b ok key:2048 3", "--frames 1", program);
 			Assert.Equal(0, exit);
 			Assert.Contains("forms: form.SpForm", output);
 			Assert.Contains("face.dat", output);
