@@ -152,6 +152,8 @@ namespace Program.Tests
 				GameForm.ZyuminKamokuNow[0][0] = 100;
 				GameForm.ZyuminKamokuNow[0][1] = 0;
 				GameForm.KadaiLevelNow[1] = 4;
+				// every career known: the pass discovers none (no talk of its own)
+				Array.Fill(GameForm.DreamPoint, 1);
 				GameForm.EventMonthCall[8] = 0;
 				GameForm.EventMonthCall[9] = 1;
 				tuition = GameForm.SchoolGessya(0);
