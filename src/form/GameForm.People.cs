@@ -448,9 +448,10 @@ namespace form
 
 		/// <summary>
 		/// Person h uses building bill: a visitor of the building this year (BillRaikyaku) and of
-		/// its kind (KentikuRaikyaku); a student's personality takes the building's effects and the
-		/// student may discover a career, a teacher (and now and then a student with a lover) gains
-		/// its research points; at KentikuLvUpRaikyaku the kind levels up (46).
+		/// its kind (KentikuRaikyaku); a student's personality takes the building's effects, the
+		/// student meets the students inside (Sitasimi) and may discover a career, a teacher (and
+		/// now and then a student with a lover) gains its research points; at KentikuLvUpRaikyaku
+		/// the kind levels up (46).
 		/// </summary>
 		private static void Visit(int h, int bill)
 		{
@@ -465,6 +466,14 @@ namespace form
 					ZyuminSeikakuLevel[z][p] = Math.Clamp(ZyuminSeikakuLevel[z][p] + CallSeikakuPower(SubKentikuSeikaku(0, bill, p)), 0, 999);
 				}
 				CallHakkenDream(h, 2);
+				for (int i = 0; i < HumanMax; i++)
+				{
+					if (i != h && HumanEnabled[i] > 0 && HumanSyurui[i] == 0 && HumanMode[i] == 2 && HumanBill[i] == bill)
+					{
+						Sitasimi(h, i);
+						Sitasimi(i, h);
+					}
+				}
 			}
 			if (HumanSyurui[h] != 0 || (CallKoibito(h) >= 0 && Rndm(4) == 0))
 			{
@@ -480,6 +489,19 @@ namespace form
 				KentikuIndex = k;
 				FormTime = 0;
 				ModeForm = 46;
+			}
+		}
+
+		// a's 親しさ for b grows by 1 up to 10 (a lover's 100 stays); the first meeting makes them friends
+		private static void Sitasimi(int a, int b)
+		{
+			if (HumanFriend[a][b] == 0)
+			{
+				HumanFriendMax[a]++;
+			}
+			if (HumanFriend[a][b] < 10)
+			{
+				HumanFriend[a][b]++;
 			}
 		}
 

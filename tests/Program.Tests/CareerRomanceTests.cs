@@ -63,11 +63,58 @@ namespace Program.Tests
 		}
 	}
 
+	/// <summary>Friendships: students meeting in a facility (set up in the save as ActivityTests does).</summary>
+	public class FriendTests
+	{
+		[Fact]
+		public void StudentsMeetingInAFacilityBecomeFriends_ShownOnTheListAndTheFriendsPage()
+		{
+			// three more students (1 and 2 a couple) and a 部室 built; the map at the fast pace while they walk;
+			// 一覧 → 生徒一覧 → the first student → its friends page (down twice)
+			var (save, output) = PlayOn(() =>
+			{
+				GameForm.Rnd = new java.util.JRandom();
+				for (int i = 0; i < 3; i++)
+				{
+					GameForm.AddHuman(GameForm.NewZyumin(0, i % 2, 0), 0);
+				}
+				GameForm.HumanFriend[1][2] = GameForm.HumanFriend[2][1] = 100;
+				GameForm.HumanFriendMax[1] = GameForm.HumanFriendMax[2] = 1;
+				GameForm.KentikuEnabled[GameForm.KentikuPointIndex[80]] = 3;
+				// every career known, so no visit stops the walk with a discovery talk
+				Array.Fill(GameForm.DreamPoint, 1);
+			}, string.Format(Build, "down 2 right 2 down 2 left 2 down 2") + RomanceTests.Fast + RomanceTests.Fast
+				+ " soft1 3 down 3 down 3 down 3 ok 3 ok 3 wait:生徒一覧 3 ok 3 wait:生徒の情報 3 down 3 down 3 wait:親しさ 3 back 3 back 3 back 3 soft1 3 up 3 up 3 up 3");
+			Assert.Matches(@"\n\d+,\d+ [1-3]人\n", Frame(output, "生徒一覧 1/3"));
+			string page = Frame(output, "親しさ");
+			Assert.Matches(@"友達が [1-3]人います", page);
+			Game(save, () =>
+			{
+				int friends = 0;
+				for (int a = 0; a < 4; a++)
+				{
+					int n = 0;
+					for (int b = 0; b < 4; b++)
+					{
+						Assert.Equal(GameForm.HumanFriend[a][b], GameForm.HumanFriend[b][a]);
+						// 親しさ grows to 10 at most; the couple's 100 stays
+						bool couple = a * b == 2;
+						Assert.InRange(GameForm.HumanFriend[a][b], couple ? 100 : 0, couple ? 100 : 10);
+						n += GameForm.HumanFriend[a][b] > 0 ? 1 : 0;
+					}
+					Assert.Equal(n, GameForm.HumanFriendMax[a]);
+					friends += n;
+				}
+				Assert.True(friends > 0);
+			}, false);
+		}
+	}
+
 	/// <summary>Romance: a confession without an item, and the lovers' lunch (set up in the save as ActivityTests does).</summary>
 	public class RomanceTests
 	{
 		// 800 frames at the debug build's fast pace (keys 16 and 48 held by turns)
-		private static readonly string Fast = string.Concat(System.Linq.Enumerable.Repeat(" key:16 key:48", 400));
+		internal static readonly string Fast = string.Concat(System.Linq.Enumerable.Repeat(" key:16 key:48", 400));
 
 		[Fact]
 		public void TwoCloseFriendsConfessWithoutAnItem_AsTheWeeksPass()
