@@ -82,6 +82,10 @@ namespace form
 			{
 				ZyugyoEnabled[z] = 2;
 			}
+
+			// 移動ｱｲﾃﾑ (SchoolCar 1..6; 0 unused) and 実技教材 (SchoolAction), the latter got at a school event's end
+			CarName = new string[] { "", "自転車", "ﾊﾞｲｸ", "自動車", "ﾊﾞｽ", "船", "ﾍﾘｺﾌﾟﾀｰ" };
+			ActionName = new string[] { "釣り", "写生", "天体観測" };
 		}
 	}
 }

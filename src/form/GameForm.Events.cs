@@ -395,7 +395,23 @@ namespace form
 			ZyugyoIndex = ZyugyoZikkoIndex;
 			HumanKigae[ZyugyoZikkoHuman] = 0;
 			ZyugyoZikkoIndex = -1;
-			AddKaiwa(text + LT("<0>は大成功でした!!|実行委員長の<1>|おつかれさまでした。", ZyugyoName[ZyugyoIndex] + "\t" + ZyuminName[HumanZyumin[ZyugyoZikkoHuman]]), 0);
+			// now and then (more often at a larger school) a 実技教材 the school does not have yet
+			int n = 0;
+			for (int t = 0; t < SchoolAction.Length; t++)
+			{
+				if (SchoolAction[t] == 0)
+				{
+					TList[n++] = t;
+				}
+			}
+			string kyozai = string.Empty;
+			if (n > 0 && Rndm(5) < SchoolStar)
+			{
+				int t = TList[Rndm(n)];
+				SchoolAction[t] = 1;
+				kyozai = LT("/実技教材『<0>』を|手に入れました!!", ActionName[t]);
+			}
+			AddKaiwa(text + LT("<0>は大成功でした!!|実行委員長の<1>|おつかれさまでした。", ZyugyoName[ZyugyoIndex] + "\t" + ZyuminName[HumanZyumin[ZyugyoZikkoHuman]]) + kyozai, 0);
 			KaiwaNextAction = 9;
 		}
 

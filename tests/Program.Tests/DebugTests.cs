@@ -30,6 +30,25 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void TheDebugWindowsMoveRowGrantsEachWayOfMovingAndKit_AndSchoolInfoNamesThem()
+		{
+			// main menu, debug key, row 8 (移動): each value 1-9 confirmed; back; 校内 → 学校情報 → 制服など
+			string input = NewGame + " ok 3 key:512 3" + string.Concat(System.Linq.Enumerable.Repeat(" down 1", 8))
+				+ string.Concat(System.Linq.Enumerable.Repeat(" right 2 ok 2", 9)) + " back 3 soft1 wait:建築 " + ListSteps.SchoolInfo + " right 3";
+			var (exit, output, log) = Play.RunWith(Play.NewSave(), input, "--debug --show each --frames 1", null);
+			Assert.Equal(0, exit);
+			Assert.Contains(" 移動 ﾍﾘｺﾌﾟﾀｰ 有効\n", output);
+			Assert.Contains(" 行動 天体観測 有効\n", output);
+			string info = output.Substring(output.LastIndexOf("== frame"));
+			foreach (string name in new[] { "自転車", "ﾊﾞｲｸ", "自動車", "ﾊﾞｽ", "船", "釣り", "写生", "天体観測" })
+			{
+				Assert.Contains(" " + name + "\n", info);
+			}
+			Assert.Equal(8, info.Split(" ○\n").Length - 1);
+			Assert.DoesNotContain("at form.SubForm", log);
+		}
+
+		[Fact]
 		public void ANameLongerThan14CharactersIsCutTo14()
 		{
 			var (exit, output) = Play.Run(Play.NewSave(), "form:TitleForm wait:ゲーム開始 text:ABCDEFGHIJKLMNOPQRSTUVWXYZ ok 2", "--frames 1");

@@ -1,12 +1,15 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using form;
 using Xunit;
+using static Program.Tests.ActivityTests;
 
 namespace Program.Tests
 {
 	/// <summary>
-	/// One game through its events (--debug moves the date past the October exam to 10月4週): the spring's
+	/// One game through its events (--debug marks every teaching kit owned, so the school event's end gives
+	/// none, and moves the date past the October exam to 10月4週): the spring's
 	/// school events (skipped), an invitation (refused), the sister schools (a student sent abroad after one
 	/// いいえ) and a transfer student; the autumn's 体育祭 is held, its day ends in the catch mini-game (jumps
 	/// every 40 frames) and its result; then ten years pass and the end-of-game tally pages through.
@@ -14,7 +17,8 @@ namespace Program.Tests
 	public class EventRun
 	{
 		private static readonly string Steps =
-			"ok 5 key:512 5 up 3 up 3 right 3 right 3 right 3 up 3 right 3 right 3 right 3 right 3 right 3 right 3 back"
+			"ok 5 key:512 5 down 3 down 3 down 3 down 3 down 3 down 3 down 3 down 3 left 3 ok 3 left 3 ok 3 left 3 ok 3 back 5"
+			+ " ok 5 key:512 5 up 3 up 3 right 3 right 3 right 3 up 3 right 3 right 3 right 3 right 3 right 3 right 3 back"
 			+ " wait:選びましょう 2 ok wait:増えます。 2 ok wait:行事開催 2 back wait:見送ります 2 left 2 ok wait:しょう!! 2 ok"
 			+ " wait:大変です 20 ok wait:出演している 20 ok wait:報酬 5 right 5 ok wait:お断り 20 ok"
 			+ " wait:姉妹提携校から 20 ok wait:留学した生徒は 20 ok wait:留学させる場合 20 ok wait:お申込みは 5 ok wait:留学する 5 ok"
@@ -145,6 +149,35 @@ namespace Program.Tests
 		{
 			return Regex.Matches(frame, @"(?m)^-?\d+,-?\d+ +([\d,]+)" + unit + "$")
 				.Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
+		}
+	}
+
+	/// <summary>A school event's day set up in the save (as ActivityTests does), played to its end.</summary>
+	public class SchoolEventTests
+	{
+		[Fact]
+		public void ASchoolEventEnded_GivesATeachingKit_NamedInItsTalk_AndListedOnSchoolInfo()
+		{
+			// at scale 5 an event's end gives a kit for sure; 新入生歓迎会's day queued with the student as its
+			// leader: its talk, its scene, its end; 校内 → 学校情報 → 制服など
+			var (save, output) = PlayOn(() =>
+			{
+				GameForm.SchoolStar = 5;
+				GameForm.ZyugyoZikkoIndex = 4;
+				GameForm.ZyugyoZikkoHuman = 0;
+				GameForm.EventCall[2] = -2;
+				GameForm.EventQueue[0] = 5;
+				GameForm.EventQueueMax = 1;
+			}, "back 3 wait:いよいよ今日は 20 ok wait:が終了しました 2 ok wait:おつかれさまでした。 20 ok wait:手に入れました!! 20 ok"
+				+ " wait:増えているようです 20 ok wait:入学希望者の変化 80 ok 5 form:GameForm ok 3 down 3 down 3 ok 3"
+				+ " down 3 down 3 ok 3 wait:学校情報 3 right 3 back 3 ok 3 up 3 up 3");
+			string kit = Regex.Match(output, @"実技教材『(.+)』を\n").Groups[1].Value;
+			Assert.Contains(kit, new[] { "釣り", "写生", "天体観測" });
+			string info = Frame(output, "実技教材\n");
+			Assert.Matches(@"\n154,\d+ " + kit + @"\n200,\d+ ○\n", info);
+			// the five ways of moving and the other two kits unknown
+			Assert.Equal(5 + 2, Regex.Matches(info, " ？？？\n").Count);
+			Game(save, () => Assert.Equal(1, GameForm.SchoolAction.Sum()), false);
 		}
 	}
 }
