@@ -61,7 +61,7 @@ namespace form
 
 		private int bowWait_;
 
-		private int loadMax_;
+		private int loadMax_ = 1;
 
 		private int loadCnt_;
 
@@ -285,8 +285,8 @@ namespace form
 			{
 				g.SetColor(64, 40, 50);
 				// Bar width is loadCnt_ * 72 / loadMax_, at most 72 px; for example 77 of 154
-				// gives 36. loadMax_ is set to at least 1 before loading so the division never
-				// hits zero.
+				// gives 36. loadMax_ starts at 1 and is at least 1 while loading, so the division
+				// never hits zero, even when this draws before the worker has run.
 				g.FillRect((float)(GameForm.DisplayX / 2 - 36 - 8), 131f, (float)(this.loadCnt_ * 72 / this.loadMax_), 4f);
 				g.SetColor(234, 63, 60);
 				g.FillRect((float)(GameForm.DisplayX / 2 - 36 - 8), 130f, (float)(this.loadCnt_ * 72 / this.loadMax_), 1f);
@@ -562,13 +562,19 @@ namespace form
 			RecordStore recordStore = RecordStore.OpenRecordStore(1);
 			this.loadMax_ = strDatFileName_.Length;
 			this.loadCnt_ = (int)recordStore.GetNumRecords();
-			for (int num = (int)recordStore.GetNumRecords(); num < strDatFileName_.Length; num++)
+			try
 			{
-				byte[] record = this.apdat_.PhpDlFile2(null, strDatFileName_[num]);
-				recordStore.AddRecord(record);
-				this.loadCnt_++;
+				for (int num = (int)recordStore.GetNumRecords(); num < strDatFileName_.Length; num++)
+				{
+					byte[] record = this.apdat_.PhpDlFile2(null, strDatFileName_[num]);
+					recordStore.AddRecord(record);
+					this.loadCnt_++;
+				}
 			}
-			recordStore.CloseRecordStore();
+			finally
+			{
+				recordStore.CloseRecordStore();
+			}
 			// Bit 1 of ints[1] marks the download as complete.
 			this.apdat_.sysSave_.ints[1] = BitUtil.On(this.apdat_.sysSave_.ints[1], 1);
 			this.apdat_.SaveSystem();

@@ -192,7 +192,7 @@ namespace form
 		/// バイブを止める
 		/// </summary>
 		public void StopVibrator(){
-			// This only clears the flag and does not call Canvas.Vibrator(false).
+			Canvas.Vibrator(false);
 			vibeFlag_ = 0;
 		}
 

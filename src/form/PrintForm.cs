@@ -233,12 +233,15 @@ namespace form
 									}
 									g.SetColor(0, 255, 0);
 									// This green line runs from the person to the second-to-last
-									// route point, so it reads index HumanPMax - 2 and needs at
-									// least two points; with a single point the index is -1.
-									g.DrawLine(-GameForm.CameraX + GameForm.HumanX[i] * 60 / 12 / 100 - GameForm.HumanY[i] * 60 / 12 / 100+ 30,
-										-GameForm.CameraY + GameForm.HumanX[i] * 30 / 12 / 100 + GameForm.HumanY[i] * 30 / 12 / 100,
-										-GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 60 / 12 / 100 - GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 60 / 12 / 100 + 30,
-										-GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 30 / 12 / 100 + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 30 / 12 / 100 + GameForm.TakasaY(i), 1	);
+									// route point, so it reads index HumanPMax - 2 and is drawn
+									// only when there are at least two points.
+									if (GameForm.HumanPMax[i] >= 2)
+									{
+										g.DrawLine(-GameForm.CameraX + GameForm.HumanX[i] * 60 / 12 / 100 - GameForm.HumanY[i] * 60 / 12 / 100+ 30,
+											-GameForm.CameraY + GameForm.HumanX[i] * 30 / 12 / 100 + GameForm.HumanY[i] * 30 / 12 / 100,
+											-GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 60 / 12 / 100 - GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 60 / 12 / 100 + 30,
+											-GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 30 / 12 / 100 + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 30 / 12 / 100 + GameForm.TakasaY(i), 1	);
+									}
 
 									g.SetColor(255, 0, 0);
 									// The red line joins the person to the route point currently
@@ -304,7 +307,7 @@ namespace form
 				if (GameForm.DM_On[2] == 1)
 				{
 					g.SetColor(255, 255, 255);
-					g.FillRect(0f, -24f, GameForm.DisplayY, 24f);
+					g.FillRect(0f, -24f, GameForm.DisplayX, 24f);
 					g.SetColor(30, 30, 30);
 					g.DrawString("ModeForm:" + GameForm.ModeForm + " FX:" + GameForm.FormX + " FY" + GameForm.FormY + " SX:" 
 						+ GameForm.StatusX + " SY:" + GameForm.StatusY
@@ -363,7 +366,7 @@ namespace form
 			}
 			else
 			{
-				DrawNum(g, value, pos[0], pos[1] + 10, w);
+				DrawNum(g, value, pos[0], pos[1] + 10, w, percent);
 			}
 			if (flag)
 			{

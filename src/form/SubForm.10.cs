@@ -38,11 +38,11 @@ namespace form
 			{
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					GameForm.MenuSubY--;
+					GameForm.MenuSubY = (GameForm.MenuSubY + 5) % 6;
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					GameForm.MenuSubY++;
+					GameForm.MenuSubY = (GameForm.MenuSubY + 1) % 6;
 				}
 				if (this.apdat_.IsPushSoftLabel(11))
 				{
@@ -99,8 +99,8 @@ namespace form
 						GameForm.ModeForm = 6;
 					}
 				}
-				// The wrap runs after the selection code, so MenuSubY stays inside 0..5 once this
-				// frame has finished.
+				// The keys wrap MenuSubY before the selection code reads it; this keeps any other
+				// value inside 0..5 too.
 				if (GameForm.MenuSubY < 0)
 				{
 					GameForm.MenuSubY = 5;

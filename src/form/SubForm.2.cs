@@ -801,7 +801,7 @@ namespace form
                     g.SetColor(255, 227, 165);
                     g.FillRect(px + (itx * 2 + 13) + 1, py - 24 + 46 + 2 + GameForm.FormPageNow * (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) + 1,
                         1, (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) - 2);
-                    if (GameForm.StatusY == (select_ - scrollValue_ * 2) / 2 || GameForm.FormPageNow != scrollValue_)
+                    if (GameForm.StatusY * 2 + GameForm.StatusX != select_ - scrollValue_ * 2 || GameForm.FormPageNow != scrollValue_)
                     {
                         scrollValue_ = GameForm.FormPageNow;
                         select_ = GameForm.StatusY * 2 + scrollValue_ * 2 + GameForm.StatusX;

@@ -91,6 +91,7 @@ namespace form {
           g.SetColor(60, 100, 200);
           if(fl == 0) {
             if(GameForm.KentikuIzihi[GameForm.BillKentiku[GameForm.BillIndex]] == 0) {
+              g.DrawString("毎月の維持費", 32, 198);
               g.DrawString("なし", 208, 198, 4);
             }
             else {

@@ -863,7 +863,7 @@ namespace form
 					}
 					g.DrawString(GameForm.TypeName[GameForm.TypeList[GameForm.TypeIndex]], 170, 144, 2);
 
-					GameForm.TypeName[GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]]] = GameForm.TypeName[GameForm.TypeList[GameForm.TypeIndex]];
+					GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]] = GameForm.TypeList[GameForm.TypeIndex];
 
 					GameForm.DrawHuman(g, 46, 114, GameForm.ZyuminFace[0], GameForm.ZyuminBody[0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
 					GameForm.DrawFuki(g, 54, 94, 13);

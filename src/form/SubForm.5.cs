@@ -307,6 +307,7 @@ public partial class SubForm : MyFormBase {
 				GameForm.DrawHuman(g,146,105,GameForm.HumanFace[GameForm.HumanIndex],GameForm.HumanBody(GameForm.HumanIndex),6);
 				g.SetClip(112,104,16,20);
 				GameForm.DrawHuman(g,112,104,3,2,3);
+				g.ClearClip();
 			}
 			// When the dialogue fits on one or two pages and ends in a yes/no choice, the text
 			// reveal skips ahead by 49 ticks so it appears almost at once.

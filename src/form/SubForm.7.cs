@@ -693,7 +693,7 @@ namespace form
 
                 }
                 else {
-                    g.DrawString(LT("<0>回前", (GameForm.StatusX + 1)), 40, 198);
+                    g.DrawString(LT("<0>回前", GameForm.StatusX), 40, 198);
                 }
 
                 g.SetColor(0, 128, 0);
@@ -1212,8 +1212,8 @@ namespace form
                             if (GameForm.HumanData[GameForm.HumanIndex][1] > 0)
                             {
                                 // A temporary smaller font is used for the "on tour" label. The
-                                // previous size is restored and the font disposed before
-                                // continuing.
+                                // previous font is set again and the temporary one disposed
+                                // before continuing.
                                 Font font_ = new Font();
                                 int p = font_.GetSize();
                                 font_.SetSize(TYPE_TEST, true);
@@ -1226,7 +1226,7 @@ namespace form
                                         by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8);
 
                                 font_.SetSize(p, true);
-                                g.SetFont(font_);
+                                g.SetFont(draw_font_);
                                 font_.Dispose();
                             }
                             else {

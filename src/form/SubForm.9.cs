@@ -152,9 +152,7 @@ namespace form
 						{
 							animeRed = 0;
 						}
-						// The negated total is passed so DrawYen receives a negative value with
-						// the red style flag.
-						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + animeRed, -(GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4]), 0, 1, 1);
+						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + animeRed, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
 					}
 					else
 					{

@@ -1171,7 +1171,8 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.FillRect(82,197,76,14);
                     g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,199, 66,0,TITLE_HEIGHT,TYPE_TEST  );
                 }
-                GameView.AddTouch(g, 3, 104, 95, 100, 14, (65536*2) | 1);
+                GameView.AddTouch(g, 3, 104, 95, 100, 14, (65536*2) | 0);
+                GameView.AddTouch(g, 3, 157, 120, 46, 14, (65536 * 2) | 1);
                 GameView.AddTouch(g, 28, 150  - (GameForm.KeyAnimeT /4 %3),123 ,0,8, (65536*2) | 1, TouchOption.Create().ExtendValues(65536 * 1 + 16).Margin(35,25,15,15));
                 GameView.AddTouch(g, 27, 206 + (GameForm.KeyAnimeT /4 %3),123 ,0,8, (65536*2) | 1, TouchOption.Create().ExtendValues(65536 * 1 + 18).Margin(25,35,15,15));
 

@@ -493,6 +493,8 @@ namespace form {
                         } else if (GameForm.FormX == 2) {
                             g.SetColor(159, 189, 255);
                             g.FillRect(118, 167, 88, 14);
+                            surface.GameView.AddTouch(g, 3, 118, 167, 88, 14,
+                                                      131072);
                             g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, TITLE_HEIGHT, TYPE_TEST);
                             g.SetColor(30, 30, 30);
                             g.DrawString("送り出します", 126, 168);
@@ -691,7 +693,7 @@ namespace form {
                                             g.DrawString(MyFormBase.LT("恋人"), 180, 106+TITLE_HEIGHT*ai-TYPE_TEST);
                                         }
                                         newFont.SetSize(os_, true);
-                                        g.SetFont(newFont);
+                                        g.SetFont(oldFont);
                                         newFont.Dispose();
                                     } else {
                                         int n2 = 0;

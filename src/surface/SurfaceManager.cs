@@ -127,7 +127,8 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		
 		// If the device has rotated away from the starting orientation, swap the sizes so layout
 		// always works in the starting orientation.
-		if ((!wide_ && ((!app.IsSide())?(w > h):(w < h))) || (wide_ && ((!app.IsSide())?(w < h):(w > h))))
+		bool rotated = (!wide_ && ((!app.IsSide())?(w > h):(w < h))) || (wide_ && ((!app.IsSide())?(w < h):(w > h)));
+		if (rotated)
 		{
 			int t = w;
 			w = h;
@@ -243,9 +244,9 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 			}
 		}
 		
-		// Read again because switching fullscreen can change the canvas size.
-		w2 = canvas.GetWidth2();
-		h2 = canvas.GetHeight2();
+		// Read again because switching fullscreen can change the canvas size; swapped as above.
+		w2 = rotated ? canvas.GetHeight2() : canvas.GetWidth2();
+		h2 = rotated ? canvas.GetWidth2() : canvas.GetHeight2();
 		
 		if (kairo.common.cfg.Config.AD_SIZE == 4 || h > w)
 		{

@@ -12,7 +12,8 @@ namespace Program.Tests
 	/// none, and moves the date past the October exam to 10月4週): the spring's
 	/// school events (skipped), an invitation (refused), the sister schools (a student sent abroad after one
 	/// いいえ) and a transfer student; the autumn's 体育祭 is held, its day ends in the catch mini-game (jumps
-	/// every 40 frames) and its result; then ten years pass and the end-of-game tally pages through.
+	/// every 40 frames) and its result; then ten years pass and the end-of-game tally pages through. The second
+	/// 送り出します is tapped.
 	/// </summary>
 	public class EventRun
 	{
@@ -23,7 +24,7 @@ namespace Program.Tests
 			+ " wait:大変です 20 ok wait:出演している 20 ok wait:報酬 5 right 5 ok wait:お断り 20 ok"
 			+ " wait:姉妹提携校から 20 ok wait:留学した生徒は 20 ok wait:留学させる場合 20 ok wait:お申込みは 5 ok wait:留学する 5 ok"
 			+ " wait:送り出します 5 ok wait:向こうの学校 20 ok wait:留学させますか 5 right 5 ok"
-			+ " wait:送り出します 5 ok wait:向こうの学校 20 ok wait:留学させますか 5 ok wait:送り出しました 20 ok wait:週間後に帰ります 20 ok"
+			+ " wait:送り出します 5 tap:160,211 wait:向こうの学校 20 ok wait:留学させますか 5 ok wait:送り出しました 20 ok wait:週間後に帰ります 20 ok"
 			+ " wait:転校生が来ました 20 ok wait:よろしくお願いします!! 20 ok wait:転校生の情報 5" + Pages(8)
 			+ " wait:行事" + Pages(2) + " wait:行事開催 2 ok wait:選んで下さい。 2 ok wait:委員長に選出 2 right 5 ok"
 			+ " wait:見せます。 2 ok wait:ご期待下さい。 2 ok"

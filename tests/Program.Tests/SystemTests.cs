@@ -20,10 +20,10 @@ namespace Program.Tests
 		{
 			string save = Play.NewSave();
 			// The build palette in yen; 設定変更: 画面 → 描画優先, ｽﾋﾟｰﾄﾞ stays (locked), BGM 3 → 1,
-			// 効果音 3 → 5, 通貨単位 → ドル, 画面回転 refused; back saves. The palette in dollars; 遊び方 forward
-			// and back round the ends; ﾊｲｽｺｱ; セーブ; ｹﾞｰﾑ終了 → はい.
+			// 効果音 3 → 5, 通貨単位 → ドル, 画面回転 refused; back saves (ｼｽﾃﾑ reached from 建築 by up and ok in
+			// one frame). The palette in dollars; 遊び方 forward and back round the ends; ﾊｲｽｺｱ; セーブ; ｹﾞｰﾑ終了 → はい.
 			string input = Play.ToMap + Palette
-				+ " ok wait:ｼｽﾃﾑ 2 up 2 ok 4 down 2 ok 4 right 2 down 2 right 2 down 2 left 2 left 2 down 2 right 2 right 2"
+				+ " ok wait:ｼｽﾃﾑ 2 key:1179648 4 down 2 ok 4 right 2 down 2 right 2 down 2 left 2 left 2 down 2 right 2 right 2"
 				+ " down 2 right 2 down 2 right 4 back form:GameForm"
 				+ " ok wait:ｼｽﾃﾑ 2 down 2 ok wait:通路 2 back form:GameForm"
 				+ " ok wait:ｼｽﾃﾑ 2 up 2 ok 4 down 2 ok 4 right 2 left 2 left 4 back form:GameForm"

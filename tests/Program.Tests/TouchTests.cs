@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -27,6 +28,20 @@ namespace Program.Tests
 			// BGM went from 3 to the slider's end (5), 効果音 to its start (0).
 			Assert.Equal("76,135 5", Last(output, "76,135 \\d"));
 			Assert.Equal("76,159 0", Last(output, "76,159 \\d"));
+		}
+
+		[Fact]
+		public void TheUniformWindowsRows_AreTheRowsTapped_TheTopOneRenamesTheSchool()
+		{
+			// 校内 → 学校情報 → 制服など → 決定: the girls' row, the boys' row; then the top row; back to the first page
+			var (exit, output) = Play.Run(Play.NewSave(), Play.ToMap + " soft1 wait:建築 " + ListSteps.SchoolInfo
+				+ " right 3 ok wait:新しい制服 3 tap:180,190 3 tap:180,165 3 text:もみじ学園 tap:150,140 5 back 5 left 3",
+				"--show each --frames 1");
+			Assert.Equal(0, exit);
+			string[] frames = ListSteps.Frames(output);
+			int boys = Array.FindLastIndex(frames, f => f.Contains("← → キーで制服を変更"));
+			Assert.Contains("157,158 [rect 46x14]", frames[boys]);
+			Assert.Contains("48,109 もみじ学園", frames[^1]);
 		}
 	}
 }

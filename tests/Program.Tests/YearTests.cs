@@ -212,7 +212,8 @@ namespace Program.Tests
 	/// <summary>
 	/// The year's turn on a new game (one student, the first): the date set to March's last week in the save;
 	/// April brings the applicants' change (26), the entrance ceremony with the new students and
-	/// their fees, and the opening ceremony; then the student list.
+	/// their fees, and the opening ceremony; then the student list. 進学派 has 50 applicants of each
+	/// sex, and no exam result: their change is a fall.
 	/// </summary>
 	public class NewYearTests
 	{
@@ -224,7 +225,8 @@ namespace Program.Tests
 				form.GameForm.TimeDay = 47;
 				form.GameForm.EventDay = 47;
 				form.GameForm.YearFrame = 0;
-			}, string.Join(" ", "back 3", Year.Settle(60), "form:GameForm 1 soft1 2 down 2 down 2 down 2 ok 4 ok 4 back 4 form:GameForm ok 3 up 3 up 3 up 3"));
+				form.GameForm.SchoolNinki[3] = new int[] { 50, 50 };
+			}, string.Join(" ", "back 3 wait:入学希望者の変化 80", Year.Settle(60), "form:GameForm 1 soft1 2 down 2 down 2 down 2 ok 4 ok 4 back 4 form:GameForm ok 3 up 3 up 3 up 3"));
 			string[] frames = output.Split("== frame ");
 
 			int henka = Array.FindIndex(frames, f => f.Contains("入学希望者の変化"));
@@ -232,6 +234,10 @@ namespace Program.Tests
 			int done = Array.FindIndex(frames, f => f.Contains("入学式が無事に終了しました"));
 			int opening = Array.FindIndex(frames, f => f.Contains("始業式が終了しました"));
 			Assert.True(henka > 0 && entrance > henka && done > entrance && opening > done);
+			// once the change has joined them, 進学派's row (y 210) shows the applicants left, with no minus sign
+			string joined = frames.Take(entrance).Last(f => f.Contains("入学希望者の変化"));
+			Assert.Matches(@"(?m)^\d+,210 \[image 8x10 other_12_num ", joined);
+			Assert.DoesNotMatch(@"(?m)^\d+,210 \[image 8x10 other_12_num 97,", joined);
 
 			// the new students walk in by name, and pay the entrance fee (100,000円 each)
 			int n = Year.Number(Regex.Match(output, @"新入生(\d+)人が入学しました").Groups[1].Value);
