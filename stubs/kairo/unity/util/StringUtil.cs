@@ -35,7 +35,6 @@ namespace kairo.unity.util
 			return Split(text, separator);
 		}
 
-		// Fills the "<0>" placeholder.
 		// Fills "<0>", "<1>", ... with the tab-separated fields of arg.
 		public static string Replace(string text, string arg)
 		{
