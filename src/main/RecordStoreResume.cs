@@ -31,7 +31,6 @@ namespace main
 						Log.Info("書き込み失敗:step-" + index);
 					}
 					ResourceManager res = (ResourceManager)resources[index][0];
-					int[] noes = (int[])resources[index][1];
 					//ﾃﾞｨｽﾎﾟｰｽﾞしてgcして、outするまで粘る
 					if (res == null)
 					{
@@ -69,17 +68,17 @@ namespace main
 				for (int j = 0; j < i; j++)
 				{
 					ResourceManager res = (ResourceManager)resources[j][0];
-					int[] noes = (int[])resources[j][1];
+					int[] records = (int[])resources[j][1];
 					if (res == null)
 					{
 						//null時は即次の処理へ
 						continue;
 					}
-					for (int k = 0; k < noes.Length; k++)
+					for (int k = 0; k < records.Length; k++)
 					{
 						try
 						{
-							res.Load(RecordStore.ReadRecord(1, noes[k]), 3);
+							res.Load(RecordStore.ReadRecord(1, records[k]), 3);
 						}
 						catch (System.Exception)
 						{

@@ -1,5 +1,4 @@
 using System;
-using kairo.unity.form;
 using kairo.unity.io;
 using kairo.unity.surface;
 using kairo.unity.ui;
@@ -82,8 +81,6 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		instance_.surfaceList_.Add(view_ = surface.GameView.GetInstance());
 		instance_.surfaceList_.Add(gpad_ = surface.GamePad.GetInstance());
 		instance_.surfaceList_.Add(gban_ = GameBanner.GetInstance());
-		
-		return ;
 	}
 
 	public override void  AdjustSurfaceLayout()
@@ -100,8 +97,6 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		{
 			return ;
 		}
-		
-		FormBase form = formManager.GetForm(0);
 		
 		// The pad has no height before the first layout, so zero height marks the first pass.
 		bool  appIsInit = (surface.SurfaceManager.gpad_.GetHeight() == 0);
@@ -174,41 +169,41 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		// 枠表示する場合のスペース空き
 		int space = h - surface.SurfaceManager.view_.GetHeight();
 		
-		int oldMode = surface.SurfaceManager.gpad_.GetMode();
+		int padMode = surface.SurfaceManager.gpad_.GetMode();
 		
 		// Mode 2 hides the pad when even the smallest pad does not fit, mode 1 is the plain pad,
 		// and otherwise the saved choice in slot 14 is used.
 		if (space < padSizePlainMin)
 		{
-			oldMode = 2;
+			padMode = 2;
 		}
 		else if (space < padSizeFull)
 		{
-			oldMode = 1;
+			padMode = 1;
 		}
 		else if (apdat.sysSave_ != null && apdat.sysSave_.ints != null)
 		{
 			// ゲームパッドモード
-			oldMode = apdat.sysSave_.ints[14];
+			padMode = apdat.sysSave_.ints[14];
 		}
 		else
 		{
-			oldMode = 1;
+			padMode = 1;
 		}
 		
-		if (oldMode != surface.SurfaceManager.gpad_.GetMode())
+		if (padMode != surface.SurfaceManager.gpad_.GetMode())
 		{
-			surface.SurfaceManager.gpad_.SetMode(oldMode);
+			surface.SurfaceManager.gpad_.SetMode(padMode);
 		}
 		
 		// ゲームパッドサイズ設定
 		int gpadH = 0;
 		
-		if (oldMode == 0)
+		if (padMode == 0)
 		{
 			gpadH = padSizeFull;
 		}
-		else if (oldMode == 1)
+		else if (padMode == 1)
 		{
 			// The plain pad shares its space with the status bar and shrinks to what is left.
 			space -= canvas.GetStatusBarHeight();
@@ -219,18 +214,18 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		
 		surface.SurfaceManager.gpad_.SetHeight(gpadH);
 		
-		bool  mode = false;
+		bool  fullscreen = false;
 		
-		if (oldMode == 2)
+		if (padMode == 2)
 		{
-			mode = true;
+			fullscreen = true;
 		}
 		
 		// Mode 2 runs fullscreen; on the first pass a short wait lets the canvas size settle
 		// before it is read again below.
-		if (mode != canvas.IsFullscreen())
+		if (fullscreen != canvas.IsFullscreen())
 		{
-			canvas.Fullscreen(mode);
+			canvas.Fullscreen(fullscreen);
 			
 			if (appIsInit)
 			{
@@ -256,7 +251,7 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 			}
 		}
 		
-		if (oldMode == 2)
+		if (padMode == 2)
 		{
 			// ゲーム画面サイズ設定
 			surface.SurfaceManager.view_.SetSize(w2, h2);
@@ -310,22 +305,16 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		// The banner sits just below the space left for view and pad.
 		surface.SurfaceManager.gban_.SetLocation(0, h2);
 		surface.SurfaceManager.gban_.SetSize(w, GameDefines.GetAdHeight());
-		
-		return ;
 	}
 
 	public override void  Draw(Graphics g)
 	{
-		Canvas canvas = Canvas.GetInstance();
-		
 		TouchEffectManager tem = TouchEffectManager.GetInstance();
 		
 		base.Draw(g);
 		
 		tem.Draw(g);
 		tem.Frame();
-		
-		return ;
 	}
 
 	public override void  DrawComponents(Graphics g)
@@ -338,8 +327,6 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 				base.DrawComponents(g);
 			}
 		}
-		
-		return ;
 	}
 
 	public void  UpdateAdMobView()
@@ -359,15 +346,11 @@ public class SurfaceManager : kairo.unity.surface.SurfaceManagerBase
 		canvas.UpdateAdMobView();
 		
 		surface.GamePad.SIZE_PLAIN = 65;
-		
-		return ;
 	}
 
 	public void  SetLayoutMode(bool  enable)
 	{
 		layoutMode_ = enable;
-		
-		return ;
 	}
 
 	public bool IsLayoutMode()

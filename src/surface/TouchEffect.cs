@@ -1,7 +1,6 @@
 using kairo.unity.ui;
 using kairo.unity.util;
 using kairo.unity.surface;
-using main;
 
 namespace surface {
 	
@@ -68,8 +67,6 @@ namespace surface {
 			
 			vx_ = vy_ = 0;
 			ax_ = ay_ = 0;
-			
-			return ;
 		}
 		
 		public bool  Frame()
@@ -125,10 +122,10 @@ namespace surface {
 			{
 				// arg_ must be an object array of an Image and a float array of six: size in two,
 				// source rectangle in four.
-				object[] xy = (object[]) arg_;
+				object[] args = (object[]) arg_;
 				
-				Image img = (Image) xy[0];
-				float[] san = (float[]) xy[1];
+				Image img = (Image) args[0];
+				float[] rect = (float[]) args[1];
 				
 				// Fades out by step 9: 160 - 18 * 9 is below zero.
 				int alpha = 160 - 18 * time;
@@ -147,17 +144,15 @@ namespace surface {
 				float x = surface_.GetX() + x_ * scale - ow / 2;
 				float y = surface_.GetY() + y_ * scale - oh / 2;
 				
-				float w = san[0] * scale;
-				float h = san[1] * scale;
+				float w = rect[0] * scale;
+				float h = rect[1] * scale;
 				
-				g.DrawScaledImage(img, x, y, w + ow, h + oh, (int) (san[2] + 0.5f), (int) (san[3] + 0.5f), (int) (san[4] + 0.5f), (int) (san[5] + 0.5f));
+				g.DrawScaledImage(img, x, y, w + ow, h + oh, (int) (rect[2] + 0.5f), (int) (rect[3] + 0.5f), (int) (rect[4] + 0.5f), (int) (rect[5] + 0.5f));
 				
 				g.SetRenderMode(0, 255, 0);
 			}
 			else if (id_ == ID_BUILDTAB)
 			{
-				AppData apdat = AppData.GetInstance();
-				
 				// 180 / 9 is integer 20, so alpha reaches zero at step 9.
 				int alpha = 180 - (180 / 9) * time;
 				
@@ -170,7 +165,7 @@ namespace surface {
 				// leave later drawing transformed.
 				Matrix backup = g.GetMatrix(null);
 				
-				bool  backup2 = g.IsLinearFilter();
+				bool  backupFilter = g.IsLinearFilter();
 				
 				try
 				{
@@ -183,12 +178,6 @@ namespace surface {
 					Matrix matrix = new Matrix();
 					
 					//建物書き込み予約実行
-					int vx = this.surface_.GetX();
-					int vy = this.surface_.GetY();
-					
-					float d1x = this.surface_.GetX() + x_ * scale;
-					float d1y = this.surface_.GetY() + y_ * scale;
-					
 					matrix.PostScale(scale, scale, 0, 0);
 					
 					matrix.PostTranslate(this.surface_.GetX(), this.surface_.GetY());
@@ -211,22 +200,16 @@ namespace surface {
 				}
 				finally
 				{
-					g.LinearFilter(backup2);
+					g.LinearFilter(backupFilter);
 					g.SetMatrix(backup);
 				}
-				
-				return ;
 			}
 			else if (id_ == ID_HUMAN)
 			{
-				AppData apdat = AppData.GetInstance();
-				
 				// arg_ must be an int array of at least three; the third picks the human's look.
 				int[] values = (int[]) arg_;
 				
-				int id = values[0];
-				int idIN = values[1];
-				int fa = values[2];
+				int human = values[2];
 				
 				int alpha = 170 - 20 * time;
 				
@@ -237,7 +220,7 @@ namespace surface {
 				
 				Matrix backup = g.GetMatrix(null);
 				
-				bool  backup2 = g.IsLinearFilter();
+				bool  backupFilter = g.IsLinearFilter();
 				
 				try
 				{
@@ -249,12 +232,6 @@ namespace surface {
 					Matrix matrix = new Matrix();
 					
 					//人の書き込み(荷物無し)
-					int vx = this.surface_.GetX();
-					int vy = this.surface_.GetY();
-					
-					float d1x = this.surface_.GetX() + x_ * scale - 20 * scale1 / 2;
-					float d1y = this.surface_.GetY() + y_ * scale - 30 * scale1 / 2;
-					
 					int id2x = (int) (x_ + 10);
 					int id2y = (int) (y_ + 15);
 					
@@ -273,28 +250,24 @@ namespace surface {
 					
 					g.LinearFilter(true);
 					
-					form.GameForm.DrawHuman(g, id2x - 10, id2y - 15, form.GameForm.HumanFace[fa], form.GameForm.HumanBody(fa),
-					                        form.GameForm.HumanAnime[fa], form.GameForm.HumanFireNow[fa], form.GameForm.HumanFish[fa]);
+					form.GameForm.DrawHuman(g, id2x - 10, id2y - 15, form.GameForm.HumanFace[human], form.GameForm.HumanBody(human),
+					                        form.GameForm.HumanAnime[human], form.GameForm.HumanFireNow[human], form.GameForm.HumanFish[human]);
 					
 					g.SetRenderMode(0, 255, 0);
 				}
 				finally
 				{
-					g.LinearFilter(backup2);
+					g.LinearFilter(backupFilter);
 					g.SetMatrix(backup);
 				}
 			}
 			else if (id_ == ID_MAPCHIP)
 			{
-				AppData apdat = AppData.GetInstance();
-				
 				// Same int array layout as the human effect; the third value is passed to
 				// DrawBillSample.
 				int[] values = (int[]) arg_;
 				
-				int id = values[0];
-				int idIN = values[1];
-				int fa = values[2];
+				int bill = values[2];
 				
 				int alpha = 180 - (180 / 9) * time;
 				
@@ -305,7 +278,7 @@ namespace surface {
 				
 				Matrix backup = g.GetMatrix(null);
 				
-				bool  backup2 = g.IsLinearFilter();
+				bool  backupFilter = g.IsLinearFilter();
 				
 				try
 				{
@@ -315,19 +288,13 @@ namespace surface {
 					Matrix matrix = new Matrix();
 					
 					//単一タイル配置の書き込み
-					int vx = this.surface_.GetX();
-					int vy = this.surface_.GetY();
-					
-					float d1x = this.surface_.GetX() + x_ * scale;
-					float d1y = this.surface_.GetY() + y_ * scale;
-					
-					int idNi = (int) (x_ + 30);
+					int id2x = (int) (x_ + 30);
 					int id2y = (int) (y_ + 15);
 					
 					matrix.PostScale(scale, scale, 0, 0);
 					
 					matrix.PostTranslate(this.surface_.GetX(), this.surface_.GetY());
-					matrix.PostScale(scale1, scale1, this.surface_.GetX() + (int) (idNi * scale), this.surface_.GetY() + (int) (id2y * scale));
+					matrix.PostScale(scale1, scale1, this.surface_.GetX() + (int) (id2x * scale), this.surface_.GetY() + (int) (id2y * scale));
 					
 					matrix.PostScale(scale2, scale2, this.surface_.GetX(), this.surface_.GetY());
 					matrix.PostTranslate(0 * (1 - scale2) * scale, 0 * (1 - scale2) * scale);
@@ -337,19 +304,15 @@ namespace surface {
 					g.SetRenderMode(1, alpha, 255 - alpha);
 					g.LinearFilter(true);
 					
-					form.GameForm.DrawBillSample(g, idNi - 30, id2y - 15, fa);
+					form.GameForm.DrawBillSample(g, id2x - 30, id2y - 15, bill);
 					g.SetRenderMode(0, 255, 0);
 				}
 				finally
 				{
-					g.LinearFilter(backup2);
+					g.LinearFilter(backupFilter);
 					g.SetMatrix(backup);
 				}
-				
-				return ;
 			}
-			
-			return ;
 		}
 	}
 

@@ -35,8 +35,6 @@ namespace surface {
 		public void  Add(TouchEffect effect)
 		{
 			effects.Add(effect);
-			
-			return ;
 		}
 
 		public void  Frame()
@@ -51,8 +49,6 @@ namespace surface {
 					effects.RemoveElementAt(i);
 				}
 			}
-			
-			return ;
 		}
 
 		public void  Draw(Graphics g)
@@ -70,8 +66,6 @@ namespace surface {
 					Log.Info(e);
 				}
 			}
-			
-			return ;
 		}
 		
 		public void  Clear()
@@ -82,22 +76,16 @@ namespace surface {
 			}
 			
 			effects.RemoveAllElementsKeep();
-			
-			return ;
 		}
 
 		public void  RemoveEffect(TouchEffect effect)
 		{
 			effects.RemoveElement(effect);
-			
-			return ;
 		}
 
 		public void  RemoveEffect(int index)
 		{
 			effects.RemoveElementAt(index);
-			
-			return ;
 		}
 		
 		public void  RemoveSurface(SurfaceBase surface)
@@ -109,8 +97,6 @@ namespace surface {
 					RemoveEffect(i);
 				}
 			}
-			
-			return ;
 		}
 		
 		public void  RemoveId(int id)
@@ -122,8 +108,6 @@ namespace surface {
 					RemoveEffect(i);
 				}
 			}
-			
-			return ;
 		}
 
 		public void  RemoveComponentId(SurfaceBase surface, int componentId)
@@ -138,8 +122,6 @@ namespace surface {
 					RemoveEffect(i);
 				}
 			}
-			
-			return ;
 		}
 
 		public void  RemoveComponentKey(SurfaceBase surface, long componentKey)
@@ -153,8 +135,6 @@ namespace surface {
 					RemoveEffect(i);
 				}
 			}
-			
-			return ;
 		}
 
 		public TouchEffect AddEffect(SurfaceBase surface, int id, float x, float y, TouchComponent component)

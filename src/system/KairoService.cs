@@ -54,8 +54,6 @@ namespace system {
 			billing_.Init();
 			friend_.Init();
 			lineup_.Init();
-			
-			return ;
 		}
 
 		public override void  OnStart()
@@ -153,8 +151,6 @@ namespace system {
 					friend_.UpdateRandomFriend();
 				}
 			}
-			
-			return ;
 		}
 
 		protected override void  Connected(string cgi, byte[] send, bool split)
@@ -175,8 +171,6 @@ namespace system {
 					// 通信失敗
 				}
 			}
-			
-			return ;
 		}
 
 		public override void  Update()
@@ -216,8 +210,6 @@ namespace system {
 								// this session.
 								autoProvision_ = false;
 							}
-							
-							return ;
 						}
 						catch (System.Exception e)
 						{
@@ -258,8 +250,6 @@ namespace system {
 			}
 			
 			lastFormId_ = form.GetId();
-			
-			return ;
 		}
 
 		public override void  Finish()
@@ -270,8 +260,6 @@ namespace system {
 			}
 			
 			base.Finish();
-			
-			return ;
 		}
 
 		protected override void  OnLoad(java.io.InputStream stream)
@@ -282,8 +270,6 @@ namespace system {
 			friend_.Load(kairo.unity.util.StreamUtil.Read(stream, true));
 			// ラインナップ
 			lineup_.Load(kairo.unity.util.StreamUtil.Read(stream, true));
-			
-			return ;
 		}
 
 		protected override void  OnWrite(java.io.OutputStream os)
@@ -294,8 +280,6 @@ namespace system {
 			kairo.unity.util.StreamUtil.Write(os, friend_.Write(), true);
 			// ラインナップ
 			kairo.unity.util.StreamUtil.Write(os, lineup_.Write(), true);
-			
-			return ;
 		}
 
 		protected override void  OnNewGame(bool take)
@@ -303,8 +287,6 @@ namespace system {
 			billing_.NewGame(take);
 			// フレンド
 			friend_.NewGame(take);
-			
-			return ;
 		}
 
 		protected override void  OnLoadGame(java.io.InputStream stream)
@@ -313,8 +295,6 @@ namespace system {
 			billing_.LoadGame(kairo.unity.util.StreamUtil.Read(stream, true));
 			// フレンド
 			friend_.LoadGame(kairo.unity.util.StreamUtil.Read(stream, true));
-			
-			return ;
 		}
 
 		protected override void  OnWriteGame(java.io.OutputStream os)
@@ -323,15 +303,11 @@ namespace system {
 			kairo.unity.util.StreamUtil.Write(os, billing_.WriteGame(), true);
 			// フレンド
 			kairo.unity.util.StreamUtil.Write(os, friend_.WriteGame(), true);
-			
-			return ;
 		}
 
 		public override void  Save()
 		{
 			apdat_.SaveSystem();
-			
-			return ;
 		}
 
 		public override void  SaveAll()
@@ -343,8 +319,6 @@ namespace system {
 				apdat_.SaveGame(false);
 			}
 			apdat_.SaveSystem();
-			
-			return ;
 		}
 	}
 
