@@ -195,14 +195,14 @@ namespace main
 
 		// Game server.
 
-		public byte[] CgiRegist(string a, string b)
+		public byte[] CgiRegist(string id, string pass)
 		{
-			return Post("regist", "id=" + Uri.EscapeDataString(a) + "&pass=" + Uri.EscapeDataString(b));
+			return Post("regist", "id=" + Uri.EscapeDataString(id) + "&pass=" + Uri.EscapeDataString(pass));
 		}
 
-		public byte[] CgiGetScore(string a)
+		public byte[] CgiGetScore(string id)
 		{
-			return Post("score/get", "id=" + Uri.EscapeDataString(a));
+			return Post("score/get", "id=" + Uri.EscapeDataString(id));
 		}
 
 		public byte[] PhpDlFile2(object unused, string fileName)
