@@ -21,7 +21,7 @@ namespace form
 			GameForm.DrawBox(g, 17, 85, 219, 195);
 			// サブフォームと戻るフォームとして登録
 			surface.GameView.AddTouch(
-				g,TYPE_SAVE_MENU, 219,86,3,(107),
+				g,12, 219,86,3,107,
 				1048576,
 				kairo.unity.surface.TouchOption.Create(new int[]{1, 1, 0})
 				);
@@ -270,10 +270,10 @@ namespace form
 				{
 					g.SetColor(60, 40, 10);
 				}
-				g.DrawString(LF("11,-3,+1"), T_Menu[i], tx + 10, ty + 1 + (20 * lineno / 100) * i + TYPE_SAVE_MENU + 4 - TYPE_SAVE_MENU + 3);
+				g.DrawString(LF("11,-3,+1"), T_Menu[i], tx + 10, ty + 1 + (20 * lineno / 100) * i + 12 + 4 - 12 + 3);
 			}
 			canvas_.SetLinearFilterEnable(origFilter);
-			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (MyFormBase.Jp() ? 73 : 80) + GameForm.KeyAnimeT / 3 % 2 + 1, ty + 1 + TStatusY * (20 * lineno / 100) + 4, 66, 0, TITLE_HEIGHT, 10);
+			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (MyFormBase.Jp() ? 73 : 80) + GameForm.KeyAnimeT / 3 % 2 + 1, ty + 1 + TStatusY * (20 * lineno / 100) + 4, 66, 0, 16, 10);
 			g.SetOrigin(cx, cy);
 		}
 
@@ -321,7 +321,7 @@ namespace form
 
 			apdat_.resCom_.seb[1].Frame();
 			apdat_.resCom_.seb[2].Frame();
-			if (type_ == 1 || type_ == 2)
+			if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU)
 			{
 				if (canvas_.CheckKeyRepeat(262144))
 				{
@@ -483,7 +483,7 @@ namespace form
 				canvas_.UpdateSoftLabel();
 			}
 			//敵スカウト
-			else if (type_ == 3)
+			else if (type_ == TYPE_MAIN_MENU)
 			{
 				if (dialog_ != null)
 				{
@@ -501,19 +501,19 @@ namespace form
 				{
 					int select = ss[0];
 					int v = ss[1];
-					if (select == 0)
+					if (select == MENU_SYSTEM)
 					{
-						return Push(new SubForm(4, x_ + 64, y_ + 19 * select_ + 1));
+						return Push(new SubForm(TYPE_SYSTEM_MENU, x_ + 64, y_ + 19 * select_ + 1));
 					}
 					return apdat_.RemoveAllMenuForms();
 				}
 				if (apdat_.IsPushSoftLabel(7))
 				{
-					return Push(new SubForm(7));
+					return Push(new SubForm(TYPE_SAVE));
 				}
 			}
 			// Subメニュー
-			else if (type_ == 4)
+			else if (type_ == TYPE_SYSTEM_MENU)
 			{
 				if (dialog_ != null)
 				{
@@ -538,19 +538,19 @@ namespace form
 				{
 					int select = ss[0];
 					int v = ss[1];
-					if (select == 1)
+					if (select == MENU_SAVE)
 					{
-						Push(new SubForm(7));
+						Push(new SubForm(TYPE_SAVE));
 					}
-					else if (select == 2)
+					else if (select == MENU_CONFIG)
 					{
-						Push(new SubForm(5));
+						Push(new SubForm(TYPE_CONFIG));
 					}
-					else if (select == 3)
+					else if (select == MENU_TUTORIAL)
 					{
-						Push(new SubForm(6));
+						Push(new SubForm(TYPE_MANUAL));
 					}
-					else if (select == 5)
+					else if (select == MENU_EXIT)
 					{
 						// When the platform needs its SDK quit call, that replaces the in-game
 						// quit dialog.
@@ -630,7 +630,7 @@ namespace form
 				return true;
 			}
 			// ゲームセーブ確認
-			else if (type_ == 7)
+			else if (type_ == TYPE_SAVE)
 			{
 				// Saving is deferred one frame so the form is drawn once before SaveGame runs.
 				if (saveState_ == 0)
@@ -662,7 +662,7 @@ namespace form
 				}
 			}
 			//シーン表示
-			else if (type_ == 9)
+			else if (type_ == TYPE_DEFAULT)
 			{
 				if (GameForm.MainMode == 5)
 				{
@@ -739,7 +739,7 @@ namespace form
 				}
 			}
 			// 会議中画像更新
-			else if (type_ == 8)
+			else if (type_ == TYPE_WAIT)
 			{
 				value1_--;
 				if (value1_ <= 0)
