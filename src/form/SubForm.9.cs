@@ -216,8 +216,8 @@ namespace form
 
 		public void DrawMenu(Graphics g, string[] T_Menu, int tx, int ty, int TStatusY, int TForm)
 		{
-			int tk, i;
-			int lineno = 130;
+			int menuHeight, i;
+			int rowScale = 130;
 			// The caller's origin is saved and reset to 0,0 so tx, ty are screen coordinates; it
 			// is restored at the end.
 			int cx = g.GetOriginX();
@@ -239,26 +239,26 @@ namespace form
 			{
 				GameForm.MenuSubTime = 3;
 			}
-			// lineno is a percent scale for the 20-pixel row: each row is 20*130/100 = 26 pixels.
+			// rowScale is a percent scale for the 20-pixel row: each row is 20*130/100 = 26 pixels.
 			// Example: 4 items -> 4*26 + 3 = 107.
-			tk = (T_Menu.Length) * 20 * lineno / 100 + 3;
+			menuHeight = T_Menu.Length * 20 * rowScale / 100 + 3;
 			g.SetColor(83, 54, 13);
-			g.DrawRect(tx - 1, ty - 1, ((MyFormBase.Jp() ? 73 : 80) + 2) * GameForm.MenuSubTime / 3, (tk) * GameForm.MenuSubTime / 3 - 1);
+			g.DrawRect(tx - 1, ty - 1, ((MyFormBase.Jp() ? 73 : 80) + 2) * GameForm.MenuSubTime / 3, menuHeight * GameForm.MenuSubTime / 3 - 1);
 			g.SetColor(157, 101, 24);
-			g.DrawRect(tx - 1 + 1, ty - 1 + 1, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, (tk - 2) * GameForm.MenuSubTime / 3 - 1);
+			g.DrawRect(tx - 1 + 1, ty - 1 + 1, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, (menuHeight - 2) * GameForm.MenuSubTime / 3 - 1);
 			// ﾒﾆｭｰの各選択肢
 			for (i = 0; i < T_Menu.Length; i++)
 			{
-				g.DrawScaledImage(GameForm.imgMain, tx, ty + (20 * lineno / 100) * i, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * lineno / 100 * GameForm.MenuSubTime / 3, 0, 10, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
+				g.DrawScaledImage(GameForm.imgMain, tx, ty + (20 * rowScale / 100) * i, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * rowScale / 100 * GameForm.MenuSubTime / 3, 0, 10, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
 				
 				// Touch codes carry the row index in the low bits (131072 | i), so a tap reports
 				// which item was hit.
 				surface.GameView.AddTouch(
-					g, 9, tx, ty + (20 * lineno / 100) * i, MyFormBase.Jp() ? 73 : 80, 20 * lineno / 100,
+					g, 9, tx, ty + (20 * rowScale / 100) * i, MyFormBase.Jp() ? 73 : 80, 20 * rowScale / 100,
 					131072 | i
 					);
 			}
-			g.DrawScaledImage(GameForm.imgMain, tx, ty + (20 * lineno / 100) * TStatusY, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * lineno / 100 * GameForm.MenuSubTime / 3, 0, 30, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
+			g.DrawScaledImage(GameForm.imgMain, tx, ty + (20 * rowScale / 100) * TStatusY, (MyFormBase.Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * rowScale / 100 * GameForm.MenuSubTime / 3, 0, 30, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
 			g.SetColor(23, 40, 91);
 			for (i = 0; i < T_Menu.Length; i++)
 			{
@@ -270,10 +270,10 @@ namespace form
 				{
 					g.SetColor(60, 40, 10);
 				}
-				g.DrawString(LF("11,-3,+1"), T_Menu[i], tx + 10, ty + 1 + (20 * lineno / 100) * i + 12 + 4 - 12 + 3);
+				g.DrawString(LF("11,-3,+1"), T_Menu[i], tx + 10, ty + 1 + (20 * rowScale / 100) * i + 12 + 4 - 12 + 3);
 			}
 			canvas_.SetLinearFilterEnable(origFilter);
-			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (MyFormBase.Jp() ? 73 : 80) + GameForm.KeyAnimeT / 3 % 2 + 1, ty + 1 + TStatusY * (20 * lineno / 100) + 4, 66, 0, 16, 10);
+			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (MyFormBase.Jp() ? 73 : 80) + GameForm.KeyAnimeT / 3 % 2 + 1, ty + 1 + TStatusY * (20 * rowScale / 100) + 4, 66, 0, 16, 10);
 			g.SetOrigin(cx, cy);
 		}
 
