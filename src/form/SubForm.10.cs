@@ -607,25 +607,25 @@ namespace form
 				// The stored value is converted into a display index before editing. Reversed
 				// settings are flipped with (n+1)%2, which only works for two-valued settings. For
 				// orientation, -1 becomes index 0 and any other stored value becomes index 1.
-				int num = base.GetTouchValue((int)CONFIG_VALUES[this.select_], 0);
+				int valueIndex = base.GetTouchValue(CONFIG_VALUES[this.select_], 0);
 				if (CONFIG_VALUE_REVERSE[this.select_])
 				{
-					num = (num + 1) % 2;
+					valueIndex = (valueIndex + 1) % 2;
 				}
 				if (this.select_ == CONFIG_ORIENTATION)
 				{
-					if (num == -1)
+					if (valueIndex == -1)
 					{
-						num = 0;
+						valueIndex = 0;
 					}
 					else
 					{
-						num = 1;
+						valueIndex = 1;
 					}
 				}
-				// num2 keeps the index from before editing, so the value is written back only when
+				// oldValueIndex keeps the index from before editing, so the value is written back only when
 				// a key actually changed it.
-				int num2 = num;
+				int oldValueIndex = valueIndex;
 				// The speed setting can only be edited when sysSave_.ints[11] is nonzero. The
 				// orientation setting cannot be edited in the trial build.
 				if (this.select_ != CONFIG_SPEED || this.apdat_.sysSave_.ints[11] != 0)
@@ -637,35 +637,35 @@ namespace form
 							// Adding CONFIG_VALUE_MAX before the modulo keeps the result
 							// non-negative. For example, with max 3, moving back from 0 gives (0 -
 							// 1 + 3) % 3 = 2.
-							num = (num - 1 + (int)CONFIG_VALUE_MAX[this.select_]) % (int)CONFIG_VALUE_MAX[this.select_];
+							valueIndex = (valueIndex - 1 + CONFIG_VALUE_MAX[this.select_]) % CONFIG_VALUE_MAX[this.select_];
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							num = (num + 1) % (int)CONFIG_VALUE_MAX[this.select_];
+							valueIndex = (valueIndex + 1) % CONFIG_VALUE_MAX[this.select_];
 						}
 					}
 				}
-				if (num2 != num)
+				if (oldValueIndex != valueIndex)
 				{
 					// The conversion is undone before saving, in reverse order. Orientation index
 					// 0 is stored as -1, and index 1 is stored as whatever orientation the app
 					// currently reports.
 					if (CONFIG_VALUE_REVERSE[this.select_])
 					{
-						num = (num + 1) % 2;
+						valueIndex = (valueIndex + 1) % 2;
 					}
 					if (this.select_ == CONFIG_ORIENTATION)
 					{
-						if (num == 0)
+						if (valueIndex == 0)
 						{
-							num = -1;
+							valueIndex = -1;
 						}
 						else
 						{
-							num = (int)this.app_.GetOrientation();
+							valueIndex = this.app_.GetOrientation();
 						}
 					}
-					base.SetTouchValue((int)CONFIG_VALUES[this.select_], num);
+					base.SetTouchValue(CONFIG_VALUES[this.select_], valueIndex);
 				}
 				// Leaving this form writes the system save. If that throws, the error is only
 				// logged, but the form still closes.
@@ -909,7 +909,7 @@ namespace form
 							}
 							else if (GameForm.FormY == 1 && (int)(GameForm.HumanClass[GameForm.HumanIndex] % 10) != 0)
 							{
-								int num3 = 0;
+								int found = 0;
 								for (int i = 0; i < GameForm.BillMax; i++)
 								{
 									if (GameForm.BillEnabled[i] > 0 && GameForm.BillClass[i] == GameForm.HumanClass[GameForm.HumanIndex])
@@ -930,13 +930,13 @@ namespace form
 										GameForm.PointerTime = 40;
 										GameForm.KeyTime = -999;
 										GameForm.AddMessage(0, 0, MyFormBase.LT("<0>を捕捉", GameForm.BillName2((sbyte)GameForm.PointerBill)));
-										num3 = 1;
+										found = 1;
 										break;
 									}
 								}
-								// num3 stays 0 when no building matched, and then a message is
+								// found stays 0 when no building matched, and then a message is
 								// shown instead of moving the camera.
-								if (num3 == 0)
+								if (found == 0)
 								{
 									if ((int)(GameForm.HumanClass[GameForm.HumanIndex] % 10) == 0)
 									{
@@ -964,20 +964,20 @@ namespace form
 							string text = string.Empty;
 							// The welcome line is picked from a 0..99 roll. The last line has a 3
 							// in 100 chance (rolls 97..99).
-							int num4 = GameForm.Rndm(100);
-							if (num4 < 25)
+							int n = GameForm.Rndm(100);
+							if (n < 25)
 							{
 								text += MyFormBase.LT("憧れの<0>に入学できるなんて夢のようです。|今後はよろしくお願いします。", GameForm.SchoolName);
 							}
-							else if (num4 < 50)
+							else if (n < 50)
 							{
 								text += MyFormBase.LT("初めての転校で緊張していますが、今後はよろしくお願いします。");
 							}
-							else if (num4 < 75)
+							else if (n < 75)
 							{
 								text += MyFormBase.LT("昨日は緊張してなかなか眠れませんでした。今後はよろしくお願いします。");
 							}
-							else if (num4 < 97)
+							else if (n < 97)
 							{
 								text += MyFormBase.LT("実家の引っ越しで<0>の近所にやって来ました。今後はよろしくお願いします。", GameForm.SchoolName);
 							}
@@ -989,14 +989,14 @@ namespace form
 							// After that, every third transfer donates on a roll of 0..1 out of 5.
 							// DreamNenpo of 2000 or more donates on 0..2 out of 4, and 1000 or
 							// more donates on 0..1 out of 4.
-							int num5 = 0;
+							int donate = 0;
 							if (GameForm.SchoolData[0] == 2)
 							{
-								num5 = 1;
+								donate = 1;
 							}
 							if (GameForm.SchoolData[0] > 2 && GameForm.SchoolData[0] % 3 == 0 && GameForm.Rndm(5) <= 1)
 							{
-								num5 = 1;
+								donate = 1;
 							}
 							if (GameForm.SchoolData[0] > 2)
 							{
@@ -1004,31 +1004,31 @@ namespace form
 								{
 									if (GameForm.Rndm(4) <= 2)
 									{
-										num5 = 1;
+										donate = 1;
 									}
 								}
 								else if (GameForm.DreamNenpo[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]] >= 1000 && GameForm.Rndm(4) <= 1)
 								{
-									num5 = 1;
+									donate = 1;
 								}
 							}
 							// A donation is forced once 4 transfers have passed without one, or
 							// when Shikin is below 100000.
 							if (GameForm.SchoolData[1] >= 4 || GameForm.Shikin < 100000L)
 							{
-								num5 = 1;
+								donate = 1;
 							}
-							if (num5 == 1)
+							if (donate == 1)
 							{
 								GameForm.SchoolData[1] = 0;
 								// The donation is DreamNenpo / 50 in units of 10000, paid out
 								// through KaiwaNextShikin when the dialogue closes. For example,
 								// 2000 gives 40, which is 400000.
-								num4 = GameForm.DreamNenpo[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]] / 50;
-								text += MyFormBase.LT("/ところで実家の職業が<0>なのですが、両親がぜひ学園に寄付をしたいと言ってました。/こちらの封筒に<1>が入ってますので、学園の発展に役立てて下さい。", MyFormBase.LT(GameForm.DreamName[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]) + "\t" + MyFormBase.YEN("万円", (long)num4));
-								GameForm.KaiwaNextShikin = num4 * 10000;
+								n = GameForm.DreamNenpo[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]] / 50;
+								text += MyFormBase.LT("/ところで実家の職業が<0>なのですが、両親がぜひ学園に寄付をしたいと言ってました。/こちらの封筒に<1>が入ってますので、学園の発展に役立てて下さい。", MyFormBase.LT(GameForm.DreamName[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]) + "\t" + MyFormBase.YEN("万円", n));
+								GameForm.KaiwaNextShikin = n * 10000;
 								GameForm.KaiwaNextShikinMode = 6;
-								string t = MyFormBase.LT("寄付金 <0>も手に入れました", MyFormBase.YEN((long)(num4 * 10000)));
+								string t = MyFormBase.LT("寄付金 <0>も手に入れました", MyFormBase.YEN(n * 10000));
 								GameForm.AddMessage(0, 0, t);
 							}
 							GameForm.AddKaiwa(text, 0, 1, 14, 4, GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
@@ -1405,23 +1405,23 @@ namespace form
 					{
 						if (GameForm.StatusY == 0)
 						{
-							// num6 ends up as the highest research type whose points fall short of
+							// lackingType ends up as the highest research type whose points fall short of
 							// the cost for the next level. -1 means every cost is covered. No
 							// costs are checked at level 5 or above.
-							int num6 = -1;
+							int lackingType = -1;
 							if ((int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] < 5)
 							{
 								for (int i = 0; i < 3; i++)
 								{
 									if ((int)GameForm.SenseiLevelUpKenkyu[(int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][i] > GameForm.KenkyuPoint[i])
 									{
-										num6 = i;
+										lackingType = i;
 									}
 								}
 							}
-							if (num6 >= 0)
+							if (lackingType >= 0)
 							{
-								GameForm.AddKaiwa(MyFormBase.LT("<0>のﾚﾍﾞﾙｱｯﾌﾟには<1>ﾎﾟｲﾝﾄが足りません。", GameForm.Seibetu((sbyte)GameForm.ZyuminIndex) + "\t" + MyFormBase.LT(GameForm.KenkyuString[num6])), GameForm.ModeForm);
+								GameForm.AddKaiwa(MyFormBase.LT("<0>のﾚﾍﾞﾙｱｯﾌﾟには<1>ﾎﾟｲﾝﾄが足りません。", GameForm.Seibetu((sbyte)GameForm.ZyuminIndex) + "\t" + MyFormBase.LT(GameForm.KenkyuString[lackingType])), GameForm.ModeForm);
 							}
 							else if ((int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] >= 5)
 							{
@@ -1446,13 +1446,13 @@ namespace form
 								this.apdat_.PlayJingle(19);
 								GameForm.EventStringCenter = -1;
 								GameForm.EventActionMode = 6;
-								int num7 = 20;
+								int raisePercent = 20;
 								// Salary goes up 20% and is then rounded down to a multiple of
 								// 1000. For example, 251500 * 120 / 100 = 301800, which becomes
 								// 301000.
-								GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] = GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] * (long)(100 + num7) / 100L;
+								GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] = GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] * (100 + raisePercent) / 100L;
 								GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] = GameForm.ZyuminKyuyo[GameForm.ZyuminIndex] / 1000L * 1000L;
-								string text = MyFormBase.LT("<0>の|指導力が Lv.<1>になりました!!/給料が <2>%ｱｯﾌﾟして、|教育ﾎﾟｲﾝﾄを<3>入手しました!!", GameForm.Seibetu((sbyte)GameForm.ZyuminIndex) + "\t" + GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] + "\t" + num7 + "\t" + GameForm.SenseiUpMax);
+								string text = MyFormBase.LT("<0>の|指導力が Lv.<1>になりました!!/給料が <2>%ｱｯﾌﾟして、|教育ﾎﾟｲﾝﾄを<3>入手しました!!", GameForm.Seibetu((sbyte)GameForm.ZyuminIndex) + "\t" + GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] + "\t" + raisePercent + "\t" + GameForm.SenseiUpMax);
 								GameForm.AddKaiwa(text, 0, 0, 14, 3);
 								GameForm.Event_init(0);
 								GameForm.imgEvent[0] = this.apdat_.resEvent_.img[0];
@@ -1522,21 +1522,21 @@ namespace form
 						// at random.
 						if (GameForm.StatusY == 4 || GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY] < 0)
 						{
-							int num8 = 4 + GameForm.Rndm(5);
-							// array is a copy of ZyuminEnabled. Each pick is marked -1 in the copy
+							int candidateCount = 4 + GameForm.Rndm(5);
+							// available is a copy of ZyuminEnabled. Each pick is marked -1 in the copy
 							// so that the same person cannot be drawn twice.
-							int[] array = new int[GameForm.ZyuminMax];
+							int[] available = new int[GameForm.ZyuminMax];
 							for (int i = 0; i < GameForm.ZyuminMax; i++)
 							{
-								array[i] = GameForm.ZyuminEnabled[i];
+								available[i] = GameForm.ZyuminEnabled[i];
 							}
 							GameForm.ListMax = 0;
-							for (int i = 0; i < num8; i++)
+							for (int i = 0; i < candidateCount; i++)
 							{
 								GameForm.TListMax = 0;
 								for (int j = 0; j < GameForm.ZyuminMax; j++)
 								{
-									if (GameForm.ZyuminEnabled[j] == 2 && array[j] == 2 && GameForm.ZyuminSyurui[j] == 1 && GameForm.ZyuminRank[j] <= GameForm.SchoolStar)
+									if (GameForm.ZyuminEnabled[j] == 2 && available[j] == 2 && GameForm.ZyuminSyurui[j] == 1 && GameForm.ZyuminRank[j] <= GameForm.SchoolStar)
 									{
 										GameForm.TList[GameForm.TListMax++] = j;
 									}
@@ -1544,7 +1544,7 @@ namespace form
 								if (GameForm.TListMax > 0)
 								{
 									GameForm.List[GameForm.ListMax] = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-									array[(int)GameForm.List[GameForm.ListMax]] = -1;
+									available[GameForm.List[GameForm.ListMax]] = -1;
 									GameForm.ListMax++;
 								}
 							}
@@ -1981,9 +1981,9 @@ namespace form
 										{
 											if (GameForm.CallBillSeisyun(GameForm.List[j]) > GameForm.CallBillSeisyun(GameForm.List[j - 1]))
 											{
-												int num9 = (int)GameForm.List[j - 1];
+												int tmp = GameForm.List[j - 1];
 												GameForm.List[j - 1] = GameForm.List[j];
-												GameForm.List[j] = (short)num9;
+												GameForm.List[j] = (short)tmp;
 											}
 											else
 											{
@@ -2262,8 +2262,8 @@ namespace form
 												GameForm.CallNinkiUp(11, 13, 0, 0, 13, 11, 0, 0, 16, 16, 0, 0, 0, 0, 0, 0);
 											}
 										}
-										int num12 = 0;
-										int num13 = 0;
+										int changed = 0;
+										int total = 0;
 										// NinkiHenka is read as 4 by 2 values, and the sum of any
 										// nonzero entries decides the result. A negative total
 										// gives the falling message and event image 1. Otherwise
@@ -2272,13 +2272,13 @@ namespace form
 										{
 											if (GameForm.NinkiHenka[i % 4][i / 4] != 0)
 											{
-												num13 += GameForm.NinkiHenka[i % 4][i / 4];
-												num12 = 1;
+												total += GameForm.NinkiHenka[i % 4][i / 4];
+												changed = 1;
 											}
 										}
-										if (num12 == 1)
+										if (changed == 1)
 										{
-											if (num13 < 0)
+											if (total < 0)
 											{
 												this.apdat_.PlayJingle(15);
 												GameForm.EventGraphic = 1;
@@ -2416,43 +2416,43 @@ namespace form
 				{
 					// Free pointer movement. Diagonal moves use 20 across and 10 down, which
 					// follows the 2:1 slope of the isometric grid. Straight moves step 30.
-					int num14 = 30;
-					int num15 = 20;
+					int step = 30;
+					int diagonalStep = 20;
 					if (this.canvas_.CheckKeyState(131072) && this.canvas_.CheckKeyState(262144))
 					{
-						GameForm.PointerX += num15 / 1;
-						GameForm.PointerY -= num15 / 2;
+						GameForm.PointerX += diagonalStep / 1;
+						GameForm.PointerY -= diagonalStep / 2;
 					}
 					else if (this.canvas_.CheckKeyState(524288) && this.canvas_.CheckKeyState(262144))
 					{
-						GameForm.PointerX += num15 / 1;
-						GameForm.PointerY += num15 / 2;
+						GameForm.PointerX += diagonalStep / 1;
+						GameForm.PointerY += diagonalStep / 2;
 					}
 					else if (this.canvas_.CheckKeyState(524288) && this.canvas_.CheckKeyState(65536))
 					{
-						GameForm.PointerX -= num15 / 1;
-						GameForm.PointerY += num15 / 2;
+						GameForm.PointerX -= diagonalStep / 1;
+						GameForm.PointerY += diagonalStep / 2;
 					}
 					else if (this.canvas_.CheckKeyState(131072) && this.canvas_.CheckKeyState(65536))
 					{
-						GameForm.PointerX -= num15 / 1;
-						GameForm.PointerY -= num15 / 2;
+						GameForm.PointerX -= diagonalStep / 1;
+						GameForm.PointerY -= diagonalStep / 2;
 					}
 					else if (this.canvas_.CheckKeyState(131072))
 					{
-						GameForm.PointerY -= num14;
+						GameForm.PointerY -= step;
 					}
 					else if (this.canvas_.CheckKeyState(524288))
 					{
-						GameForm.PointerY += num14;
+						GameForm.PointerY += step;
 					}
 					else if (this.canvas_.CheckKeyState(262144))
 					{
-						GameForm.PointerX += num14;
+						GameForm.PointerX += step;
 					}
 					else if (this.canvas_.CheckKeyState(65536))
 					{
-						GameForm.PointerX -= num14;
+						GameForm.PointerX -= step;
 					}
 					if (this.canvas_.CheckKeyPulse(4194304) || this.canvas_.CheckKeyPulse(1048576))
 					{
@@ -2925,16 +2925,16 @@ namespace form
 											}
 											else
 											{
-												int num16 = GameForm.Rndm(100);
-												if (num16 < 25)
+												int roll = GameForm.Rndm(100);
+												if (roll < 25)
 												{
 													text = MyFormBase.LT("わたしの手にかかれば赤子の手をひねるようなもんです。");
 												}
-												else if (num16 < 50)
+												else if (roll < 50)
 												{
 													text = MyFormBase.LT("いやー、日ごろの勉学の成果が十分に発揮されました。");
 												}
-												else if (num16 < 75)
+												else if (roll < 75)
 												{
 													text = MyFormBase.LT("週末に神社にお守りを買いに行ったのが効果あったようですね。");
 												}
@@ -2950,12 +2950,12 @@ namespace form
 										else
 										{
 											string text = string.Empty;
-											int num17 = GameForm.Rndm(100);
-											if (num17 < 33)
+											int roll = GameForm.Rndm(100);
+											if (roll < 33)
 											{
 												text = MyFormBase.LT("すみません、勉強はしていったのですが…惜しくも不合格でした。/");
 											}
-											else if (num17 < 66)
+											else if (roll < 66)
 											{
 												text = MyFormBase.LT("おかしいですね、自己採点ではギリギリで合格の可能性があったのですが…/");
 											}
@@ -2967,22 +2967,22 @@ namespace form
 											// points depend on EventMonthCall[8]. A value of 4 or
 											// more gives none. A value of 3 gives 12..17, 2 gives
 											// 11..15, and anything lower gives 10..15.
-											int num18 = -1;
+											int reward = -1;
 											if (GameForm.EventMonthCall[8] >= 4 || (GameForm.EventMonthCall[8] >= 4 && GameForm.Rndm(10) <= 3))
 											{
-												num18 = 0;
+												reward = 0;
 											}
 											else if (GameForm.EventMonthCall[8] == 3)
 											{
-												num18 = 12 + GameForm.Rndm(6);
+												reward = 12 + GameForm.Rndm(6);
 											}
 											else if (GameForm.EventMonthCall[8] == 2)
 											{
-												num18 = 11 + GameForm.Rndm(5);
+												reward = 11 + GameForm.Rndm(5);
 											}
 											else
 											{
-												num18 = 10 + GameForm.Rndm(6);
+												reward = 10 + GameForm.Rndm(6);
 											}
 											// A 1 in 4 roll doubles the reward, at most once while
 											// EventMonthCall[9] is 0. If that type's research
@@ -2991,16 +2991,16 @@ namespace form
 											if (GameForm.Rndm(4) == 0 && GameForm.EventMonthCall[9] == 0)
 											{
 												GameForm.EventMonthCall[9] = 1;
-												num18 *= 2;
+												reward *= 2;
 											}
-											if (num18 > 0)
+											if (reward > 0)
 											{
 												if (GameForm.KenkyuPoint[(int)GameForm.KadaiSippaiIndex[GameForm.KadaiIndex]] <= 40)
 												{
-													num18 += 5;
+													reward += 5;
 												}
-												text += MyFormBase.LT("しかし<0>の研究ポイントを|<1>手に入れました!!", MyFormBase.LT(GameForm.KenkyuString[(int)GameForm.KadaiSippaiIndex[GameForm.KadaiIndex]]) + "\t" + num18);
-												GameForm.KaiwaNextKenkyu = num18;
+												text += MyFormBase.LT("しかし<0>の研究ポイントを|<1>手に入れました!!", MyFormBase.LT(GameForm.KenkyuString[GameForm.KadaiSippaiIndex[GameForm.KadaiIndex]]) + "\t" + reward);
+												GameForm.KaiwaNextKenkyu = reward;
 												GameForm.KaiwaNextKenkyuMode = (int)GameForm.KadaiSippaiIndex[GameForm.KadaiIndex];
 											}
 											text += MyFormBase.LT("また機会があったら挑戦させて下さい。");
@@ -3065,8 +3065,8 @@ namespace form
 											GameForm.HumanData[GameForm.HumanIndex][4] = 1;
 											GameForm.OfferEnabled[(int)GameForm.OfferIndex] = 3;
 											string text;
-											int num18 = GameForm.Rndm(100);
-											if (num18 < 50)
+											int roll = GameForm.Rndm(100);
+											if (roll < 50)
 											{
 												text = MyFormBase.LT("やったぁ!!|みんなに私の腕前を見せるべく頑張ってきます!!");
 											}
@@ -3092,15 +3092,15 @@ namespace form
 									// If any popularity change is waiting, form 26 opens next and
 									// remembers the current form in HenkaBackForm so it can return
 									// there.
-									int num19 = 0;
+									int changed = 0;
 									for (int i = 0; i < 8; i++)
 									{
 										if (GameForm.NinkiHenka[i % 4][i / 4] != 0)
 										{
-											num19 = 1;
+											changed = 1;
 										}
 									}
-									if (num19 == 1)
+									if (changed == 1)
 									{
 										GameForm.FormTime = 0;
 										GameForm.HenkaBackForm = (sbyte)GameForm.ModeForm;
