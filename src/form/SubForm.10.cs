@@ -729,7 +729,7 @@ namespace form
 						// person, are included.
 						if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536))
 						{
-							GameForm.HumanIndex = (int)GameForm.SeitoList[(int)GameForm.StatusX];
+							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
 							GameForm.FriendListMax = 0;
 							for (int i = 0; i < GameForm.HumanMax; i++)
@@ -907,7 +907,7 @@ namespace form
 									}
 								}
 							}
-							else if (GameForm.FormY == 1 && (int)(GameForm.HumanClass[GameForm.HumanIndex] % 10) != 0)
+							else if (GameForm.FormY == 1 && GameForm.HumanClass[GameForm.HumanIndex] % 10 != 0)
 							{
 								int found = 0;
 								for (int i = 0; i < GameForm.BillMax; i++)
@@ -938,7 +938,7 @@ namespace form
 								// shown instead of moving the camera.
 								if (found == 0)
 								{
-									if ((int)(GameForm.HumanClass[GameForm.HumanIndex] % 10) == 0)
+									if (GameForm.HumanClass[GameForm.HumanIndex] % 10 == 0)
 									{
 										GameForm.AddKaiwa(MyFormBase.LT("<0>の所属する教室がありません!!急いで教室を建てましょう!!", GameForm.Seibetu((sbyte)GameForm.HumanZyumin[GameForm.HumanIndex])), GameForm.ModeForm);
 									}
@@ -1070,7 +1070,7 @@ namespace form
 						}
 						if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536))
 						{
-							GameForm.HumanIndex = (int)GameForm.SeitoList[(int)GameForm.StatusX];
+							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
 							GameForm.FriendListMax = 0;
 							for (int i = 0; i < GameForm.HumanMax; i++)
@@ -1187,7 +1187,7 @@ namespace form
 						}
 						if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536))
 						{
-							GameForm.HumanIndex = (int)GameForm.SeitoList[(int)GameForm.StatusX];
+							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
 							GameForm.FriendListMax = 0;
 							for (int i = 0; i < GameForm.HumanMax; i++)
@@ -1283,7 +1283,7 @@ namespace form
 						}
 						if (this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(65536))
 						{
-							GameForm.HumanIndex = (int)GameForm.SeitoList[(int)GameForm.StatusX];
+							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
 							GameForm.FriendListMax = 0;
 							for (int i = 0; i < GameForm.HumanMax; i++)
@@ -2159,7 +2159,7 @@ namespace form
 										GameForm.ListMax = 0;
 										for (int i = 0; i < GameForm.ZyugyoMax; i++)
 										{
-											if (GameForm.ZyugyoEnabled[i] == 2 && GameForm.ZyugyoSyurui[i] == (int)(1 + GameForm.GakuenSeason) && GameForm.ZyugyoRank[i] <= GameForm.SchoolStar)
+											if (GameForm.ZyugyoEnabled[i] == 2 && GameForm.ZyugyoSyurui[i] == 1 + GameForm.GakuenSeason && GameForm.ZyugyoRank[i] <= GameForm.SchoolStar)
 											{
 												GameForm.List[GameForm.ListMax++] = i;
 											}
