@@ -135,20 +135,20 @@ namespace form
 				GameForm.KeyAnimeT++;
 
 				// リスト選択式
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "ダイアログ " + (GameForm.FormX + 1));
+				GameForm.DrawWindow(g, 220, 170, 11, "ダイアログ " + (GameForm.FormX + 1));
 				if (Active())
 				{
 					// スクロールボタン
-                    GameView.AddTouch(g, 1, 34 - (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 34 - (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 203 + (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 1, 18);
                 }
 				// 項目が纏められている枠組み
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
 				g.SetColor(159, 189, 255);
-				// The highlight row is StatusY rows below the first row, each TITLE_HEIGHT tall,
+				// The highlight row is StatusY rows below the first row, each 16 pixels tall,
 				// taken from the same baseline as the row text.
-				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
 				// Keeps select_ and scrollValue_ in step with the shared cursor (StatusY) and
 				// scroll (FormY). After this, select_ is the absolute list index: for example,
 				// StatusY 2 with FormY 5 gives select_ 7.
@@ -165,25 +165,25 @@ namespace form
 				{
 					if (GameForm.FormY + i < GameForm.ListMax)
 					{
-						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
-						GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 2, 189, TITLE_HEIGHT,
-							131072 | scrollValue_ + i, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28, 106 + 16 * i - 12);
+						GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 2, 189, 16,
+							131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0, 0));
 					}
 				}
 				// This is the scroll bar touch. Its option passes ListMax as the total and 6 as
 				// the visible count, so the bar range matches the list.
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax, 6, 131072));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax, 6, 131072));
 			}
 			else if (type_ == TYPE_TEST2)
 			{
 				GameForm.KeyAnimeT++;
 
 				// 別のリスト選択式
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "ダイアログ弐 " + (GameForm.FormX + 1));
+				GameForm.DrawWindow(g, 220, 170, 11, "ダイアログ弐 " + (GameForm.FormX + 1));
 				if (Active())
 				{
 					// スクロールボタン
-                    GameView.AddTouch(g, 1, 34 - (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 34 - (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 203 + (frame_ % 20) / 5, 54, apdat_.resCom_.seb[0], 1, 18);
                 }
 				// Same cursor sync as the other list, done before drawing so the highlight uses
@@ -201,7 +201,7 @@ namespace form
 				if (GameForm.FormY == 0)
 				{
 					g.SetColor(159, 189, 255);
-					g.FillRect(80, 120 + TITLE_HEIGHT * GameForm.StatusY - 1, 130, 14);
+					g.FillRect(80, 120 + 16 * GameForm.StatusY - 1, 130, 14);
 					if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_)
 					{
 						scrollValue_ = GameForm.FormY;
@@ -218,11 +218,11 @@ namespace form
 					GameView.AddTouch(g, 28, 100 - GameForm.KeyAnimeT / 4 % 3, 123, 20, 20, 131073,
 						TouchOption.Create(4).ExtendValues(65552));
 					GameView.AddTouch(g, 27, 180 + GameForm.KeyAnimeT / 4 % 3, 123, 60, 36, 131073,
-						TouchOption.Create(4).ExtendValues(65554).Margin(TYPE_TEST, 50, 0, 0));
+						TouchOption.Create(4).ExtendValues(65554).Margin(10, 50, 0, 0));
 					GameView.AddTouch(g, 28, 100 - GameForm.KeyAnimeT / 4 % 3, 139, 60, 36, 131074,
 						TouchOption.Create(4).ExtendValues(65552).Margin(50, -10, 0, 0));
 					GameView.AddTouch(g, 27, 180 + GameForm.KeyAnimeT / 4 % 3, 139, 60, 36, 131074,
-						TouchOption.Create(4).ExtendValues(65554).Margin(TYPE_TEST, 50, 0, 0));
+						TouchOption.Create(4).ExtendValues(65554).Margin(10, 50, 0, 0));
 				}
 				else
 				{
@@ -231,28 +231,28 @@ namespace form
 					// lower to leave a gap. The highlight follows that split.
 					if (GameForm.StatusY <= 1)
 					{
-						g.FillRect(70, 90 + TITLE_HEIGHT * GameForm.StatusY - 1, 100, 14);
+						g.FillRect(70, 90 + 16 * GameForm.StatusY - 1, 100, 14);
 					}
 					else
 					{
-						g.FillRect(70, 110 + TITLE_HEIGHT * GameForm.StatusY - 1, 100, 14);
+						g.FillRect(70, 110 + 16 * GameForm.StatusY - 1, 100, 14);
 					}
 					g.SetColor(30, 30, 30);
 					g.DrawString("二ページ 1", 120, 90, 2);
 					g.DrawString("二ページ 2", 120, 106, 2);
 					g.DrawString("二ページ 3", 120, 142, 2);
 					g.DrawString("二ページ 4", 120, 158, 2);
-					GameView.AddTouch(g, TYPE_TEST2, 24, 88, 189, TITLE_HEIGHT, 131072 | scrollValue_,
-						TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-					GameView.AddTouch(g, 2, 24, 104, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 1,
-						TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-					GameView.AddTouch(g, 3, 24, 140, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 2,
-						TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-					GameView.AddTouch(g, 3, 24, 156, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 3,
-						TouchOption.Create(TITLE_HEIGHT));
+					GameView.AddTouch(g, 11, 24, 88, 189, 16, 131072 | scrollValue_,
+						TouchOption.Create(16).Margin(20, 20, 0, 0));
+					GameView.AddTouch(g, 2, 24, 104, 189, 16, 131072 | scrollValue_ + 1,
+						TouchOption.Create(16).Margin(20, 20, 0, 0));
+					GameView.AddTouch(g, 3, 24, 140, 189, 16, 131072 | scrollValue_ + 2,
+						TouchOption.Create(16).Margin(20, 20, 0, 0));
+					GameView.AddTouch(g, 3, 24, 156, 189, 16, 131072 | scrollValue_ + 3,
+						TouchOption.Create(16));
 				}
 				// The scroll bar reports a range of 2, one step for each page of this picker.
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(2, 1, 131072));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(2, 1, 131072));
 			}
 			else if (type_ == 6)
 			{
@@ -323,9 +323,9 @@ namespace form
                     for (int i = 0; i < mm.Length; i++)
                     {
                         g.DrawScaledImage(GameForm.imgMain, px + 1 * sr / 100, py + 20 * sr / 100 * i, 56 * sr / 100 * GameForm.MenuTime[0] / 3, 20 * sr / 100 * GameForm.MenuTime[0] / 3,
-                            0, TYPE_TEST, 56 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
+                            0, 10, 56 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
                         g.DrawScaledImage(GameForm.imgMain, px + 56 * sr / 100, py + 20 * sr / 100 * i, 6 * sr / 100 * GameForm.MenuTime[0] / 3, 20 * sr / 100 * GameForm.MenuTime[0] / 3, 
-                            67, TYPE_TEST, 6 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
+                            67, 10, 6 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
                         // Item touches use 786432 (bits 18 and 19) with the item index in the low
                         // bits. They take the full scaled size, ignoring the open animation.
                         GameView.AddTouch(g, 8, px + 1 * sr / 100, py + 20 * sr / 100 * i, 56 * sr / 100, 20 * sr / 100, 786432 | i);
@@ -346,22 +346,22 @@ namespace form
 
                     for (int i = 0; i < mm.Length; i++)
                     {
-                        g.DrawScaledImage(GameForm.imgMain, px + 4, py + 3 + 20 * sr / 100 * i, 19 * sr / 100, TITLE_HEIGHT * sr / 100, 
-                            0 + 19 * i, 68, 19, TITLE_HEIGHT);
+                        g.DrawScaledImage(GameForm.imgMain, px + 4, py + 3 + 20 * sr / 100 * i, 19 * sr / 100, 16 * sr / 100, 
+                            0 + 19 * i, 68, 19, 16);
                         if (GameForm.MenuSubY == i)
                         {
                             g.SetColor(242, 241, 239);
                         }
                         else
                         {
-                            g.SetColor(60, 40, TYPE_TEST);
+                            g.SetColor(60, 40, 10);
                         }
-                        g.DrawString(LF("11,+12,,2"), mm[i], px + 4 + 23 - 18 + 6 + 13 + 13, py - 25 + 42 + 20 * sr / 100 * i - TYPE_SAVE_MENU + 3);
+                        g.DrawString(LF("11,+12,,2"), mm[i], px + 4 + 23 - 18 + 6 + 13 + 13, py - 25 + 42 + 20 * sr / 100 * i - 12 + 3);
                         // MenuNew holds 1 for items that show the new icon.
                         if (GameForm.MenuNew[i] == 1)
                         {
                             //new icon
-                            g.DrawImage(GameForm.imgMain, px + 23 - 18 - 3 + 4, py - 25 + 42 + 20 * sr / 100 * i - TYPE_TEST2 + 7, 73, 157, 19, TYPE_TEST);
+                            g.DrawImage(GameForm.imgMain, px + 23 - 18 - 3 + 4, py - 25 + 42 + 20 * sr / 100 * i - 11 + 7, 73, 157, 19, 10);
                         }
                     }
 
@@ -370,7 +370,7 @@ namespace form
                     {
                         // サブメニュー
                         g.DrawImage(GameForm.imgMain, px + 40 * sr / 100 + GameForm.KeyAnimeT / 6 % 2 + 17, py + 8 + 20 * sr / 100 * GameForm.MenuSubY, 
-                            66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            66, 0, 16, 10);
 
                         // 行事準備中
                         if (GameForm.ZyugyoZikkoIndex >= 0)
@@ -397,7 +397,7 @@ namespace form
                             g.FillRect(stickLimit + 2 + 1, stickY + 2 + 1, 68, 16);
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 1, stickY + 3 + 1, 0, 52, 66, 15);
                             g.SetColor(51, 26, 89);
-                            g.DrawString(LF("11,,+1"), "行事準備中", stickLimit + 8, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU);
+                            g.DrawString(LF("11,,+1"), "行事準備中", stickLimit + 8, stickY + 5 + 12 - 12);
                             GameForm.DrawHuman(g, stickLimit + 5, stickY - 27, (int)GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
                         }
 
@@ -442,12 +442,12 @@ namespace form
                             g.FillRect(stickLimit + 2 + 1, stickY + 2 + 1, 144, 16);
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 1, stickY + 3 + 1, 0, 52, 71, 15);
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 71 + 1, stickY + 3 + 1, 0, 52, 72, 15);
-                            g.DrawImage(GameForm.imgBill[TITLE_HEIGHT], stickLimit + TYPE_TEST + 1 - 2, stickY + 5 + TYPE_SAVE_MENU - 17, 
-                                20 * (GameForm.BukatuIcon[tmpBukatuIndex] % TYPE_TEST), 20 * (GameForm.BukatuIcon[tmpBukatuIndex] / TYPE_TEST), 
+                            g.DrawImage(GameForm.imgBill[16], stickLimit + 10 + 1 - 2, stickY + 5 + 12 - 17, 
+                                20 * (GameForm.BukatuIcon[tmpBukatuIndex] % 10), 20 * (GameForm.BukatuIcon[tmpBukatuIndex] / 10), 
                                 20, 20);
                             g.SetColor(51, 26, 89);
                             g.DrawString(LF("10,-2,+2"), LT("<0> 遠征中", LT(GameForm.BukatuName[tmpBukatuIndex])),
-                                stickLimit + TYPE_TEST + 1 + 20 + 4, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU);
+                                stickLimit + 10 + 1 + 20 + 4, stickY + 5 + 12 - 12);
                             uY += 26;
                         }
                         if (GameForm.ItemMakeNow > 0)
@@ -470,12 +470,12 @@ namespace form
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 71 + 1, stickY + 3 + 1, 0, 52, 72, 15);
                             g.SetColor(51, 26, 89);
                             g.DrawString(LF("11,-2,+1"), LT("<0>の制作", LT(GameForm.ItemName[GameForm.ItemMakeIndex])),
-                                stickLimit + TYPE_TEST + 1, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU);
+                                stickLimit + 10 + 1, stickY + 5 + 12 - 12);
                             // Progress is a whole-number percentage. For example, 30 of 120 gives
                             // 25%. This relies on ItemMakeMax being above zero whenever
                             // ItemMakeNow is.
                             g.DrawString(LF("11,,+1"), GameForm.ItemMakeNow * 100 / GameForm.ItemMakeMax + "%", 
-                                stickLimit + 140, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU, 4);
+                                stickLimit + 140, stickY + 5 + 12 - 12, 4);
                             uY += 26;
                         }
                         if (GameForm.KenkyuNow > 0)
@@ -498,12 +498,12 @@ namespace form
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 71 + 1, stickY + 3 + 1, 0, 52, 72, 15);
                             g.SetColor(51, 26, 89);
                             g.DrawString(LF("11,-2,+1"), GameForm.KenkyuName(GameForm.KenkyuMode, GameForm.KenkyuIndex),
-                                stickLimit + TYPE_TEST + 1, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU);
+                                stickLimit + 10 + 1, stickY + 5 + 12 - 12);
                             // Same whole-number percentage, which relies on KenkyuMax being above
                             // zero while research is running.
                             g.DrawString(LF("11,+2,+1"), GameForm.KenkyuNow * 100 / GameForm.KenkyuMax + "%",
-                                stickLimit + 140, stickY + 5 + TYPE_SAVE_MENU - TYPE_SAVE_MENU, 4);
-                            GameForm.DrawGariben(g, stickLimit + 112, stickY - TITLE_HEIGHT, GameForm.FormTime / 3);
+                                stickLimit + 140, stickY + 5 + 12 - 12, 4);
+                            GameForm.DrawGariben(g, stickLimit + 112, stickY - 16, GameForm.FormTime / 3);
                             uY += 26;
                         }
                     }
@@ -579,8 +579,8 @@ namespace form
                         // content. Every index below is FormPageNow * 2 + i into List.
                         if (GameForm.ListMax > GameForm.FormPageNow * 2 + i)
                         {
-                            GameView.AddTouch(g, TYPE_TEST2, px + 3 + (itx + 5) * (i % 2), py - 24 + 46 + 1 + (ity + 4) * (i / 2), 
-                                itx + 4, ity + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create(TITLE_HEIGHT).Margin(0, 0, 0, 0));
+                            GameView.AddTouch(g, 11, px + 3 + (itx + 5) * (i % 2), py - 24 + 46 + 1 + (ity + 4) * (i / 2), 
+                                itx + 4, ity + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin(0, 0, 0, 0));
                             // The clip keeps building previews inside their cell. It is cleared at
                             // the end of each filled cell so later drawing is not cut.
                             g.SetClip(px + 5 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2), 
@@ -591,7 +591,7 @@ namespace form
                             if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
                             {
                                 GameForm.DrawBillSample(g, px + 5 + (itx + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                    py - 24 + 49 + (ity + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]],
+                                    py - 24 + 49 + (ity + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]],
                                     GameForm.List[GameForm.FormPageNow * 2 + i]);
                             }
                             else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -1)
@@ -666,19 +666,19 @@ namespace form
                             {
                                 g.SetColor(21, 26, 59);
                                 g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], px + 6 + (itx + 5) * (i % 2) + 6,
-                                    py - 24 + 48 + (ity + 4) * (i / 2) + 30 - TYPE_SAVE_MENU);
+                                    py - 24 + 48 + (ity + 4) * (i / 2) + 30 - 12);
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 70)
                             {
-                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 157, 29, TYPE_TEST2);
+                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 157, 29, 11);
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 71)
                             {
-                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 168, 29, TYPE_TEST2);
+                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 168, 29, 11);
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 72)
                             {
-                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 179, 29, TYPE_TEST2);
+                                g.DrawImage(GameForm.imgMain, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 38 - 2, 43, 179, 29, 11);
                             }
                             // The yen figure is the number still allowed: the build limit minus
                             // the number already placed.
@@ -693,13 +693,13 @@ namespace form
                             if (GameForm.FormX >= 1 && GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]] == 0)
                             {
                                 g.DrawImage(GameForm.imgMain, px + 6 + (itx + 5) * (i % 2), py + (ity + 4) * (i / 2) + 26, 
-                                    73, 157, 19, TYPE_TEST);
+                                    73, 157, 19, 10);
                             }
                             g.ClearClip();
                         }
                         else
                         {
-                            GameView.AddTouch(g, TYPE_TEST2, px + 3 + (itx + 5) * (i % 2), py - 24 + 46 + 1 + (ity + 4) * (i / 2),
+                            GameView.AddTouch(g, 11, px + 3 + (itx + 5) * (i % 2), py - 24 + 46 + 1 + (ity + 4) * (i / 2),
                                 itx + 4, ity + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create().Margin(0, 0, 0, 0));
                         }
                     }
@@ -718,9 +718,9 @@ namespace form
                     for (int i = 0; i < 3; i++)
                     {
                         g.DrawImage(GameForm.imgMain, px + 2 + 48 * i, py + 1, 
-                            0, TYPE_TEST, 41 * GameForm.MenuTime[1] / 3, 20 * GameForm.MenuTime[1] / 3);
+                            0, 10, 41 * GameForm.MenuTime[1] / 3, 20 * GameForm.MenuTime[1] / 3);
                         g.DrawImage(GameForm.imgMain, px + 2 + 41 + 48 * i, py + 1, 
-                            68, TYPE_TEST, 5 * GameForm.MenuTime[1] / 3, 20 * GameForm.MenuTime[1] / 3);
+                            68, 10, 5 * GameForm.MenuTime[1] / 3, 20 * GameForm.MenuTime[1] / 3);
                         // Tab touches use 327680 (bits 16 and 18) with the tab index in the low
                         // bits.
                         GameView.AddTouch(g, 3, px + 2 + 48 * i, py + 1, 45, 20, 327680 | i, TouchOption.Create().Margin(2, 2, 30, 0));
@@ -738,28 +738,28 @@ namespace form
                     g.SetColor(58, 37, 6);
                     g.FillRect(px - 1, py + 1 + 20, (itx * 2 + 19 + 2) * GameForm.MenuTime[0] / 3, 2);
                     // タブ文字
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 0)
                     {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString("環境", px + 13 + TYPE_TEST2, py - 24 + 41 - TYPE_SAVE_MENU, 2);
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.DrawString("環境", px + 13 + 11, py - 24 + 41 - 12, 2);
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 1)
                     {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString("施設", px + 13 + 48 + TYPE_TEST2, py - 24 + 41 - TYPE_SAVE_MENU, 2);
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.DrawString("施設", px + 13 + 48 + 11, py - 24 + 41 - 12, 2);
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 2)
                     {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString("特殊", px + 13 + 96 + TYPE_TEST2, py - 24 + 41 - TYPE_SAVE_MENU, 2);
+                    g.DrawString("特殊", px + 13 + 96 + 11, py - 24 + 41 - 12, 2);
 
-                    GameView.AddTouch(g, 18, px - (loopCounter_ % 20) / 5, py + TYPE_TEST, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT,
+                    GameView.AddTouch(g, 18, px - (loopCounter_ % 20) / 5, py + 10, apdat_.resCom_.seb[0], 3, 16,
                         TouchOption.Create().Margin(20, 5, 20, 5));
-                    GameView.AddTouch(g, 18, px + 144 + (loopCounter_ % 20) / 5, py + TYPE_TEST, apdat_.resCom_.seb[0], 1, 18,
+                    GameView.AddTouch(g, 18, px + 144 + (loopCounter_ % 20) / 5, py + 10, apdat_.resCom_.seb[0], 1, 18,
                         TouchOption.Create().Margin(5, 20, 20, 5));
 
                     // カーソル情報
@@ -777,9 +777,9 @@ namespace form
                     if (GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
                     {
                         g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]],
-                            view_.GetSideSoftWidth() + 8, view_.GetGameHeight() - 17 + 13 - TYPE_SAVE_MENU);
+                            view_.GetSideSoftWidth() + 8, view_.GetGameHeight() - 17 + 13 - 12);
                         g.DrawString(YEN(GameForm.KentikuHiyou[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]]),
-                            view_.GetGameWidth() - view_.GetSideSoftWidth() - 8, view_.GetGameHeight() - 17 + 13 - TYPE_SAVE_MENU, 4);
+                            view_.GetGameWidth() - view_.GetSideSoftWidth() - 8, view_.GetGameHeight() - 17 + 13 - 12, 4);
                     }
                     g.SetOrigin(offX, offY);
 
@@ -790,17 +790,17 @@ namespace form
                     g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 1, 4, ity * 3 + 13);
                     g.SetColor(117, 53, 28);
                     g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 2, 3, 1);
-                    g.FillRect(px + (itx * 2 + 13) + 1, py - 24 + 46 + 2, 1, ity * 3 + TYPE_TEST2);
-                    g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 1 + (ity * 3 + TYPE_TEST2), 3, 1);
+                    g.FillRect(px + (itx * 2 + 13) + 1, py - 24 + 46 + 2, 1, ity * 3 + 11);
+                    g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 1 + (ity * 3 + 11), 3, 1);
                     g.SetColor(47, 35, 7);
                     // The thumb takes 1 / (FormPageMax + 1) of the track and moves by that much
                     // per page. The + 1 prevents a division by zero when everything fits on one
                     // page.
-                    g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 2 + GameForm.FormPageNow * (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1), 
-                        3, (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1));
+                    g.FillRect(px + (itx * 2 + 13), py - 24 + 46 + 2 + GameForm.FormPageNow * (ity * 3 + 11) / (GameForm.FormPageMax + 1), 
+                        3, (ity * 3 + 11) / (GameForm.FormPageMax + 1));
                     g.SetColor(255, 227, 165);
-                    g.FillRect(px + (itx * 2 + 13) + 1, py - 24 + 46 + 2 + GameForm.FormPageNow * (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) + 1,
-                        1, (ity * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) - 2);
+                    g.FillRect(px + (itx * 2 + 13) + 1, py - 24 + 46 + 2 + GameForm.FormPageNow * (ity * 3 + 11) / (GameForm.FormPageMax + 1) + 1,
+                        1, (ity * 3 + 11) / (GameForm.FormPageMax + 1) - 2);
                     if (GameForm.StatusY * 2 + GameForm.StatusX != select_ - scrollValue_ * 2 || GameForm.FormPageNow != scrollValue_)
                     {
                         scrollValue_ = GameForm.FormPageNow;
@@ -814,14 +814,14 @@ namespace form
                     if (GameForm.FormY == 0)
                     {
                         g.DrawImage(GameForm.imgMain, 
-                            px + 2 + 40 + 45 * GameForm.FormX + GameForm.KeyAnimeT / 4 % 3, py - 24 + 20 + TYPE_SAVE_MENU,
-                            66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            px + 2 + 40 + 45 * GameForm.FormX + GameForm.KeyAnimeT / 4 % 3, py - 24 + 20 + 12,
+                            66, 0, 16, 10);
                     }
                     else
                     {
                         g.DrawImage(GameForm.imgMain,
                             px - 64 + 122 + 65 * GameForm.StatusX + GameForm.KeyAnimeT / 4 % 3, py - 24 + 80 + (ity + 4) * GameForm.StatusY,
-                            66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            66, 0, 16, 10);
                     }
                 }
                 if (GameForm.ModeForm == 6)
@@ -844,8 +844,8 @@ namespace form
                     GameForm.DrawWindow(g, 180, 180, 0, LT("遊び方") + " " + (GameForm.HelpX + 1) + "/" + 32);
                     GameForm.DrawBox(g, 37, 55, 203, 202);
                     g.DrawImage(GameForm.imgMain, 40 - GameForm.KeyAnimeT / 4 % 3, 35, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, 196 + GameForm.KeyAnimeT / 4 % 3, 35, TITLE_HEIGHT, 0, 4, 8);
-                    GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgMain, 196 + GameForm.KeyAnimeT / 4 % 3, 35, 16, 0, 4, 8);
+                    GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 196 + GameForm.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 1, 18);
                     GameView.AddTouch(2, TouchOption.Create(2));
                     g.SetColor(0, 0, 60);
@@ -1122,11 +1122,11 @@ namespace form
                             // shows a placeholder on its first line only.
                             if (mms.Length > GameForm.HelpX * 7 + i)
                             {
-                                g.DrawString(mms[GameForm.HelpX * 7 + i], 48, 79 + 18 * i - TYPE_SAVE_MENU);
+                                g.DrawString(mms[GameForm.HelpX * 7 + i], 48, 79 + 18 * i - 12);
                             }
                             else if (i == 0)
                             {
-                                g.DrawString("遊び方空欄", 48, 79 + 18 * i - TYPE_SAVE_MENU);
+                                g.DrawString("遊び方空欄", 48, 79 + 18 * i - 12);
                             }
                         }
                     }

@@ -13,7 +13,7 @@ namespace form {
     private void _draw1_2(Graphics g) {
       int i, j, k = 0, zm, zd, l = 0, v;
       Font fo = g.GetFont(null);
-      if(GameForm.ModeForm == TYPE_TEST2) {
+      if(GameForm.ModeForm == 11) {
         errorFunc_ = 11100;
         GameForm.SenmonListMax = 0;
         for(i = 0; i < GameForm.SenmonMax; i ++) {
@@ -21,7 +21,7 @@ namespace form {
             GameForm.SenmonList[GameForm.SenmonListMax ++] = i;
           }
         }
-        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "施設の情報");
+        GameForm.DrawWindow(g, 220, 170, 11, "施設の情報");
         errorFunc_ = 11110;
         if(GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_) {
           scrollValue_ = GameForm.FormY;
@@ -40,7 +40,7 @@ namespace form {
         if(GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5) {
           errorFunc_ = 11130;
           GameForm.DrawBox(g, 17, 85, 219, 195);
-          surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 85, 3, 108, 0x100000, 
+          surface.GameView.AddTouch(g, 12, 219, 85, 3, 108, 0x100000, 
             kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
           int fx = 0;
           if(GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.BillIndex]] == 1) {
@@ -69,7 +69,7 @@ namespace form {
         }else if(GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 6) {
           errorFunc_ = 11150;
           GameForm.DrawBox(g, 17, 85, 219, 195);
-          surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 85, 3, 106, 0x100000, 
+          surface.GameView.AddTouch(g, 12, 219, 85, 3, 106, 0x100000, 
             kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
           g.SetColor(60, 100, 200);
           if(GameForm.GakuenBillKoumon == GameForm.BillIndex) {
@@ -100,9 +100,9 @@ namespace form {
               g.DrawString(YEN(GameForm.KentikuIzihi[GameForm.BillKentiku[GameForm.BillIndex]]), 208, 198, 4);
             }
           }
-        } else if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST2) {
+        } else if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 11) {
           GameForm.DrawBox(g, 17, 85, 219, 195);
-          surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 0x100000, 
+          surface.GameView.AddTouch(g, 12, 219, 86, 3, 106, 0x100000, 
             kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
           g.SetColor(60, 100, 200);
           g.DrawString(GameForm.SchoolName + " " + LT(
@@ -112,29 +112,29 @@ namespace form {
           GameForm.DrawBillSample(g, 34, 149, GameForm.BillKentiku[GameForm.BillIndex]);
           g.ClearClip();
           g.SetColor(159, 189, 255);
-          g.FillRect(112, 90 + 19 * (1 + GameForm.StatusY) - TYPE_SAVE_MENU - 1, 100, 14);
+          g.FillRect(112, 90 + 19 * (1 + GameForm.StatusY) - 12 - 1, 100, 14);
           g.DrawImage(GameForm.imgMain,
-            208 + GameForm.KeyAnimeT / 6 % 3, 90 + 19 * (1 + GameForm.StatusY) - TYPE_TEST2,
-            66, 0, TITLE_HEIGHT, TYPE_TEST);
+            208 + GameForm.KeyAnimeT / 6 % 3, 90 + 19 * (1 + GameForm.StatusY) - 11,
+            66, 0, 16, 10);
           for(i = 0; i < GameForm.BillInMax[GameForm.BillIndex]; i ++) {
             if(GameForm.BillHuman[GameForm.BillIndex][i] >= 0) {
               GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][i];
-              g.SetClip(117, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 5, 16, 18);
-              GameForm.DrawHuman(g, 117, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 5,
+              g.SetClip(117, 90 + 19 * (1 + i) - 12 - 5, 16, 18);
+              GameForm.DrawHuman(g, 117, 90 + 19 * (1 + i) - 12 - 5,
                 GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex),
                 3, GameForm.HumanFireNow[GameForm.HumanIndex]);
               g.ClearClip();
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]],
-                136, 90 + 19 * (1 + i) - TYPE_SAVE_MENU);
+                136, 90 + 19 * (1 + i) - 12);
             }
             else {
               g.SetColor(96, 96, 96);
-              g.DrawString("空き", 140, 90 + 19 * (1 + i) - TYPE_SAVE_MENU);
+              g.DrawString("空き", 140, 90 + 19 * (1 + i) - 12);
             }
           }
           for(i = 0; i < 5; i ++) {
-            surface.GameView.AddTouch(g, 3, 112, 90 + 19 * (1 + i) - TYPE_SAVE_MENU - 1, 100, 14, 0x20000 | i);
+            surface.GameView.AddTouch(g, 3, 112, 90 + 19 * (1 + i) - 12 - 1, 100, 14, 0x20000 | i);
           }
           g.SetColor(30, 30, 30);
           g.DrawString("教員を新規採用", 120, 173);
@@ -144,7 +144,7 @@ namespace form {
           }
         } else if(GameForm.KentikuSeichoMax[GameForm.BillKentiku[GameForm.BillIndex]][0] >= 1) {
           GameForm.DrawBox(g, 17, 85, 219, 195);
-          surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x40000, 
+          surface.GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x40000, 
             kairo.unity.surface.TouchOption.Create(new int[] { 2, 1, 0x20000 }));
           if(GameForm.FormY == 0) {
             g.SetClip(25, 95, 79, 62);
@@ -168,7 +168,7 @@ namespace form {
             g.DrawString(rt, 212, 70, 4);
             g.SetColor(60, 100, 200);
             g.DrawString("青春ﾎﾟｲﾝﾄ", 116, 93);
-            GameForm.DrawYen(g, 192 + (Jp() ? 0 : TYPE_SAVE_MENU), 95, GameForm.CallBillSeisyun(GameForm.BillIndex), 0, -1, 1);
+            GameForm.DrawYen(g, 192 + (Jp() ? 0 : 12), 95, GameForm.CallBillSeisyun(GameForm.BillIndex), 0, -1, 1);
             g.SetColor(60, 100, 200);
             g.DrawString("維持費", 116, 118);
             g.SetColor(30, 30, 30);
@@ -189,7 +189,7 @@ namespace form {
             g.DrawString(fy + "%", 212, 138, 4);
             g.SetColor(60, 100, 200);
             if(fl == 0) {
-              if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST) {
+              if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10) {
                 g.DrawString("周囲の環境によって何かが育つ", 120, 198, 2);
               }
               else {
@@ -200,7 +200,7 @@ namespace form {
               }
             }
             int go;
-            if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST) {
+            if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10) {
               g.SetColor(60, 100, 200);
               g.DrawString("最近の収穫", 32, 173);
               for(i = 0; i < 5; i ++) {
@@ -213,23 +213,23 @@ namespace form {
                   g.DrawImage(
                     GameForm.imgBill[13],
                     105 + 22 * i + 1, 169,
-                    TITLE_HEIGHT * (GameForm.PlantGraph[go] % 15), 37
-                      + TITLE_HEIGHT * (GameForm.PlantGraph[go] / 15),
-                    TITLE_HEIGHT, TITLE_HEIGHT);
+                    16 * (GameForm.PlantGraph[go] % 15), 37
+                      + 16 * (GameForm.PlantGraph[go] / 15),
+                    16, 16);
                 }
               }
             }
           }else if(GameForm.FormY == 1) {
-            if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST) {
+            if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10) {
               g.SetColor(60, 100, 200);
               g.DrawString("収穫できる植物と金額", 120, 70, 2);
               for(i = 0; i < GameForm.PlantMax; i ++) {
                 if(GameForm.PlantEnabled[i] >= 2) {
                   g.DrawImage(GameForm.imgBill[13],
                     32 + 96 * (i / 5), 94 + 19 * (i % 5),
-                    TITLE_HEIGHT * (GameForm.PlantGraph[i] % 15), 37
-                      + TITLE_HEIGHT * (GameForm.PlantGraph[i] / 15),
-                    TITLE_HEIGHT, TITLE_HEIGHT);
+                    16 * (GameForm.PlantGraph[i] % 15), 37
+                      + 16 * (GameForm.PlantGraph[i] / 15),
+                    16, 16);
                   GameForm.DrawMoneyImage(g, 32 + 96 * (i / 5) + 74, 94 + 19 * (i % 5) + 4, GameForm.PlantNedan[i], 1, 1);
                 }
               }
@@ -247,9 +247,9 @@ namespace form {
                   g.DrawImage(
                     GameForm.imgBill[13],
                     32, 94 + 19 * i + 1 - 2 + 1,
-                    TITLE_HEIGHT * (j % 15), 37
-                      + TITLE_HEIGHT * (j / 15),
-                    TITLE_HEIGHT, TITLE_HEIGHT);
+                    16 * (j % 15), 37
+                      + 16 * (j / 15),
+                    16, 16);
                   GameForm.DrawMoneyImage(g, 116, 94 + 19 * i + 1 + 4,
                     GameForm.BillPlantKakoNedan[GameForm.BillIndex][i], 1, 1);
                 }
@@ -269,15 +269,15 @@ namespace form {
               g.DrawImage(
                 GameForm.imgBill[13],
                 zm + 9, zd + 6,
-                TITLE_HEIGHT * (j % 15), 37
-                  + TITLE_HEIGHT * (j / 15),
-                TITLE_HEIGHT, TITLE_HEIGHT);
+                16 * (j % 15), 37
+                  + 16 * (j / 15),
+                16, 16);
               GameForm.DrawMoneyImage(g, 208, 167, GameForm.BillPlantMost[GameForm.BillIndex], 1, 1);
             }
           }
         } else {
           GameForm.DrawBox(g, 17, 85, 219, 195);
-          surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x40000, 
+          surface.GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x40000, 
             kairo.unity.surface.TouchOption.Create(new int[] { 3 + (GameForm.SenmonListMax - 1) / 6, 1, 0x20000 }));
           if(GameForm.FormY == 0) {
             g.SetColor(60, 100, 200);
@@ -303,28 +303,28 @@ namespace form {
             g.ClearClip();
             g.SetColor(60, 100, 200);
             g.DrawString("青春ﾎﾟｲﾝﾄ", 116, 93);
-            GameForm.DrawYen(g, 192 + (Jp() ? 0 : TYPE_SAVE_MENU), 95, GameForm.CallBillSeisyun(GameForm.BillIndex), 0, -1, 1);
+            GameForm.DrawYen(g, 192 + (Jp() ? 0 : 12), 95, GameForm.CallBillSeisyun(GameForm.BillIndex), 0, -1, 1);
             g.SetColor(0xf8, 0xcc, 0xb7);
             g.FillRect(108, 159, 1, 30);
             for(i = 0; i < 4; i ++) {
               g.SetColor(60, 100, 200);
-              g.DrawString(GameForm.SeikakuName[i] + string.Empty, 136, 122 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+              g.DrawString(GameForm.SeikakuName[i] + string.Empty, 136, 122 + 16 * i - 12);
               g.DrawImage(GameForm.imgDataIcon,
-                116, 122 + TITLE_HEIGHT * i - 14,
-                0 + TITLE_HEIGHT * i, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+                116, 122 + 16 * i - 14,
+                0 + 16 * i, 0, 16, 16);
               int ut = GameForm.CallSeikakuPower(
                 GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, i));
               if(ut >= 0) {
                 for(j = 0; j < ut; j ++) {
                   g.DrawImage(GameForm.imgMain,
-                    165 + 9 * j, 107 + i * TITLE_HEIGHT + 6,
+                    165 + 9 * j, 107 + i * 16 + 6,
                     223, 66, 8, 9);
                 }
               }
               else {
                 for(j = 0; j < -ut; j ++) {
                   g.DrawImage(GameForm.imgMain,
-                    165 + 9 * j, 107 + i * TITLE_HEIGHT + 6,
+                    165 + 9 * j, 107 + i * 16 + 6,
                     223, 76, 8, 9);
                 }
               }
@@ -338,8 +338,8 @@ namespace form {
             if(GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]] >= 5) {
               g.SetColor(60, 100, 200);
               g.DrawString(string.Empty,
-                28, 107 + TITLE_HEIGHT * i
-                  - TYPE_SAVE_MENU, 4);
+                28, 107 + 16 * i
+                  - 12, 4);
               g.SetColor(60, 100, 200);
               if(GameForm.KentikuLvUpRaikyaku[GameForm.BillKentiku[GameForm.BillIndex]][0] > 0) {
                 g.DrawString("最高Lv", 44, 162);
@@ -393,17 +393,17 @@ namespace form {
             g.FillRect(108, 159, 1, 30);
             for(i = 0; i < 3; i ++) {
               g.SetColor(60, 100, 200);
-              g.DrawString(GameForm.KenkyuString[i] + string.Empty, 142, 122 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+              g.DrawString(GameForm.KenkyuString[i] + string.Empty, 142, 122 + 16 * i - 12);
               g.DrawImage(GameForm.imgDataIcon,
-                122, 122 + i * TITLE_HEIGHT - 14,
-                0 + TITLE_HEIGHT * i, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                122, 122 + i * 16 - 14,
+                0 + 16 * i, 16, 16, 16);
               if(GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, i) != 0) {
-                if(GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, i) >= TYPE_TEST) {
-                  GameForm.DrawYen(g, 200, 107 + i * TITLE_HEIGHT + 6,
+                if(GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, i) >= 10) {
+                  GameForm.DrawYen(g, 200, 107 + i * 16 + 6,
                     GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, i), 0, 1);
                 }
                 else {
-                  GameForm.DrawYen(g, 200, 107 + i * TITLE_HEIGHT + 6,
+                  GameForm.DrawYen(g, 200, 107 + i * 16 + 6,
                     GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, i), 2, 1);
                 }
               }
@@ -440,15 +440,15 @@ namespace form {
               if((GameForm.FormY - 2) * 6 + i < GameForm.SenmonListMax) {
                 g.DrawString(
                   GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 2) * 6 + i]]
-                  + string.Empty, 28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                  + string.Empty, 28, 106 + 16 * i - 12);
                 j = GameForm.SenmonList[(GameForm.FormY - 2) * 6 + i];
                 k = 0;
                 for(l = 0; l < 3; l ++) {
                   if(GameForm.SenmonUpKenkyu[j][l] != 0) {
                     g.DrawImage(GameForm.imgDataIcon,
-                      102 + k, 106 + TITLE_HEIGHT * i - 15,
-                      TITLE_HEIGHT * l, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
-                    GameForm.DrawYen(g, 129 + k, 106 + TITLE_HEIGHT * i + 6 - 15,
+                      102 + k, 106 + 16 * i - 15,
+                      16 * l, 16, 16, 16);
+                    GameForm.DrawYen(g, 129 + k, 106 + 16 * i + 6 - 15,
                       GameForm.SenmonUpKenkyu[j][l],
                       2, 1);
                     k += 30;
@@ -458,18 +458,18 @@ namespace form {
                   zd = GameForm.CallSeikakuPower(GameForm.SenmonUpSeikaku[j][l]);
                   if(zd != 0) {
                     g.DrawImage(GameForm.imgDataIcon,
-                      102 + k, 106 + TITLE_HEIGHT * i - 15,
-                      TITLE_HEIGHT * l, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+                      102 + k, 106 + 16 * i - 15,
+                      16 * l, 0, 16, 16);
                     if(zd >= 0) {
                       for(zm = 0; zm < zd; zm ++) {
                         if(l > 0) {
                           g.DrawImage(GameForm.imgMain,
-                            102 + k + TYPE_TEST, 106 + TITLE_HEIGHT * i + 8 - zm * 7 - 15,
+                            102 + k + 10, 106 + 16 * i + 8 - zm * 7 - 15,
                             223, 66, 8, 8);
                         }
                         else {
                           g.DrawImage(GameForm.imgMain,
-                            102 + k + TYPE_TEST, 106 + TITLE_HEIGHT * i + 8 - zm * 7 - 15,
+                            102 + k + 10, 106 + 16 * i + 8 - zm * 7 - 15,
                             223, 66, 8, 9);
                         }
                       }
@@ -478,12 +478,12 @@ namespace form {
                       for(zm = 0; zm < -zd; zm ++) {
                         if(l > 0) {
                           g.DrawImage(GameForm.imgMain,
-                            102 + k + TYPE_TEST, 106 + TITLE_HEIGHT * i + 8 - zm * 7 - 15,
+                            102 + k + 10, 106 + 16 * i + 8 - zm * 7 - 15,
                             223, 76, 8, 8);
                         }
                         else {
                           g.DrawImage(GameForm.imgMain,
-                            102 + k + TYPE_TEST, 106 + TITLE_HEIGHT * i + 8 - zm * 7 - 15,
+                            102 + k + 10, 106 + 16 * i + 8 - zm * 7 - 15,
                             223, 76, 8, 9);
                         }
                       }
@@ -504,25 +504,25 @@ namespace form {
         }
       }
 
-      if(GameForm.ModeForm == TYPE_SAVE_MENU) {
+      if(GameForm.ModeForm == 12) {
         int vv = 0;
         if(GameForm.FormPageNow == 0) {
           vv = 1;
-          GameForm.DrawWindow(g, 220, 170, TYPE_TEST2,
+          GameForm.DrawWindow(g, 220, 170, 11,
             LT("生徒一覧") + " " + (GameForm.FormX + 1) + @"/3");
         }else if(GameForm.FormPageNow == 3) {
-          GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "校内の施設一覧");
+          GameForm.DrawWindow(g, 220, 170, 11, "校内の施設一覧");
         }else if(GameForm.FormPageNow == 4) {
-          GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>一覧", LT(GameForm.KentikuName[GameForm.KentikuIndex])) );
+          GameForm.DrawWindow(g, 220, 170, 11, LT("<0>一覧", LT(GameForm.KentikuName[GameForm.KentikuIndex])) );
         }else if(GameForm.FormPageNow == 5) {
-          GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "教員一覧");
+          GameForm.DrawWindow(g, 220, 170, 11, "教員一覧");
         }else if(GameForm.FormPageNow == 6) {
-          GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "青春ﾎﾟｲﾝﾄ  ﾄｯﾌﾟ10");
+          GameForm.DrawWindow(g, 220, 170, 11, "青春ﾎﾟｲﾝﾄ  ﾄｯﾌﾟ10");
         }
         if(vv == 1 && GameForm.ModeSortOn == 0) { // 前後ページボタン
           surface.GameView.AddTouch(g, 1,
             30 - GameForm.KeyAnimeT / 4 % 3,
-            53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+            53, apdat_.resCom_.seb[0], 3, 16);
           surface.GameView.AddTouch(g, 1,
             206 + GameForm.KeyAnimeT / 4 % 3,
             53, apdat_.resCom_.seb[0], 1, 18);
@@ -531,7 +531,7 @@ namespace form {
         GameForm.DrawBox(g, 17, 85, 219, 195);
         if(GameForm.ModeSortOn == 0) {
           g.SetColor(159, 189, 255);
-          g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+          g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
         }
         if(GameForm.FormPageNow == 0) {
           if(GameForm.FormX == 0) {
@@ -560,7 +560,7 @@ namespace form {
           if(GameForm.FormY + GameForm.StatusY < GameForm.ListMax) {
             g.SetColor(30, 30, 30);
             g.DrawString("所属", 28, 198);
-            if((GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]] % TYPE_TEST == 0) || GameForm.HumanHome[GameForm.List[GameForm.FormY + GameForm.StatusY]] == -1 || GameForm.HumanStatus[GameForm.List[GameForm.FormY + GameForm.StatusY]] < 0) {
+            if((GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]] % 10 == 0) || GameForm.HumanHome[GameForm.List[GameForm.FormY + GameForm.StatusY]] == -1 || GameForm.HumanStatus[GameForm.List[GameForm.FormY + GameForm.StatusY]] < 0) {
               g.SetColor(255, 30, 30);
             }
             else {
@@ -602,7 +602,7 @@ namespace form {
         } else if(GameForm.FormPageNow == 4) {
           if(GameForm.FormX == 0) {
             vn = 1;
-            if(GameForm.KentikuPoint[GameForm.KentikuIndex] == TYPE_TEST2 ||
+            if(GameForm.KentikuPoint[GameForm.KentikuIndex] == 11 ||
               GameForm.KentikuMode[GameForm.KentikuIndex] == 1 ||
               GameForm.KentikuMode[GameForm.KentikuIndex] == 5 ||
               GameForm.KentikuMode[GameForm.KentikuIndex] == 6) {
@@ -640,14 +640,14 @@ namespace form {
         }
         for(i = 0; i < 6; i ++) {
           if(GameForm.FormY + i < GameForm.ListMax) {
-            surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 1
-              , 189, TITLE_HEIGHT, 0x20000 | scrollValue_ + i,
+            surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1
+              , 189, 16, 0x20000 | scrollValue_ + i,
               kairo.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
             if(GameForm.FormPageNow == 0) {
               g.SetClip(27,
-                94 + TITLE_HEIGHT * i - 13 + TYPE_SAVE_MENU - 4,
+                94 + 16 * i - 13 + 12 - 4,
                 16, 18);
-              GameForm.DrawHuman(g, 27, 89 + TITLE_HEIGHT * i,
+              GameForm.DrawHuman(g, 27, 89 + 16 * i,
                 GameForm.HumanFace[GameForm.List[GameForm.FormY + i]],
                 GameForm.HumanBody(GameForm.List[GameForm.FormY + i]),
                 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + i]]);
@@ -660,25 +660,25 @@ namespace form {
                   g.SetColor(30, 30, 30);
                 }
                 g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]],
-                  48, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                  48, 106 + 16 * i - 12);
                 g.DrawImage(GameForm.imgMain,
-                  124, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU + 1,
-                  43, 157 + TYPE_TEST2 * ((int)GameForm.HumanClass[GameForm.List[GameForm.FormY + i]]
-                      / TYPE_TEST), (Jp()) ? 18 : 21, TYPE_TEST2);
+                  124, 106 + 16 * i - 12 + 1,
+                  43, 157 + 11 * ((int)GameForm.HumanClass[GameForm.List[GameForm.FormY + i]]
+                      / 10), (Jp()) ? 18 : 21, 11);
                 j = GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]], -1);
                 if(j >= 300) {
-                  GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * i - TYPE_TEST, j, 0, 1, 0);
+                  GameForm.DrawYen(g, 178, 106 + 16 * i - 10, j, 0, 1, 0);
                 }
                 else {
-                  GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * i - TYPE_TEST, j, 0, 1, 1);
+                  GameForm.DrawYen(g, 178, 106 + 16 * i - 10, j, 0, 1, 1);
                 }
                 string er = LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + i]]);
-                g.DrawString(er, 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                g.DrawString(er, 212, 106 + 16 * i - 12, 4);
               }
               else if(GameForm.FormX == 1) {
                 for(l = 0; l < 3; l ++) {
                   GameForm.DrawYen(g,
-                    76 + 42 * l + 2, 106 + TITLE_HEIGHT * i - TYPE_TEST,
+                    76 + 42 * l + 2, 106 + 16 * i - 10,
                     GameForm.ZyuminParaNow2(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]], l),
                     0, 1, 1);
                 }
@@ -686,49 +686,49 @@ namespace form {
 
                 g.DrawString(LF("11,,+1"),
                   GameForm.ZyuminTaido(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]),
-                  212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                  212, 106 + 16 * i - 12, 4);
               }
               else if(GameForm.FormX == 2) {
                 g.SetColor(30, 30, 30);
                 g.DrawString(
                   GameForm.DreamName[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]
-                  + string.Empty, 48, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                  + string.Empty, 48, 106 + 16 * i - 12);
                 if(GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + i]] != 0) {
                   g.SetColor(30, 30, 255);
-                  g.DrawString("確定済", 144, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU,2);
+                  g.DrawString("確定済", 144, 106 + 16 * i - 12,2);
                 }
                 else {
                   if(GameForm.DreamPoint[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]] == 0) {
-                    g.DrawString("-- ", 162, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU,
+                    g.DrawString("-- ", 162, 106 + 16 * i - 12,
                       4);
                   }
                   else {
                     j = GameForm.CallHuamnDreamPer(GameForm.List[GameForm.FormY + i],
                       GameForm.HumanDream[GameForm.List[GameForm.FormY + i]], 0);
                     g.DrawImage(GameForm.imgMain,
-                      114, 106 + TITLE_HEIGHT * i - 8,
+                      114, 106 + 16 * i - 8,
                       0, 115, 33, 5);
                     g.DrawImage(GameForm.imgMain,
-                      147, 106 + TITLE_HEIGHT * i - 8,
+                      147, 106 + 16 * i - 8,
                       0, 115, 1, 5);
                     g.DrawImage(GameForm.imgMain,
-                      114, 106 + TITLE_HEIGHT * i - 8,
+                      114, 106 + 16 * i - 8,
                       0, 120, j * 33 / 100, 5);
                     if(j >= 80) {
-                      GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * i - 3 - 8,
+                      GameForm.DrawYen(g, 174, 106 + 16 * i - 3 - 8,
                         j, 0, 1, 0);
                     }
                     else if(j < 30) {
-                      GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * i - 3 - 8,
+                      GameForm.DrawYen(g, 174, 106 + 16 * i - 3 - 8,
                         -j, 0, 1, 3);
                     }
                     else {
-                      GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * i - 3 - 8,
+                      GameForm.DrawYen(g, 174, 106 + 16 * i - 3 - 8,
                         j, 0, 1, 1);
                     }
                   }
                   string er = LT("<0>人", GameForm.DreamOB[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]);
-                  g.DrawString(er, 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU,
+                  g.DrawString(er, 212, 106 + 16 * i - 12,
                     4);
                 }
               }
@@ -740,25 +740,25 @@ namespace form {
             else if(GameForm.FormPageNow == 3) {
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + i]],
-                28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                28, 106 + 16 * i - 12);
               k = 0;
               for(l = 0; l < GameForm.KaishaPListMax[GameForm.KentikuPoint[
                 GameForm.List[GameForm.FormY + i]]]; l ++) {
                 k += GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + i]];
               }
-              g.DrawString(YEN(k), 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+              g.DrawString(YEN(k), 212, 106 + 16 * i - 12, 4);
               g.DrawString(LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[
                 GameForm.List[GameForm.FormY + i]]]),
-                134, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                134, 106 + 16 * i - 12, 4);
             } else if(GameForm.FormPageNow == 4) {
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.BillName2(GameForm.List[GameForm.FormY + i]),
-                28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                28, 106 + 16 * i - 12);
               if(vn == 1) {
                 string er = LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + i]]);
-                g.DrawString(er, 208, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                g.DrawString(er, 208, 106 + 16 * i - 12, 4);
                 GameForm.DrawYen(g, 156,
-                  106 + TITLE_HEIGHT * i - TYPE_TEST,
+                  106 + 16 * i - 10,
                   GameForm.CallBillSeisyun(GameForm.List[GameForm.FormY + i]),
                   0, 1, 1);
               }
@@ -770,48 +770,48 @@ namespace form {
                   }
                 }
                 string er = LT("<0>人", j);
-                g.DrawString(er, 208, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                g.DrawString(er, 208, 106 + 16 * i - 12, 4);
               }
             }
             else if(GameForm.FormPageNow == 5) {
               g.SetClip(27,
-                94 + TITLE_HEIGHT * i - 13 + TYPE_SAVE_MENU - 2,
+                94 + 16 * i - 13 + 12 - 2,
                 16, 16);
-              GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * i - 13 + TYPE_SAVE_MENU - 2,
+              GameForm.DrawHuman(g, 27, 94 + 16 * i - 13 + 12 - 2,
                 GameForm.HumanFace[GameForm.List[GameForm.FormY + i]],
                 GameForm.HumanBody(GameForm.List[GameForm.FormY + i]),
                 3);
               g.ClearClip();
               g.DrawImage(GameForm.imgMain,
-                120 + (Jp() ? 0 : -1), 94 + TITLE_HEIGHT * i - TYPE_TEST + TYPE_SAVE_MENU,
+                120 + (Jp() ? 0 : -1), 94 + 16 * i - 10 + 12,
                 73,
                 84,
-                (Jp()) ? TYPE_SAVE_MENU : 13, TYPE_TEST);
+                (Jp()) ? 12 : 13, 10);
               GameForm.DrawYen(g, 134,
-                94 + TITLE_HEIGHT * i - TYPE_TEST + TYPE_SAVE_MENU,
+                94 + 16 * i - 10 + 12,
                 (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]][0],
                 0, 0, 0);
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]],
-                47, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                47, 106 + 16 * i - 12);
               g.DrawString(YEN(GameForm.ZyuminKyuyo[
                 GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]]), 212,
-                106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                106 + 16 * i - 12, 4);
             }
             else if(GameForm.FormPageNow == 6) {
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.BillName2(GameForm.List[GameForm.FormY + i]),
-                28, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                28, 106 + 16 * i - 12);
               string er = LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + i]]);
-              g.DrawString(er, 208, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+              g.DrawString(er, 208, 106 + 16 * i - 12, 4);
               GameForm.DrawYen(g, 156,
-                106 + TITLE_HEIGHT * i - TYPE_TEST,
+                106 + 16 * i - 10,
                 GameForm.CallBillSeisyun(GameForm.List[GameForm.FormY + i]),
                 0, 1, 1);
             }
           }
         }
-        surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, kairo.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6, 0x20000 }));
+        surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, kairo.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6, 0x20000 }));
       }
     }
   }

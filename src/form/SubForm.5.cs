@@ -16,10 +16,10 @@ public partial class SubForm : MyFormBase {
 		Font font=g.GetFont();
 		if(GameForm.ModeForm==22){
 			// 学力テスト
-			GameForm.DrawWindow( g ,220,170,TYPE_TEST2 , LT("試験結果")+" "+(GameForm.StatusX+1)+"/7");
+			GameForm.DrawWindow( g ,220,170,11 , LT("試験結果")+" "+(GameForm.StatusX+1)+"/7");
 
 			surface.GameView.AddTouch( g,1,30-GameForm.KeyAnimeT/4%3, 53, 
-						apdat_.resCom_.seb[0] ,3,TITLE_HEIGHT);
+						apdat_.resCom_.seb[0] ,3,16);
 			surface.GameView.AddTouch( g,1,206+GameForm.KeyAnimeT/4%3, 53, 
 						apdat_.resCom_.seb[0] ,1,18);
 
@@ -52,7 +52,7 @@ public partial class SubForm : MyFormBase {
 				}
 			}
 			if(GameForm.StatusX==0){
-				surface.GameView.AddTouch( g, TYPE_SAVE_MENU -0, 219, 86 , 3, 106, 1048576,
+				surface.GameView.AddTouch( g, 12, 219, 86 , 3, 106, 1048576,
 									TouchOption.Create( 1,1,0) );
 
 				// 文字描画
@@ -62,13 +62,13 @@ public partial class SubForm : MyFormBase {
 				g.DrawString("試験の結果", 38, 70);   g.DrawString("前回比",202,70,4);
 				for(cnt1=0;cnt1<5;cnt1++){
 					g.SetColor( 60,100,200);
-					g.DrawString(LF("11,-12,+1"), LT(GameForm.KamokuName[cnt1]), 38, 111+18*cnt1-TYPE_SAVE_MENU);
+					g.DrawString(LF("11,-12,+1"), LT(GameForm.KamokuName[cnt1]), 38, 111+18*cnt1-12);
 					g.SetColor( 30,30,30);
 					if(GameForm.SchoolKamokuTest[cnt1][0]==0){
-						g.DrawString(LF("11,,+1"), "--"+"点", 104, 111+18*cnt1-TYPE_SAVE_MENU,4);
+						g.DrawString(LF("11,,+1"), "--"+"点", 104, 111+18*cnt1-12,4);
 					}
 					else{
-						g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]), 104, 111+18*cnt1-TYPE_SAVE_MENU,4);
+						g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]), 104, 111+18*cnt1-12,4);
 					}
 					// カウンタ部分の描画
 					g.DrawImage( GameForm.imgMain,110,111+18*cnt1-9,131,107,51,8);
@@ -81,20 +81,20 @@ public partial class SubForm : MyFormBase {
 					if(GameForm.SchoolKamokuTest[cnt1][1]>0 && GameForm.SchoolKamokuTest[cnt1][0]>0){
 						if(GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1] >0){
 							g.SetColor( 30,30,255);
-							g.DrawString(LF("11,,+1"), "+"+LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-TYPE_SAVE_MENU,4);
+							g.DrawString(LF("11,,+1"), "+"+LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-12,4);
 						}
 						else if(GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1] <0){
 							g.SetColor( 255,30,30);
-							g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-TYPE_SAVE_MENU,4);
+							g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-12,4);
 						}
 						else{
 							g.SetColor( 30,30,30);
-							g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-TYPE_SAVE_MENU,4);
+							g.DrawString(LF("11,,+1"), LT("<0>点",GameForm.SchoolKamokuTest[cnt1][0]-GameForm.SchoolKamokuTest[cnt1][1]), 202, 111+18*cnt1-12,4);
 						}
 					}
 					else{
 						g.SetColor( 30,30,30);
-						g.DrawString(LF("11,,+1"), "--"+"点", 202, 111+18*cnt1-TYPE_SAVE_MENU,4);
+						g.DrawString(LF("11,,+1"), "--"+"点", 202, 111+18*cnt1-12,4);
 					}
 				}
 			}
@@ -107,7 +107,7 @@ public partial class SubForm : MyFormBase {
 					select_=GameForm.StatusY+scrollValue_;
 				}
 
-				surface.GameView.AddTouch( g, TYPE_SAVE_MENU -0, 219, 86 , 3, 107, 262144, 
+				surface.GameView.AddTouch( g, 12, 219, 86 , 3, 107, 262144, 
 									TouchOption.Create( GameForm.ListMax,6,131072));
 
 				for(cnt1=0;cnt1<GameForm.ListMax;cnt1++){
@@ -161,72 +161,72 @@ public partial class SubForm : MyFormBase {
 						if(Jp()){
 							// 日本語用フォントモード
 							g.SetColor( 60,100,200);
-							g.DrawString( LT("<0>位",rank[GameForm.FormY+cnt1]+1) , 28 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU);
+							g.DrawString( LT("<0>位",rank[GameForm.FormY+cnt1]+1) , 28 , 106+16*cnt1-12);
 							// 順位移動状況
 							if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]==0){
-								g.DrawImage(GameForm.imgMain,55,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+1,73,167,TYPE_TEST2,TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain,55,106+16*cnt1-12+1,73,167,11,12);
 							}
 							else if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]>(rank[GameForm.FormY+cnt1]+1)){
-								g.DrawImage(GameForm.imgMain,55,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+2,59,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,55,106+16*cnt1-12+2,59,213,10,10);
 							}
 							else if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]<(rank[GameForm.FormY+cnt1]+1)){
-								g.DrawImage(GameForm.imgMain,55,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+2,69,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,55,106+16*cnt1-12+2,69,213,10,10);
 							}
 							else{
-								g.DrawImage(GameForm.imgMain,55,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+2,79,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,55,106+16*cnt1-12+2,79,213,10,10);
 							}
 							// 学生の顔
-							g.SetClip(69,94+TITLE_HEIGHT*cnt1-13+TYPE_SAVE_MENU-4,16,18);
-							GameForm.DrawHuman(g,69,94+TITLE_HEIGHT*cnt1-13+TYPE_SAVE_MENU-4,
+							g.SetClip(69,94+16*cnt1-13+12-4,16,18);
+							GameForm.DrawHuman(g,69,94+16*cnt1-13+12-4,
 							         GameForm.HumanFace[GameForm.List[GameForm.FormY+cnt1]],
 								        GameForm.HumanBody(GameForm.List[GameForm.FormY+cnt1]),3);
 							g.ClearClip();
 							g.SetColor( 30,30,30);
-							g.DrawString( GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]] , 89 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU);
+							g.DrawString( GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]] , 89 , 106+16*cnt1-12);
 
 							// 学年での位置
-							g.DrawImage( GameForm.imgMain , 156 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+1,
-								    43, 157+TYPE_TEST2*(GameForm.HumanClass[GameForm.List[GameForm.FormY+cnt1]]/10),18,TYPE_TEST2);
+							g.DrawImage( GameForm.imgMain , 156 , 106+16*cnt1-12+1,
+								    43, 157+11*(GameForm.HumanClass[GameForm.List[GameForm.FormY+cnt1]]/10),18,11);
 
-							g.DrawString(LT("<0>点",tempS[GameForm.List[GameForm.FormY+cnt1]][GameForm.StatusX -1 ]), 212,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU ,4);
+							g.DrawString(LT("<0>点",tempS[GameForm.List[GameForm.FormY+cnt1]][GameForm.StatusX -1 ]), 212,106+16*cnt1-12 ,4);
 						}
 						else{
 							// ラテン語フォントモード
 
 							g.SetColor( 60,100,200);
 							g.DrawString(LF("11,,+1"), LT("<0>位",rank[GameForm.FormY+cnt1]+1)
-							         , 24 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU);
+							         , 24 , 106+16*cnt1-12);
 							// 順位移動状況
 							if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]==0){
-								g.DrawImage(GameForm.imgMain,47,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU,73,167,14,TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain,47,106+16*cnt1-12,73,167,14,12);
 							}
 							else if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]>(rank[GameForm.FormY+cnt1]+1)){
-								g.DrawImage(GameForm.imgMain,50,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+1,59,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,50,106+16*cnt1-12+1,59,213,10,10);
 							}
 							else if(GameForm.ZyuminZenkaiZyuni[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]][GameForm.StatusX -1]<(rank[GameForm.FormY+cnt1]+1)){
-								g.DrawImage(GameForm.imgMain,50,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+1,69,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,50,106+16*cnt1-12+1,69,213,10,10);
 							}
 							else{
-								g.DrawImage(GameForm.imgMain,50,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU+1,79,213,TYPE_TEST,TYPE_TEST);
+								g.DrawImage(GameForm.imgMain,50,106+16*cnt1-12+1,79,213,10,10);
 							}
 							// 学生の顔
-							g.SetClip(63,94+TITLE_HEIGHT*cnt1-13+TYPE_SAVE_MENU-4,16,18);
-							GameForm.DrawHuman(g,63,94+TITLE_HEIGHT*cnt1-13+TYPE_SAVE_MENU-4,
+							g.SetClip(63,94+16*cnt1-13+12-4,16,18);
+							GameForm.DrawHuman(g,63,94+16*cnt1-13+12-4,
 							         GameForm.HumanFace[GameForm.List[GameForm.FormY+cnt1]],
 								        GameForm.HumanBody(GameForm.List[GameForm.FormY+cnt1]),3);
 							g.ClearClip();
 							g.SetColor( 30,30,30);
 							// Names in Latin font mode are clipped to 66 pixels so a long name
 							// cannot run into the class marker.
-							g.SetClip(83,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU,66,14);
-							g.DrawString(LF("10"), GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]] , 83 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU);
+							g.SetClip(83,106+16*cnt1-12,66,14);
+							g.DrawString(LF("10"), GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY+cnt1]]] , 83 , 106+16*cnt1-12);
 							g.ClearClip();
 
 							// 学年での位置
-							g.DrawImage( GameForm.imgMain , 152 , 106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU,
-								    43, 157+TYPE_TEST2*(GameForm.HumanClass[GameForm.List[GameForm.FormY+cnt1]]/10),21,TYPE_TEST2);
+							g.DrawImage( GameForm.imgMain , 152 , 106+16*cnt1-12,
+								    43, 157+11*(GameForm.HumanClass[GameForm.List[GameForm.FormY+cnt1]]/10),21,11);
 
-							g.DrawString(LF("11,+1,+1"), LT("<0>点",tempS[GameForm.List[GameForm.FormY+cnt1]][GameForm.StatusX -1 ]), 212,106+TITLE_HEIGHT*cnt1-TYPE_SAVE_MENU ,4);
+							g.DrawString(LF("11,+1,+1"), LT("<0>点",tempS[GameForm.List[GameForm.FormY+cnt1]][GameForm.StatusX -1 ]), 212,106+16*cnt1-12 ,4);
 						}
 					}
 				}
@@ -235,19 +235,19 @@ public partial class SubForm : MyFormBase {
 
 		if(GameForm.ModeForm==23){
 			if(GameForm.StatusX==0){//年単位
-				GameForm.DrawWindow( g ,218,180,TYPE_TEST2 , LT(" 運営予算(年間)")+" "+(GameForm.StatusX+1)+"/3");
+				GameForm.DrawWindow( g ,218,180,11 , LT(" 運営予算(年間)")+" "+(GameForm.StatusX+1)+"/3");
 			}
 			else if(GameForm.StatusX==1){//月単位
-				GameForm.DrawWindow( g ,218,180,TYPE_TEST2 , LT(" 運営予算(月間)")+" "+(GameForm.StatusX+1)+"/3");
+				GameForm.DrawWindow( g ,218,180,11 , LT(" 運営予算(月間)")+" "+(GameForm.StatusX+1)+"/3");
 			}
 			else if(GameForm.StatusX==2){//週単位
-				GameForm.DrawWindow( g ,218,180,TYPE_TEST2 , LT(" 運営予算(週間)")+" "+(GameForm.StatusX+1)+"/3");
+				GameForm.DrawWindow( g ,218,180,11 , LT(" 運営予算(週間)")+" "+(GameForm.StatusX+1)+"/3");
 			}
 
 			g.DrawImage(GameForm.imgMain, 30-GameForm.KeyAnimeT/4%3 ,  45, 20, 0, 4, 8);
 			g.DrawImage(GameForm.imgMain,206+GameForm.KeyAnimeT/4%3 ,  45, 16, 0, 4, 8);
 			surface.GameView.AddTouch( g,1,30-GameForm.KeyAnimeT/4%3, 48, 
-					apdat_.resCom_.seb[0] ,3,TITLE_HEIGHT);
+					apdat_.resCom_.seb[0] ,3,16);
 			surface.GameView.AddTouch( g,1,206+GameForm.KeyAnimeT/4%3, 48, 
 					apdat_.resCom_.seb[0] ,1,18);
 
@@ -259,13 +259,13 @@ public partial class SubForm : MyFormBase {
 
 			for(cnt1=0;cnt1<7;cnt1++){
 				g.SetColor(248,234,218);
-				g.FillRect(26,90+15*cnt1+TYPE_TEST2,185,1);
+				g.FillRect(26,90+15*cnt1+11,185,1);
 				g.SetColor(30,30,230);
 				// Amounts are shown in units of 10,000 with integer truncation, so 123,456 shows
 				// as 12.
-				g.DrawString( YEN("万",GameForm.SyusiList[cnt1][0][GameForm.StatusX]/10000), 148,101+15*cnt1-TYPE_SAVE_MENU, 4 );
+				g.DrawString( YEN("万",GameForm.SyusiList[cnt1][0][GameForm.StatusX]/10000), 148,101+15*cnt1-12, 4 );
 				g.SetColor(230,30,30);
-				g.DrawString( YEN("万",GameForm.SyusiList[cnt1][1][GameForm.StatusX]/10000), 211,101+15*cnt1-TYPE_SAVE_MENU, 4 );
+				g.DrawString( YEN("万",GameForm.SyusiList[cnt1][1][GameForm.StatusX]/10000), 211,101+15*cnt1-12, 4 );
 			}
 			g.SetColor(60,100,200);
 			g.DrawString("学費",28,89);
@@ -299,7 +299,7 @@ public partial class SubForm : MyFormBase {
 			// An empty caption falls back to the generic event title.
 			if(title1.Equals(string.Empty)) title1="イベント";
 
-			GameForm.DrawWindow( g ,214,176,TYPE_TEST2 , title1);
+			GameForm.DrawWindow( g ,214,176,11 , title1);
 
 			GameForm.DrawBox(g ,20,66,220,212);
 			GameForm.DrawEvent( g,30,72,GameForm.EventGraphic);
@@ -334,7 +334,7 @@ public partial class SubForm : MyFormBase {
 			if(GameForm.KaiwaPage>=((GameForm.KaiwaMax-1)/3) && GameForm.EventYesNo>=0){
 			}
 			else if(GameForm.KaiwaLine[GameForm.KaiwaPage*3+1]==String.Empty && GameForm.KaiwaLine[GameForm.KaiwaPage*3+2]==String.Empty){
-				tmp=TITLE_HEIGHT;
+				tmp=16;
 			}
 			else if(GameForm.KaiwaLine[GameForm.KaiwaPage*3+2]==String.Empty){
 				tmp=8;
@@ -352,17 +352,17 @@ public partial class SubForm : MyFormBase {
 					// Each line is drawn twice, the light copy one pixel lower as a shadow under
 					// the dark text.
 					g.SetColor(220,240,255);
-					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120-cnt2/2 , 108+TITLE_HEIGHT*(4+cnt1)+tmp+1-TYPE_SAVE_MENU);
+					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120-cnt2/2 , 108+16*(4+cnt1)+tmp+1-12);
 					g.SetColor(30,70,170);
-					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120-cnt2/2 , 108+TITLE_HEIGHT*(4+cnt1)+tmp-TYPE_SAVE_MENU);
+					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120-cnt2/2 , 108+16*(4+cnt1)+tmp-12);
 				}
 			}
 			else{
 				for(cnt1=0;cnt1<3;cnt1++){
 					g.SetColor(220,240,255);
-					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120 , 108+TITLE_HEIGHT*(4+cnt1)+tmp+1-TYPE_SAVE_MENU,2);
+					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120 , 108+16*(4+cnt1)+tmp+1-12,2);
 					g.SetColor(30,70,170);
-					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120 , 108+TITLE_HEIGHT*(4+cnt1)+tmp-TYPE_SAVE_MENU,2);
+					g.DrawString( GameForm.KaiwaLine[GameForm.KaiwaPage*3+cnt1] , 120 , 108+16*(4+cnt1)+tmp-12,2);
 				}
 			}
 
@@ -375,7 +375,7 @@ public partial class SubForm : MyFormBase {
 				surface.GameView.AddTouch( g,3,130,191,40,14,917505);
 
 				g.DrawImage(GameForm.imgMain,108+60*GameForm.EventYesNo-1+GameForm.KeyAnimeT/6%2,
-				            194 , 66,0,TITLE_HEIGHT,TYPE_TEST);
+				            194 , 66,0,16,10);
 				g.SetColor(30,30,30);
 				if(Jp()){
 					g.DrawString( " はい  　 いいえ",120 , 192 ,2);
@@ -398,7 +398,7 @@ public partial class SubForm : MyFormBase {
 			g.ClearClip();
 		}
 		if(GameForm.ModeForm==26 ){//入学希望者の情報
-			GameForm.DrawWindow( g ,220,170,TYPE_TEST2 ,"入学希望者の変化");
+			GameForm.DrawWindow( g ,220,170,11 ,"入学希望者の変化");
 			DrawNinki( g ,1);
 			surface.GameView.AddTouch( 2 );
 		}
