@@ -299,7 +299,7 @@ namespace form
                     // Linear filtering is off while the pixel-art menu is drawn, then put back
                     // from save_.ints[3] afterwards.
                     canvas_.SetLinearFilterEnable(false);
-                    string[] mm = { "建築", "運営", "校内", "一覧", "ﾏｯﾌﾟ", "ｼｽﾃﾑ" };
+                    string[] menuNames = { "建築", "運営", "校内", "一覧", "ﾏｯﾌﾟ", "ｼｽﾃﾑ" };
                     // MenuTime[0] counts up to 3 and stays there. Sizes scale by MenuTime / 3, so
                     // the menu grows in over three frames, to one third and then two thirds of
                     // full size.
@@ -320,7 +320,7 @@ namespace form
                     // A full-screen touch with value 22 sits below the item touches, so tapping
                     // outside the items still reaches the form.
                     GameView.AddTouch(4, 22, TouchOption.Create(2));
-                    for (int i = 0; i < mm.Length; i++)
+                    for (int i = 0; i < menuNames.Length; i++)
                     {
                         g.DrawScaledImage(GameForm.imgMain, px + 1 * sr / 100, py + 20 * sr / 100 * i, 56 * sr / 100 * GameForm.MenuTime[0] / 3, 20 * sr / 100 * GameForm.MenuTime[0] / 3,
                             0, 10, 56 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
@@ -344,7 +344,7 @@ namespace form
                     g.DrawScaledImage(GameForm.imgMain, px + 56 * sr / 100, py + 20 * sr / 100 * GameForm.MenuSubY, 5 * sr / 100, 20 * sr / 100, 
                         67, 30, 5, 20);
 
-                    for (int i = 0; i < mm.Length; i++)
+                    for (int i = 0; i < menuNames.Length; i++)
                     {
                         g.DrawScaledImage(GameForm.imgMain, px + 4, py + 3 + 20 * sr / 100 * i, 19 * sr / 100, 16 * sr / 100, 
                             0 + 19 * i, 68, 19, 16);
@@ -356,7 +356,7 @@ namespace form
                         {
                             g.SetColor(60, 40, 10);
                         }
-                        g.DrawString(LF("11,+12,,2"), mm[i], px + 4 + 23 - 18 + 6 + 13 + 13, py - 25 + 42 + 20 * sr / 100 * i - 12 + 3);
+                        g.DrawString(LF("11,+12,,2"), menuNames[i], px + 4 + 23 - 18 + 6 + 13 + 13, py - 25 + 42 + 20 * sr / 100 * i - 12 + 3);
                         // MenuNew holds 1 for items that show the new icon.
                         if (GameForm.MenuNew[i] == 1)
                         {
@@ -398,7 +398,7 @@ namespace form
                             g.DrawImage(GameForm.imgMain, stickLimit + 3 + 1, stickY + 3 + 1, 0, 52, 66, 15);
                             g.SetColor(51, 26, 89);
                             g.DrawString(LF("11,,+1"), "行事準備中", stickLimit + 8, stickY + 5 + 12 - 12);
-                            GameForm.DrawHuman(g, stickLimit + 5, stickY - 27, (int)GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
+                            GameForm.DrawHuman(g, stickLimit + 5, stickY - 27, GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
                         }
 
                         // 部活動システム
@@ -528,7 +528,7 @@ namespace form
                     {
                         // The three class buildings at points 70 to 72 take their build limit from
                         // SchoolClassMax for each grade, before the list filters on it.
-                        GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[70 + i]] = GameForm.SchoolClassMax[i];
+                        GameForm.KentikuBillMax[GameForm.KentikuPointIndex[70 + i]] = GameForm.SchoolClassMax[i];
                     }
 
                     // Rebuilds the list every frame from buildings that are enabled (level 3 or
@@ -556,10 +556,10 @@ namespace form
 
                     for (int i = 0; i < 6; i++)
                     {
-                        int bref = 190;
+                        int alpha = 190;
                         // The cell background is blended at 190 over 65. The mode is reset to
                         // opaque right after, so the borders draw solid.
-                        g.SetRenderMode(1, bref, 255 - bref);
+                        g.SetRenderMode(1, alpha, 255 - alpha);
                         g.SetColor(247, 247, 247); //背景
                         g.FillRect(px + 3 + (itx + 5) * (i % 2), py - 24 + 46 + 1 + (ity + 4) * (i / 2), 
                             (itx + 4) * GameForm.MenuTime[1] / 3, (ity + 3) * GameForm.MenuTime[1] / 3);
@@ -637,19 +637,19 @@ namespace form
                             else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -12)
                             {
                                 g.DrawImage(GameForm.imgSeason, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                    (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
+                                    GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
                                     GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
                             }
                             else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -13)
                             {
                                 g.DrawImage(GameForm.imgBill[13], px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                    (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
+                                    GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
                                     GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
                             }
                             else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -14)
                             {
                                 g.DrawImage(GameForm.imgSeasonB, px + 7 + (itx + 5) * (i % 2), py - 24 + 49 + (ity + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                    (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
+                                    GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
                                     GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
                             }
                             else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -15)
@@ -684,9 +684,9 @@ namespace form
                             // the number already placed.
                             if (GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
                             {
-                                int ss = GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] - GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]];
+                                int remaining = GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] - GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]];
                                 GameForm.DrawYen(g, px + 7 + (itx + 5) * (i % 2) + 59, py - 24 + 49 + (ity + 4) * (i / 2) + 5 - 2, 
-                                    ss, 0, 1, 1);
+                                    remaining, 0, 1, 1);
                             }
                             // On tabs after the first, a building with none placed gets the new
                             // icon.
@@ -827,16 +827,16 @@ namespace form
                 if (GameForm.ModeForm == 6)
                 {
                     // システムメニュー
-                    string[] tyAr = { "セーブ", "設定変更", "遊び方", "ﾊｲｽｺｱ", "ｹﾞｰﾑ終了" };
+                    string[] systemItems = { "セーブ", "設定変更", "遊び方", "ﾊｲｽｺｱ", "ｹﾞｰﾑ終了" };
                     int sr = 130;
 
                     // Moves the system menu up when its five 26-pixel rows plus a 3-pixel border
                     // would run past the bottom of the screen.
-                    if (TSubMenuY + (3 + tyAr.Length * 20 * sr / 100) > view_.GetGameHeight())
+                    if (TSubMenuY + (3 + systemItems.Length * 20 * sr / 100) > view_.GetGameHeight())
                     {
-                        TSubMenuY = view_.GetGameHeight() - (3 + tyAr.Length * 20 * sr / 100) + 1;
+                        TSubMenuY = view_.GetGameHeight() - (3 + systemItems.Length * 20 * sr / 100) + 1;
                     }
-                    DrawMenu(g, tyAr, TSubMenuX, TSubMenuY, GameForm.StatusY);
+                    DrawMenu(g, systemItems, TSubMenuX, TSubMenuY, GameForm.StatusY);
                 }
                 if (GameForm.ModeForm == 7)
                 {
@@ -896,7 +896,7 @@ namespace form
                     }
                     else
                     {
-                        string[] mms =
+                        string[] helpLines =
                         {
 							"\u3000このゲームは学校経営の",
 							"シミュレーションゲームで",
@@ -1118,11 +1118,11 @@ namespace form
                         };
                         for (int i = 0; i < 7; i++)
                         {
-                            // Lines past the end of mms are skipped. A page with no lines at all
+                            // Lines past the end of helpLines are skipped. A page with no lines at all
                             // shows a placeholder on its first line only.
-                            if (mms.Length > GameForm.HelpX * 7 + i)
+                            if (helpLines.Length > GameForm.HelpX * 7 + i)
                             {
-                                g.DrawString(mms[GameForm.HelpX * 7 + i], 48, 79 + 18 * i - 12);
+                                g.DrawString(helpLines[GameForm.HelpX * 7 + i], 48, 79 + 18 * i - 12);
                             }
                             else if (i == 0)
                             {

@@ -28,12 +28,12 @@ namespace form {
           select_ = GameForm.StatusY + scrollValue_;
         }
         errorFunc_ = 11115;
-        int fl = 0;
+        int noRoad = 0;
         if(GameForm.FormY == 0 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] != 5) {
           if(GameForm.BillGoBack[GameForm.BillIndex][0] < 0 && GameForm.BillGoBack[GameForm.BillIndex][1] < 0) {
             g.SetColor(255, 30, 30);
             g.DrawString("正門と道がつながっていません", 120, 198, 2);
-            fl = 1;
+            noRoad = 1;
           }
         }
         errorFunc_ = 11120;
@@ -55,7 +55,7 @@ namespace form {
           g.SetColor(30, 30, 30);
           g.DrawString("近くを通る人にリラックス", 120, 158, 2);
           g.DrawString("効果をもたらす可能性がある", 120, 174, 2);
-          if(fl == 0) {
+          if(noRoad == 0) {
             g.SetColor(60, 100, 200);
             g.DrawString("毎月の維持費", 32, 198);
             g.SetColor(30, 30, 30);
@@ -89,7 +89,7 @@ namespace form {
           g.SetColor(30, 30, 30);
           g.DrawString("人々が登下校に使います", 120, 170, 2);
           g.SetColor(60, 100, 200);
-          if(fl == 0) {
+          if(noRoad == 0) {
             if(GameForm.KentikuIzihi[GameForm.BillKentiku[GameForm.BillIndex]] == 0) {
               g.DrawString("毎月の維持費", 32, 198);
               g.DrawString("なし", 208, 198, 4);
@@ -138,7 +138,7 @@ namespace form {
           }
           g.SetColor(30, 30, 30);
           g.DrawString("教員を新規採用", 120, 173);
-          if(fl == 0) {
+          if(noRoad == 0) {
             g.SetColor(60, 100, 200);
             g.DrawString("教職員の入れ替えが出来ます", 120, 198, 2);
           }
@@ -179,27 +179,27 @@ namespace form {
             g.DrawString("成長", 116, 138);
             g.DrawImage(GameForm.imgMain,  116, 155, 0, 115, 94, 5);
             g.DrawImage(GameForm.imgMain,  210, 155, 0, 115, 1, 5);
-            int fy = 0;
+            int growth = 0;
             if(GameForm.BillSeichoMax[GameForm.BillIndex] > 0) {
-              fy = GameForm.BillSeichoNow[GameForm.BillIndex] * 100 / GameForm.BillSeichoMax[GameForm.BillIndex];
+              growth = GameForm.BillSeichoNow[GameForm.BillIndex] * 100 / GameForm.BillSeichoMax[GameForm.BillIndex];
               g.DrawImage(GameForm.imgMain, 116, 155, 0, 120,
                 GameForm.BillSeichoNow[GameForm.BillIndex] * 94 / GameForm.BillSeichoMax[GameForm.BillIndex], 5);
             }
             g.SetColor(30, 30, 30);
-            g.DrawString(fy + "%", 212, 138, 4);
+            g.DrawString(growth + "%", 212, 138, 4);
             g.SetColor(60, 100, 200);
-            if(fl == 0) {
+            if(noRoad == 0) {
               if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10) {
                 g.DrawString("周囲の環境によって何かが育つ", 120, 198, 2);
               }
               else {
-                string[] ft = GameForm.KentikuMemo[GameForm.BillKentiku[GameForm.BillIndex]].Split('|');
-                GameForm.KaiwaLine[0] = ft[0]; GameForm.KaiwaLine[1] = ft[1];
+                string[] memoLines = GameForm.KentikuMemo[GameForm.BillKentiku[GameForm.BillIndex]].Split('|');
+                GameForm.KaiwaLine[0] = memoLines[0]; GameForm.KaiwaLine[1] = memoLines[1];
                 g.DrawString(GameForm.KaiwaLine[0], 120, 174, 2);
                 g.DrawString(GameForm.KaiwaLine[1], 120, 198, 2);
               }
             }
-            int go;
+            int plantIndex;
             if(GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10) {
               g.SetColor(60, 100, 200);
               g.DrawString("最近の収穫", 32, 173);
@@ -209,12 +209,12 @@ namespace form {
                 g.SetColor(253, 247, 242);
                 g.FillRect(105 + 22 * i - 1 + 1, 169, 17, 16);
                 if(GameForm.BillPlantKakoIndex[GameForm.BillIndex][i] >= 0) {
-                  go = GameForm.BillPlantKakoIndex[GameForm.BillIndex][i];
+                  plantIndex = GameForm.BillPlantKakoIndex[GameForm.BillIndex][i];
                   g.DrawImage(
                     GameForm.imgBill[13],
                     105 + 22 * i + 1, 169,
-                    16 * (GameForm.PlantGraph[go] % 15), 37
-                      + 16 * (GameForm.PlantGraph[go] / 15),
+                    16 * (GameForm.PlantGraph[plantIndex] % 15), 37
+                      + 16 * (GameForm.PlantGraph[plantIndex] / 15),
                     16, 16);
                 }
               }
@@ -265,7 +265,7 @@ namespace form {
               g.DrawString("収穫された", 170, 121, 2);
               g.DrawString("歴代最高額", 170, 140, 2);
               zm = 126; zd = 155;
-              GameForm.DrawHuman(g, zm, zd, 0, (int)GameForm.SeifukuKigae[0][0], 15);
+              GameForm.DrawHuman(g, zm, zd, 0, GameForm.SeifukuKigae[0][0], 15);
               g.DrawImage(
                 GameForm.imgBill[13],
                 zm + 9, zd + 6,
@@ -312,25 +312,25 @@ namespace form {
               g.DrawImage(GameForm.imgDataIcon,
                 116, 122 + 16 * i - 14,
                 0 + 16 * i, 0, 16, 16);
-              int ut = GameForm.CallSeikakuPower(
+              int power = GameForm.CallSeikakuPower(
                 GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, i));
-              if(ut >= 0) {
-                for(j = 0; j < ut; j ++) {
+              if(power >= 0) {
+                for(j = 0; j < power; j ++) {
                   g.DrawImage(GameForm.imgMain,
                     165 + 9 * j, 107 + i * 16 + 6,
                     223, 66, 8, 9);
                 }
               }
               else {
-                for(j = 0; j < -ut; j ++) {
+                for(j = 0; j < -power; j ++) {
                   g.DrawImage(GameForm.imgMain,
                     165 + 9 * j, 107 + i * 16 + 6,
                     223, 76, 8, 9);
                 }
               }
             }
-            GameForm.DrawHuman(g, 25, 159, 0, (int)GameForm.SeifukuKigae[0][0], 3);
-            if(fl == 0) {
+            GameForm.DrawHuman(g, 25, 159, 0, GameForm.SeifukuKigae[0][0], 3);
+            if(noRoad == 0) {
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.KentikuMemo[GameForm.BillKentiku[GameForm.BillIndex]], 120, 198, 2);
 
@@ -408,8 +408,8 @@ namespace form {
                 }
               }
             }
-            GameForm.DrawHuman(g, 25, 159, 0, (int)GameForm.SeifukuKigae[0][0], 3);
-            if(fl == 0) {
+            GameForm.DrawHuman(g, 25, 159, 0, GameForm.SeifukuKigae[0][0], 3);
+            if(noRoad == 0) {
               g.SetColor(60, 100, 200);
             }
             if(GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]] >= 5) {
@@ -540,12 +540,12 @@ namespace form {
             g.DrawString("学力 ", 179, 70, 4);
             g.DrawString(LF(",+6"), "友達 ", 212, 70, 4);
           }else if(GameForm.FormX == 1) {
-            string[] qq = new String[] { "頭脳", "運動", "人気", "態度" };
+            string[] paraNames = new String[] { "頭脳", "運動", "人気", "態度" };
             g.SetColor(60, 100, 200);
             for(i = 0; i < 3; i ++) {
-              g.DrawString(LT(qq[i]), 54 + 42 * i + 15, 70, 2);
+              g.DrawString(LT(paraNames[i]), 54 + 42 * i + 15, 70, 2);
             }
-            g.DrawString(LT(qq[i]), 201, 70, 2);
+            g.DrawString(LT(paraNames[i]), 201, 70, 2);
           }else if(GameForm.FormX == 2) {
             g.SetColor(60, 100, 200);
             g.DrawString("希望進路", 48, 70);
@@ -566,7 +566,7 @@ namespace form {
             else {
               g.SetColor(30, 30, 30);
             }
-            g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]]), 58, 198);
+            g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]]), 58, 198);
           }
         }else if(GameForm.FormPageNow == 1) {
           if(GameForm.FormX == 0) {
@@ -663,8 +663,8 @@ namespace form {
                   48, 106 + 16 * i - 12);
                 g.DrawImage(GameForm.imgMain,
                   124, 106 + 16 * i - 12 + 1,
-                  43, 157 + 11 * ((int)GameForm.HumanClass[GameForm.List[GameForm.FormY + i]]
-                      / 10), (Jp()) ? 18 : 21, 11);
+                  43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + i]]
+                      / 10), Jp() ? 18 : 21, 11);
                 j = GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]], -1);
                 if(j >= 300) {
                   GameForm.DrawYen(g, 178, 106 + 16 * i - 10, j, 0, 1, 0);
@@ -691,14 +691,14 @@ namespace form {
               else if(GameForm.FormX == 2) {
                 g.SetColor(30, 30, 30);
                 g.DrawString(
-                  GameForm.DreamName[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]
+                  GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]
                   + string.Empty, 48, 106 + 16 * i - 12);
                 if(GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + i]] != 0) {
                   g.SetColor(30, 30, 255);
                   g.DrawString("確定済", 144, 106 + 16 * i - 12,2);
                 }
                 else {
-                  if(GameForm.DreamPoint[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]] == 0) {
+                  if(GameForm.DreamPoint[GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]] == 0) {
                     g.DrawString("-- ", 162, 106 + 16 * i - 12,
                       4);
                   }
@@ -727,7 +727,7 @@ namespace form {
                         j, 0, 1, 1);
                     }
                   }
-                  string er = LT("<0>人", GameForm.DreamOB[(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]);
+                  string er = LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + i]]]);
                   g.DrawString(er, 212, 106 + 16 * i - 12,
                     4);
                 }
@@ -786,10 +786,10 @@ namespace form {
                 120 + (Jp() ? 0 : -1), 94 + 16 * i - 10 + 12,
                 73,
                 84,
-                (Jp()) ? 12 : 13, 10);
+                Jp() ? 12 : 13, 10);
               GameForm.DrawYen(g, 134,
                 94 + 16 * i - 10 + 12,
-                (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]][0],
+                GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]][0],
                 0, 0, 0);
               g.SetColor(30, 30, 30);
               g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + i]]],
