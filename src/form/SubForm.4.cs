@@ -24,11 +24,11 @@ namespace form
 			if (GameForm.ModeForm == 13)
 			{
 				//画面ウィンドウ
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("学校情報") + " " + (GameForm.StatusX + 1) + "/3");
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("学校情報") + " " + (GameForm.StatusX + 1) + "/3");
 				//見本の白い囲み
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
-				surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 
 				//スクロール位置がおかしい時の対策
@@ -41,10 +41,10 @@ namespace form
 				//見本だよ
 				if (GameForm.StatusX == 0)
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
 
 
-					g.DrawImage(GameForm.imgMain, 23 - (MyFormBase.Jp() ? 0 : 4), 68, 38, 68, 19, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 23 - (MyFormBase.Jp() ? 0 : 4), 68, 38, 68, 19, 16);
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LF("11,,+1"), GameForm.SchoolName, 48 - (MyFormBase.Jp() ? 0 : 6), 70);
 					g.SetColor(30, 30, 30);
@@ -58,27 +58,27 @@ namespace form
 						{
 							for (t = 0; t < 4; t++)
 							{
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t,99 , 159, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t,99 , 159, 13, 11, 10);
 							}
 							for (t = 0; t < GameForm.SchoolStar; t++)
 							{
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t, 99, 170, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t, 99, 170, 13, 11, 10);
 							}
 						}
 						else if (GameForm.SchoolStar == 5)
 						{
 							for (t = 0; t < 5; t++)
 							{
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - 6, 99, 159, 13, TYPE_TEST2, TYPE_TEST);
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - 6, 99, 170, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 6, 99, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 6, 99, 170, 13, 11, 10);
 							}
 						}
 						else if (GameForm.SchoolStar == 6)
 						{
 							for (t = 0; t < 6; t++)
 							{
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - TYPE_SAVE_MENU, 99, 159, 13, TYPE_TEST2, TYPE_TEST);
-								g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - TYPE_SAVE_MENU, 99, 170, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 12, 99, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 12, 99, 170, 13, 11, 10);
 							}
 						}
 
@@ -93,7 +93,7 @@ namespace form
 						surface.GameView.AddTouch(g, 3, 128, 116, 82, 14, 131072);
 						surface.GameView.AddTouch(g, 3, 128, 135, 82, 14, 131073);
 						//カーソル
-						g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 6 % 2, 118 + GameForm.StatusY * 19, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 6 % 2, 118 + GameForm.StatusY * 19, 66, 0, 16, 10);
 
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.StarName[GameForm.SchoolStar - 1], 100, 97, 2);
@@ -145,7 +145,7 @@ namespace form
 						//5科目のテスト
 						for (t = 0; t < 5; t++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140, 0 + (23) * t, 33, 23, TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140, 0 + (23) * t, 33, 23, 12);
 							GameForm.DrawYen(g, 92 + 29 * t, 158, GameForm.SchoolKamokuTest[t][0], 0, 1, 1);
 							if (GameForm.SchoolKamokuTest[t][1] > 0 && GameForm.SchoolKamokuTest[t][0] > 0)
 							{
@@ -183,7 +183,7 @@ namespace form
 				}
 				else if (GameForm.StatusX == 1) //制服
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 131072 }));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 131072 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString("導入されたもの", 120, 70, 2);
@@ -228,13 +228,13 @@ namespace form
 						if (GameForm.SchoolCar[t] > 0)
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString(MyFormBase.LF(",-4"), GameForm.CarName[t], 34 + 60 * ((t - 1) % 2), 90 + TITLE_HEIGHT * ((t - 1) / 2 + 3) + 18 - TYPE_SAVE_MENU);
-							g.DrawString("○", 70 + 60 * ((t - 1) % 2), 90 + TITLE_HEIGHT * ((t - 1) / 2 + 3) + 18 - TYPE_SAVE_MENU);
+							g.DrawString(MyFormBase.LF(",-4"), GameForm.CarName[t], 34 + 60 * ((t - 1) % 2), 90 + 16 * ((t - 1) / 2 + 3) + 18 - 12);
+							g.DrawString("○", 70 + 60 * ((t - 1) % 2), 90 + 16 * ((t - 1) / 2 + 3) + 18 - 12);
 						}
 						else
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString("？？？", 34 + 60 * ((t - 1) % 2), 90 + TITLE_HEIGHT * ((t - 1) / 2 + 3) + 18 - TYPE_SAVE_MENU);
+							g.DrawString("？？？", 34 + 60 * ((t - 1) % 2), 90 + 16 * ((t - 1) / 2 + 3) + 18 - 12);
 						}
 					}
 
@@ -243,20 +243,20 @@ namespace form
 						if (GameForm.SchoolAction[t] > 0)
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ActionName[t], 154, 90 + TITLE_HEIGHT * (t + 3) + 18 - TYPE_SAVE_MENU);
-							g.DrawString(MyFormBase.LF(",+10"), "○", 190, 90 + TITLE_HEIGHT * (t + 3) + 18 - TYPE_SAVE_MENU);
+							g.DrawString(GameForm.ActionName[t], 154, 90 + 16 * (t + 3) + 18 - 12);
+							g.DrawString(MyFormBase.LF(",+10"), "○", 190, 90 + 16 * (t + 3) + 18 - 12);
 						}
 						else
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString("？？？", 154, 90 + TITLE_HEIGHT * (t + 3) + 18 - TYPE_SAVE_MENU);
+							g.DrawString("？？？", 154, 90 + 16 * (t + 3) + 18 - 12);
 						}
 					}
 
 					g.SetColor(159, 189, 255);
 					g.FillRect((MyFormBase.Jp() ? 64 : 37), 197, (MyFormBase.Jp() ? 112 : 166), 14);
 					surface.GameView.AddTouch(g, 3, 64, 197, 112, 14, 131072);
-					g.DrawImage(GameForm.imgMain, 174 + GameForm.KeyAnimeT / 6 % 2 + (MyFormBase.Jp() ? 0 : 27), 200, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 174 + GameForm.KeyAnimeT / 6 % 2 + (MyFormBase.Jp() ? 0 : 27), 200, 66, 0, 16, 10);
 
 					g.SetColor(30, 30, 30);
 					g.DrawString("決定で制服の変更", 120, 198, 2);
@@ -267,7 +267,7 @@ namespace form
 				}
 				else if (GameForm.StatusX == 20) //試験結果
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString("試験の結果", 38, 70);
@@ -276,16 +276,16 @@ namespace form
 					for (t = 0; t < 5; t++)
 					{
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38, 93 + 18 + 18 * t - TYPE_SAVE_MENU);
+						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38, 93 + 18 + 18 * t - 12);
 
 						g.SetColor(30, 30, 30);
 						if (GameForm.SchoolKamokuTest[t][0] == 0)
 						{
-							g.DrawString("--点", 104, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+							g.DrawString("--点", 104, 93 + 18 + 18 * t - 12, 4);
 						}
 						else
 						{
-							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104, 93 + 18 + 18 * t - 12, 4);
 						}
 
 						g.DrawImage(GameForm.imgMain, 110, 93 + 18 + 18 * t - 9, 131, 107, 51, 8);
@@ -298,29 +298,29 @@ namespace form
 							if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] > 0)
 							{
 								g.SetColor(30, 30, 255);
-								g.DrawString("+" + MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+								g.DrawString("+" + MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - 12, 4);
 							}
 							else if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] < 0)
 							{
 								g.SetColor(255, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+								g.DrawString(MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - 12, 4);
 							}
 							else
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+								g.DrawString(MyFormBase.LT("<0>点", (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1])), 202, 93 + 18 + 18 * t - 12, 4);
 							}
 						}
 						else
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString("--点", 202, 93 + 18 + 18 * t - TYPE_SAVE_MENU, 4);
+							g.DrawString("--点", 202, 93 + 18 + 18 * t - 12, 4);
 						}
 					}
 
 					g.SetColor(159, 189, 255);
 					g.FillRect(52, 197, 136, 14);
-					g.DrawImage(GameForm.imgMain, 183 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 183 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("過去の試験結果を表示", 120, 198, 2);
 				}
@@ -389,7 +389,7 @@ namespace form
 				// 文字
 				for (t = 0; t <= 3; t++)
 				{
-					g.DrawString(MyFormBase.LF(",-2"), java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, len[t]), 36, 102 + TITLE_HEIGHT * t - TYPE_SAVE_MENU);
+					g.DrawString(MyFormBase.LF(",-2"), java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, len[t]), 36, 102 + 16 * t - 12);
 				}
 
 				// 次へ
@@ -552,7 +552,7 @@ namespace form
 			float s = (float)(gameWidth - sw * 2) / 240;
 
 			//机の上の描画
-			if (GameForm.ModeForm == TITLE_HEIGHT)
+			if (GameForm.ModeForm == 16)
 			{
 				int sx;
 				int sy;
@@ -614,7 +614,7 @@ namespace form
 					g.SetColor(0, 0, 0);
 
 					g.FillRect((47 + 52 * (t % 3)) * s + sw + (MyFormBase.Jp() ? 0 : -10),
-						view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (t / 3), 9, 9);
+						view_.GetGameHeight() - 240 + 180 + 27 + 16 * (t / 3), 9, 9);
 					if (t == 0)
 					{
 						g.SetColor(191, 191, 191);
@@ -641,7 +641,7 @@ namespace form
 					}
 
 					g.FillRect((47 + 52 * (t % 3) + 1) * s + sw + (MyFormBase.Jp() ? 0 : -10),
-						view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (t / 3) + 1, 7, 7);
+						view_.GetGameHeight() - 240 + 180 + 27 + 16 * (t / 3) + 1, 7, 7);
 				}
 
 				//校舎名
@@ -653,14 +653,14 @@ namespace form
 				//通行色の説明
 				g.SetColor(250, 250, 250);
 
-				g.DrawString(MyFormBase.LF("11,,+1"), "通路", 60 * s + sw + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(MyFormBase.LF("11,,+1"), "森林", 60 * s + sw + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
+				g.DrawString(MyFormBase.LF("11,,+1"), "通路", 60 * s + sw + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(MyFormBase.LF("11,,+1"), "森林", 60 * s + sw + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 12);
 
-				g.DrawString(MyFormBase.LF("11,,+1"), "施設", 60 * s + sw + 52 * s + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(MyFormBase.LF("11,,+1"), "池", 60 * s + sw + 52 * s + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
+				g.DrawString(MyFormBase.LF("11,,+1"), "施設", 60 * s + sw + 52 * s + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(MyFormBase.LF("11,,+1"), "池", 60 * s + sw + 52 * s + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 12);
 
-				g.DrawString(MyFormBase.LF("11,,+1"), "教室", 60 * s + sw + 52 * s * 2 + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-				g.DrawString(MyFormBase.LF("11,,+1"), "校門", 60 * s + sw + 52 * s * 2 + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
+				g.DrawString(MyFormBase.LF("11,,+1"), "教室", 60 * s + sw + 52 * s * 2 + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 16 - 12);
+				g.DrawString(MyFormBase.LF("11,,+1"), "校門", 60 * s + sw + 52 * s * 2 + (MyFormBase.Jp() ? 0 : -10), view_.GetGameHeight() - 7 - 12);
 
 				g.SetColor(113, 124, 255);
 				if (touchBuildDrag_)
@@ -697,7 +697,7 @@ namespace form
 				g.SetColor(255, 207, 207);
 				g.FillRect(36, 102 + 36 * GameForm.StatusY, 167, 32);
 
-				g.DrawImage(GameForm.imgMain, 200 + GameForm.KeyAnimeT / 6 % 2, 102 + 36 * GameForm.StatusY + TYPE_TEST, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.DrawImage(GameForm.imgMain, 200 + GameForm.KeyAnimeT / 6 % 2, 102 + 36 * GameForm.StatusY + 10, 66, 0, 16, 10);
 
 				g.DrawImage(GameForm.imgInterface2, 36, 102, 32, 0, 32, 32);
 				g.DrawImage(GameForm.imgInterface2, 36, 102 + 36, 32, 32, 32, 32);
@@ -779,7 +779,7 @@ namespace form
 						g.DrawString("決定キーで名前変更", 120, 164, 2);
 						g.SetColor(159, 189, 255);
 						g.FillRect(138, 83, 64, 14);
-						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 85, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 85, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 83, 64, 14, 131072);
 
@@ -792,8 +792,8 @@ namespace form
 						g.SetColor(159, 189, 255);
 						g.FillRect(138, 103, 64, 14);
 						g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 105, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 105, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 105, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 105, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 105, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 103, 64, 14, 131073);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -808,8 +808,8 @@ namespace form
 						g.SetColor(159, 189, 255);
 						g.FillRect(138, 123, 64, 14);
 						g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 125, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 125, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 125, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 125, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 125, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 123, 64, 14, 131074);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -823,8 +823,8 @@ namespace form
 						g.SetColor(159, 189, 255);
 						g.FillRect(138, 143, 64, 14);
 						g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 145, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 145, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 145, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 145, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 6 % 2, 145, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 143, 64, 14, 131075);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, kairo.unity.surface.TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -836,7 +836,7 @@ namespace form
 						g.DrawString("決定キーでゲーム開始", 120, 164, 2);
 						g.SetColor(159, 189, 255);
 						g.FillRect(82, 186, 76, 14);
-						g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 6 % 2, 188, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 6 % 2, 188, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 82, 186, 76, 14, 131076);
 
@@ -845,10 +845,10 @@ namespace form
 					g.DrawString("第一期生を一人だけ設定", 118, 68 - 9, 2);
 
 					g.SetColor(60, 100, 200);
-					g.DrawString("名前", 112 - (MyFormBase.Jp() ? 0 : TYPE_SAVE_MENU), 84, 2);
-					g.DrawString("顔", 112 - (MyFormBase.Jp() ? 0 : TYPE_SAVE_MENU), 104, 2);
-					g.DrawString("性別", 112 - (MyFormBase.Jp() ? 0 : TYPE_SAVE_MENU), 124, 2);
-					g.DrawString("ﾀｲﾌﾟ", 112 - (MyFormBase.Jp() ? 0 : TYPE_SAVE_MENU), 144, 2);
+					g.DrawString("名前", 112 - (MyFormBase.Jp() ? 0 : 12), 84, 2);
+					g.DrawString("顔", 112 - (MyFormBase.Jp() ? 0 : 12), 104, 2);
+					g.DrawString("性別", 112 - (MyFormBase.Jp() ? 0 : 12), 124, 2);
+					g.DrawString("ﾀｲﾌﾟ", 112 - (MyFormBase.Jp() ? 0 : 12), 144, 2);
 
 					g.SetColor(30, 30, 30);
 					g.DrawString(GameForm.ZyuminName[0], 170, 85, 2);
@@ -887,7 +887,7 @@ namespace form
 						scrollValue_ = GameForm.FormY;
 					}
 
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 6, 131072 }));
+					surface.GameView.AddTouch(g, 12, 219, 91, 3, 90, 262144, kairo.unity.surface.TouchOption.Create(new int[] { 1, 6, 131072 }));
 
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LF(",+11"), "ｸﾘｱﾎﾟｲﾝﾄ", 212, 74, 4);
@@ -900,28 +900,28 @@ namespace form
 					}
 
 					g.SetColor(159, 189, 255);
-					g.FillRect(24, 110 + TITLE_HEIGHT * (GameForm.StatusY) - 13, 189, 14);
-					g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 2, 110 + TITLE_HEIGHT * (GameForm.StatusY) - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.FillRect(24, 110 + 16 * (GameForm.StatusY) - 13, 189, 14);
+					g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 2, 110 + 16 * (GameForm.StatusY) - 13 + 2, 66, 0, 16, 10);
 
 					for (t = 0; t < 5; t++)
 					{
 						if (GameForm.FormY + t < GameForm.ListMax)
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString(MyFormBase.LF("11,,+1"), (t + 1) + "." + MyFormBase.LT(GameForm.MapFieldName[GameForm.List[GameForm.FormY + t]]), 28, 110 + TITLE_HEIGHT * t - TYPE_SAVE_MENU);
+							g.DrawString(MyFormBase.LF("11,,+1"), (t + 1) + "." + MyFormBase.LT(GameForm.MapFieldName[GameForm.List[GameForm.FormY + t]]), 28, 110 + 16 * t - 12);
 
 							if (GameForm.MapFieldClear[GameForm.List[GameForm.FormY + t]] == 0)
 							{
 								g.SetColor(255, 30, 30);
-								g.DrawString(MyFormBase.LF("11,+3,+1"), "未ｸﾘｱ", 206, 110 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
+								g.DrawString(MyFormBase.LF("11,+3,+1"), "未ｸﾘｱ", 206, 110 + 16 * t - 12, 4);
 							}
 							else
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.JG(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + t]]) + "P ", 212, 110 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
+								g.DrawString(GameForm.JG(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + t]]) + "P ", 212, 110 + 16 * t - 12, 4);
 							}
 
-							surface.GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * t - 13 - 1, 189, 14, 131072 | scrollValue_ + t, kairo.unity.surface.TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+							surface.GameView.AddTouch(g, 11, 24, 110 + 16 * t - 13 - 1, 189, 14, 131072 | scrollValue_ + t, kairo.unity.surface.TouchOption.Create(16).Margin(20, 20, 1, 1));
 						}
 
 						if (kairo.common.cfg.Config.TRIAL_VERSION)
@@ -939,12 +939,12 @@ namespace form
 
 					GameForm.DrawBox(g, 17, 74, 219, 183);
 
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 75, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
+					surface.GameView.AddTouch(g, 12, 219, 75, 3, 106, 1048576, kairo.unity.surface.TouchOption.Create(new int[] { 1, 1, 0 }));
 
 
-					g.DrawImage(GameForm.imgMain, 28 - (MyFormBase.Jp() ? 0 : 6), 83 - (MyFormBase.Jp() ? 0 : 2), 38, 68, 19, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 28 - (MyFormBase.Jp() ? 0 : 6), 83 - (MyFormBase.Jp() ? 0 : 2), 38, 68, 19, 16);
 					g.SetColor(60, 100, 200);
-					g.DrawString(MyFormBase.LF("10,,-2"), "学校名", 54 - (MyFormBase.Jp() ? 0 : TYPE_TEST2), 85);
+					g.DrawString(MyFormBase.LF("10,,-2"), "学校名", 54 - (MyFormBase.Jp() ? 0 : 11), 85);
 					surface.GameView.AddTouch(g, 3, 104, 84, 100, 14, 131072);
 
 					g.SetColor(60, 100, 200);
@@ -973,24 +973,24 @@ namespace form
 					if (GameForm.StatusY == 0)
 					{
 						g.FillRect(104 + (MyFormBase.Jp() ? 0 : 6), 84, 100, 14);
-						g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 6 % 2 + (MyFormBase.Jp() ? 0 : 6), 86, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 6 % 2 + (MyFormBase.Jp() ? 0 : 6), 86, 66, 0, 16, 10);
 					}
 					else if (GameForm.StatusY == 1)
 					{
 						g.FillRect(157, 109, 46, 14);
 						g.DrawImage(GameForm.imgMain, 150 - GameForm.KeyAnimeT / 4 % 3, 112, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 112, TITLE_HEIGHT, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 112, 16, 0, 4, 8);
 					}
 					else if (GameForm.StatusY == 2)
 					{
 						g.FillRect(157, 135, 46, 14);
 						g.DrawImage(GameForm.imgMain, 150 - GameForm.KeyAnimeT / 4 % 3, 138, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 138, TITLE_HEIGHT, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 138, 16, 0, 4, 8);
 					}
 					else if (GameForm.StatusY == 3)
 					{
 						g.FillRect(76, 186, 88, 14);
-						g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 6 % 2, 188, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 6 % 2, 188, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 157, 109, 46, 14, 131073);
 					surface.GameView.AddTouch(g, 3, 157, 135, 46, 14, 131074);
@@ -1016,7 +1016,7 @@ namespace form
 			if (GameForm.ModeForm == 21)
 			{
 				//画面ウィンドウ
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "卒業進路");
+				GameForm.DrawWindow(g, 220, 170, 11, "卒業進路");
 				//見本の白い囲み
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
@@ -1040,7 +1040,7 @@ namespace form
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, kairo.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
 				//進路一覧
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LF("11,,+1"), "進路", 28, 70);
@@ -1068,11 +1068,11 @@ namespace form
 					if (GameForm.FormY + t < GameForm.ListMax)
 					{
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 28 + 110, 106 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 28 + 110, 106 + 16 * t - 12, 4);
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28, 106 + TITLE_HEIGHT * t - TYPE_SAVE_MENU);
-						g.DrawString(MyFormBase.LT("<0>人", search[GameForm.List[GameForm.FormY + t]]), 28 + 148, 106 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
-						g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 28 + 184, 106 + TITLE_HEIGHT * t - TYPE_SAVE_MENU, 4);
+						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28, 106 + 16 * t - 12);
+						g.DrawString(MyFormBase.LT("<0>人", search[GameForm.List[GameForm.FormY + t]]), 28 + 148, 106 + 16 * t - 12, 4);
+						g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 28 + 184, 106 + 16 * t - 12, 4);
 					}
 				}
 				g.SetColor(60, 100, 200);

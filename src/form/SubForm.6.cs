@@ -27,17 +27,17 @@ namespace form
 				GameForm.ZyuminIndex = GameForm.List[GameForm.StatusX];
 				
 				if(GameForm.ListMax >= 2){
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("教員の新規採用") + " "
+					GameForm.DrawWindow(g, 220, 170, 11, LT("教員の新規採用") + " "
 						+ (GameForm.StatusX + 1) + "/" + (GameForm.ListMax));
 					// The page arrows bob 0-2 px outward, one step every 4 animation ticks.
 					g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50, 20, 0, 4, 8);
-					g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50, TITLE_HEIGHT, 0, 4, 8);
-					surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50, 16, 0, 4, 8);
+					surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}else{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "教員採用");
+					GameForm.DrawWindow(g, 220, 170, 11, "教員採用");
 				}
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x0100000,TouchOption.Create(new int[]{1, 1 ,0}));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x0100000,TouchOption.Create(new int[]{1, 1 ,0}));
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				
 				g.SetColor(60,100,200);
@@ -54,15 +54,15 @@ namespace form
 					GameForm.imgEvent[1].GetHeight());
 				g.ClearClip();
 				
-				// FormTime2 cycles 0..80. i = FormTime2/2 is capped at TYPE_TEST, so the figure
+				// FormTime2 cycles 0..80. i = FormTime2/2 is capped at 10, so the figure
 				// walks in diagonally and then waits until the cycle restarts.
 				GameForm.FormTime2++;
 				if(GameForm.FormTime2 > 80){
 					GameForm.FormTime2 = 0;
 				}
 				i = GameForm.FormTime2 / 2;
-				if(i > TYPE_TEST){
-					i = TYPE_TEST;
+				if(i > 10){
+					i = 10;
 				}
 				GameForm.DrawHuman(g, 56 - i, 122 + i / 2,
 					(int)GameForm.ZyuminFace[GameForm.ZyuminIndex],
@@ -71,7 +71,7 @@ namespace form
 				for (j = (0); j < (5); ++j){
 					g.DrawImage(GameForm.imgDataIcon,
 						72 + 29 * j, 162,
-						0 + 23 * j, 33, 23, TYPE_SAVE_MENU);
+						0 + 23 * j, 33, 23, 12);
 					GameForm.DrawYen(g, 
 						72 + 29 * j + 20, 162 + 16,
 						GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
@@ -79,7 +79,7 @@ namespace form
 				g.SetColor(60,100,200);
 				g.DrawString("指導力",28,162);
 				g.DrawImage(GameForm.imgMain,
-					32, 178, 73, 84, TITLE_HEIGHT, TYPE_TEST);
+					32, 178, 73, 84, 16, 10);
 				GameForm.DrawYen(g, 50, 178,
 					(int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
 				g.SetColor(60,100,200);
@@ -95,7 +95,7 @@ namespace form
 				
 				surface.GameView.AddTouch(g, 3, 88, 197, 64, 14, 0x020000);
 				g.DrawImage(GameForm.imgMain,
-					149 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					149 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, 16, 10);
 				g.SetColor(30, 30, 30);
 				g.DrawString("採用する",120,198,2);
 			}
@@ -104,18 +104,18 @@ namespace form
 				// 2 pages. An empty list also yields 1 because integer division truncates toward
 				// zero.
 				if(((GameForm.ListMax - 1) / 5 + 1) > 1){
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>に特別授業",LT(GameForm.BillName2(GameForm.BillIndex)))
+					GameForm.DrawWindow(g, 220, 170, 11, LT("<0>に特別授業",LT(GameForm.BillName2(GameForm.BillIndex)))
 						+ " " + (GameForm.StatusX + 1) + "/" + (((GameForm.ListMax - 1) / 5 + 1)));
 					g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50, 20, 0, 4, 8);
-					g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, TITLE_HEIGHT, 0, 4, 8);
-					surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, 16, 0, 4, 8);
+					surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}else{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>に特別授業",LT(GameForm.BillName2(GameForm.BillIndex))));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("<0>に特別授業",LT(GameForm.BillName2(GameForm.BillIndex))));
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 179);
 				g.SetColor(159, 189, 255);
-				g.FillRect(24,106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24,106 + 16 * GameForm.StatusY - 13, 189, 14);
 				
 				g.SetColor(60,100,200);
 				g.DrawString("授業内容",28,70);
@@ -132,17 +132,17 @@ namespace form
 					if(GameForm.StatusX * 5 + j < GameForm.ListMax){
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.ZyugyoName[GameForm.List[GameForm.StatusX * 5 + j]],
-							28, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+							28, 106 + 16 * j - 12);
 						g.DrawImage(GameForm.imgDataIcon,
-							130, 106 + TITLE_HEIGHT * j - 15,
-							TITLE_HEIGHT * GameForm.ZyugyoKenkyuIndex[
+							130, 106 + 16 * j - 15,
+							16 * GameForm.ZyugyoKenkyuIndex[
 								GameForm.List[GameForm.StatusX * 5 + j]], 
-							TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+							16, 16, 16);
 						g.DrawString(
 							GameForm.KenkyuString[
 								GameForm.ZyugyoKenkyuIndex[
 								GameForm.List[GameForm.StatusX * 5 + j]]],
-								152, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+								152, 106 + 16 * j - 12);
 						// When the cost exceeds the available points, the negated cost is passed
 						// to DrawYen, so shortfalls are drawn differently from affordable costs.
 						if(GameForm.ZyugyoKenkyuPoint[
@@ -150,21 +150,21 @@ namespace form
 								GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + j]]]
 								){
 							GameForm.DrawYen(g, 
-								208, 106 + TITLE_HEIGHT * j - TYPE_TEST,
+								208, 106 + 16 * j - 10,
 								-GameForm.ZyugyoKenkyuPoint[
 								GameForm.List[GameForm.StatusX * 5 + j]], 0, 1);
 						} else {
 							GameForm.DrawYen(g, 
-								208, 106 + TITLE_HEIGHT * j - TYPE_TEST,
+								208, 106 + 16 * j - 10,
 								GameForm.ZyugyoKenkyuPoint[
 								GameForm.List[GameForm.StatusX * 5 + j]], 0, 1);
 						}
 					
-						surface.GameView.AddTouch(g, TYPE_TEST2,
-							24, 106 + TITLE_HEIGHT * j - 13, 189, 14, 0x020000 | j,TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+						surface.GameView.AddTouch(g, 11,
+							24, 106 + 16 * j - 13, 189, 14, 0x020000 | j,TouchOption.Create(16).Margin(20,20,1,1));
 					} else {
-						surface.GameView.AddTouch(g, TYPE_TEST2,
-						    24, 106 + TITLE_HEIGHT * j - 13, 189, 14, 0x020000 | j,TouchOption.Create().Margin(20,20,1,1));
+						surface.GameView.AddTouch(g, 11,
+						    24, 106 + 16 * j - 13, 189, 14, 0x020000 | j,TouchOption.Create().Margin(20,20,1,1));
 					}
 				}
 				
@@ -173,7 +173,7 @@ namespace form
 					for (j = (0); j < (5); ++j){
 						g.DrawImage(GameForm.imgDataIcon,
 							50 + 29 * j, 182,
-							0 + 23 * j, 33, 23, TYPE_SAVE_MENU);
+							0 + 23 * j, 33, 23, 12);
 						if(GameForm.ZyugyoKamokuUp[
 							GameForm.List[GameForm.StatusX * 5 + GameForm.StatusY]][j] > 0){
 							// k is always 0 here, so the same marker frame is drawn for every
@@ -188,7 +188,7 @@ namespace form
 				
 			}
 			if(GameForm.ModeForm == 31){
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "生徒会室");
+				GameForm.DrawWindow(g, 220, 170, 11, "生徒会室");
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				
 				// Resynchronizes the cached selection when the cursor or scroll moved. The second
@@ -198,10 +198,10 @@ namespace form
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 				// The scrollbar is given the total count, six visible rows and the row touch base.
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x040000,
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x040000,
 					TouchOption.Create(new int[]{GameForm.KenkyuListMax,6,0x020000}).Flag(4));
 				g.SetColor(159, 189, 255);
-				g.FillRect(24,106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24,106 + 16 * GameForm.StatusY - 13, 189, 14);
 				
 				g.SetColor(60,100,200);
 				g.DrawString("届いている要望",28,70);
@@ -213,8 +213,8 @@ namespace form
 				}
 				for(j=0;j<6;j++){
 					if(GameForm.FormY + j < GameForm.KenkyuListMax){
-						surface.GameView.AddTouch(g, TYPE_TEST2,
-							24, 106 + TITLE_HEIGHT * j - 13, 189, 14, 0x020000 | (scrollValue_ + j),TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
+						surface.GameView.AddTouch(g, 11,
+							24, 106 + 16 * j - 13, 189, 14, 0x020000 | (scrollValue_ + j),TouchOption.Create(16).Margin(20,20,0,0));
 						
 						// k ends up as the last point type whose cost exceeds the stored points,
 						// or 4 when Shikin cannot cover the money cost. Any k >= 0 draws the
@@ -248,7 +248,7 @@ namespace form
 							GameForm.FormY + j],
 							GameForm.KenkyuListIndex[
 								GameForm.FormY + j]),
-								28, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+								28, 106 + 16 * j - 12);
 						g.SetColor(30, 30, 30);
 						g.DrawString(LF("11,,+1"),
 							MyFormBase.YEN((long)GameForm.KenkyuCost(
@@ -257,7 +257,7 @@ namespace form
               							GameForm.KenkyuListIndex[
               								GameForm.FormY + j],
               								4)),
-							212, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU,
+							212, 106 + 16 * j - 12,
 							4);
 					}
 				}
@@ -267,7 +267,7 @@ namespace form
 					for (j = (0); j < (3); ++j){
 						g.DrawImage(GameForm.imgDataIcon,
 							92 + 42 * j - 1, 196,
-							0 + TITLE_HEIGHT*j, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+							0 + 16*j, 16, 16, 16);
 						if(GameForm.KenkyuCost(
 							GameForm.KenkyuListMode[
 							GameForm.FormY + GameForm.StatusY],
@@ -296,12 +296,12 @@ namespace form
 			}
 			if(GameForm.ModeForm == 32){
 				if(GameForm.FormPageNow == 0){
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "新しい施設を研究");
+					GameForm.DrawWindow(g, 220, 170, 11, "新しい施設を研究");
 				}else{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "新しい施設の研究完了");
+					GameForm.DrawWindow(g, 220, 170, 11, "新しい施設の研究完了");
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 194);
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x0100000,TouchOption.Create(new int[]{1, 1, 0}));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x0100000,TouchOption.Create(new int[]{1, 1, 0}));
 				
 				// The initial 120 is always overwritten by the branch below: 86 on the proposal
 				// page, 120 on the completion page.
@@ -428,14 +428,14 @@ namespace form
 				// errorFunc_ records how far drawing got, so a failure can be traced to a step.
 				errorFunc_ = 34000;
 				if(GameForm.ZyugyoIndex >= 0){
-					GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, GameForm.ZyugyoName[
+					GameForm.DrawWindow(g, 220, 176, 11, GameForm.ZyugyoName[
 						GameForm.ZyugyoIndex]);
 				} else if(GameForm.GyouziIndex >= 0){
-					GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, "イベント");
+					GameForm.DrawWindow(g, 220, 176, 11, "イベント");
 				} else if(GameForm.KadaiIndex >= 0){
-					GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, "課題に挑戦");
+					GameForm.DrawWindow(g, 220, 176, 11, "課題に挑戦");
 				} else {
-					GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, "イベント");
+					GameForm.DrawWindow(g, 220, 176, 11, "イベント");
 				}
 				errorFunc_ = 34010;
 				GameForm.DrawBox(g, 17, 66, 223, 212);
@@ -493,7 +493,7 @@ namespace form
 						19 * (GameForm.FormTime / 4 % 2 + 2), 60,
 						19, 30);
 				}
-				if(GameForm.SceneMode == TYPE_TEST2){
+				if(GameForm.SceneMode == 11){
 					x = 160;
 					y = 108;
 					if(GameForm.SceneGokaku == 0){
@@ -596,10 +596,10 @@ namespace form
 				}
 				errorFunc_ = 34050;
 				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
-					// Scene coordinates are stored scaled up by TYPE_TEST. The -8/-28 shifts the
+					// Scene coordinates are stored scaled up by 10. The -8/-28 shifts the
 					// actor's foot point to the sprite's top-left corner.
-					x = GameForm.HumanSceneX[hslist[j]] / TYPE_TEST - 8;
-					y = GameForm.HumanSceneY[hslist[j]] / TYPE_TEST - 28;
+					x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
+					y = GameForm.HumanSceneY[hslist[j]] / 10 - 28;
 					
 					// This is the back pass. Actors whose feet (y+26) are above SceneZenmenHumanY
 					// are drawn before the arch and SceneGraph 17 overlays, so those overlays
@@ -638,19 +638,19 @@ namespace form
 				}
 				if(GameForm.SceneGraph == 17){
 					g.DrawImage(GameForm.imgEvent[0],
-						85, 130, 40, 81, 14, TITLE_HEIGHT);
+						85, 130, 40, 81, 14, 16);
 					g.DrawImage(GameForm.imgEvent[0],
-						120, 130, 40, 81, 14, TITLE_HEIGHT);
+						120, 130, 40, 81, 14, 16);
 					g.DrawImage(GameForm.imgEvent[0],
-						155, 130, 40, 81, 14, TITLE_HEIGHT);
+						155, 130, 40, 81, 14, 16);
 					g.DrawImage(GameForm.imgEvent[0],
-						190, 130, 40, 81, 14, TITLE_HEIGHT);
+						190, 130, 40, 81, 14, 16);
 				}
 				
 				errorFunc_ = 34060;
 				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
-					x = GameForm.HumanSceneX[hslist[j]] / TYPE_TEST - 8;
-					y = GameForm.HumanSceneY[hslist[j]] / TYPE_TEST - 28;
+					x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
+					y = GameForm.HumanSceneY[hslist[j]] / 10 - 28;
 					
 					if(GameForm.SceneZenmenHumanY <= y + 26){
 						if(GameForm.HumanSceneHuman[hslist[j]] >= 0){
@@ -709,8 +709,8 @@ namespace form
 				
 				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
 					if(GameForm.HumanSceneFukiTime[hslist[j]] != 0){
-						x = GameForm.HumanSceneX[hslist[j]] / TYPE_TEST - 8;
-						y = GameForm.HumanSceneY[hslist[j]] / TYPE_TEST - 28
+						x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
+						y = GameForm.HumanSceneY[hslist[j]] / 10 - 28
 							+ GameForm.HumanSceneFukiY[hslist[j]];
 						if(GameForm.HumanSceneFukiMode[hslist[j]] == 0){
 							GameForm.DrawFuki(g, x+8, y-24, GameForm.HumanSceneFukiIndex[hslist[j]]);
@@ -727,15 +727,15 @@ namespace form
 								0, 195, (mLen+14) / 2+1, 18);
 							g.DrawImage(GameForm.imgMain, x - (mLen+14) / 2 + (mLen+14) - (mLen+14) / 2, y,
 								72-(mLen+14) / 2, 195, (mLen+14) / 2, 18);
-							g.DrawImage(GameForm.imgMain, x - 2, y + TITLE_HEIGHT,
+							g.DrawImage(GameForm.imgMain, x - 2, y + 16,
 								72, 195, 5, 5);
 
 							int dl=14;
-							// Any nonzero bonus widens the icon's offset by TYPE_TEST plus 8 px
+							// Any nonzero bonus widens the icon's offset by 10 plus 8 px
 							// per character of the number. For example, -12 has 3 characters and
 							// adds 24. A zero bonus shows only the icon.
 							if(1<=GameForm.HumanSceneFukiPlus[hslist[j]] || GameForm.HumanSceneFukiPlus[hslist[j]]<0){
-								dl+=TYPE_TEST;
+								dl+=10;
 							  	
 								wk = GameForm.HumanSceneFukiPlus[hslist[j]].ToString();
 							  dl+=wk.Length*8;
@@ -754,19 +754,19 @@ namespace form
 									  GameForm.HumanSceneFukiPlus[hslist[j]], 0, 0);
 							}
 							g.DrawImage(GameForm.imgDataIcon, x-dl/2-2, y,
-								0 + TITLE_HEIGHT * GameForm.HumanSceneFukiIndex[hslist[j]], TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+								0 + 16 * GameForm.HumanSceneFukiIndex[hslist[j]], 16, 16, 16);
 
 						}
 					}
 					if(GameForm.HumanSceneHeartTime[hslist[j]] > 0){
-						x = GameForm.HumanSceneX[hslist[j]] / TYPE_TEST - 8;
-						y = GameForm.HumanSceneY[hslist[j]] / TYPE_TEST - 28
+						x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
+						y = GameForm.HumanSceneY[hslist[j]] / 10 - 28
 							+ GameForm.HumanSceneFukiY[hslist[j]];
 						// The rise table holds the heart still for the first 7 ticks, then lifts
 						// it 1 px per tick. Once HumanSceneHeartTime reaches past the end, the
 						// clamp holds it at the last entry.
 						int[] mm = { 0, 0, 0, 0, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7,
-							8, 9, TYPE_TEST, TYPE_TEST2, TYPE_SAVE_MENU, 13, 14, 14, 15, 15 
+							8, 9, 10, 11, 12, 13, 14, 14, 15, 15 
 						};
 						k = GameForm.HumanSceneHeartTime[hslist[j]];
 						if (k >= mm.Length)
@@ -776,15 +776,15 @@ namespace form
 						i = mm[k];
 						if(GameForm.HumanSceneHeartTime[hslist[j]] <= 3){
 							g.DrawImage(GameForm.imgHeart,x+0,y-4 - i,
-								0, 0, TITLE_HEIGHT, 9);
+								0, 0, 16, 9);
 						}else if(GameForm.HumanSceneHeartTime[hslist[j]] <= 5){
 							g.DrawImage(GameForm.imgHeart,x-2,y+1 - i,
-								0, TYPE_TEST, 20, 4);
+								0, 10, 20, 4);
 							g.DrawImage(GameForm.imgHeart,x+4,y-7 - i,
-								TITLE_HEIGHT, 0, 7, 7);
+								16, 0, 7, 7);
 						}else if(GameForm.HumanSceneHeartTime[hslist[j]] <= 7){
 							g.DrawImage(GameForm.imgHeart,x+4,y-7-1 - i,
-								TITLE_HEIGHT, 0, 7, 7);
+								16, 0, 7, 7);
 						}else{
 							a = 0;
 							// Past tick 7 the heart sways horizontally by -1,0,+1,0, stepping
@@ -799,7 +799,7 @@ namespace form
 								a = 0;
 							}
 							g.DrawImage(GameForm.imgHeart,x+3+a,y-8 - i,
-								1, TITLE_HEIGHT, TYPE_TEST2, TYPE_TEST);
+								1, 16, 11, 10);
 						}
 					}
 				}
@@ -839,14 +839,14 @@ namespace form
 					}
 				}
 				k = 0;
-				// k pushes the text block down so that shorter pages sit lower: TITLE_HEIGHT for
+				// k pushes the text block down so that shorter pages sit lower: 16 for
 				// one line, 8 for two. The empty first branch keeps k at 0 on the last page when a
 				// yes/no prompt follows. KaiwaLine needs entries up to KaiwaPage*3+2.
 				if(GameForm.KaiwaPage >= (GameForm.KaiwaMax - 1) / 3
 					&& GameForm.EventYesNo >= 0){
 				}else if(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 1] == ""
 					&& GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == ""){
-					k = TITLE_HEIGHT;
+					k = 16;
 				}else if(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == ""){
 					k = 8;
 				}
@@ -864,10 +864,10 @@ namespace form
 						// the main color, which gives a drop shadow.
 						g.SetColor(220, 240, 255);
 						g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + j],
-							120 - x / 2, 108 + TITLE_HEIGHT * (4 + j) + k + 1 - TYPE_SAVE_MENU);
+							120 - x / 2, 108 + 16 * (4 + j) + k + 1 - 12);
 						g.SetColor(30, 70, 170);
 						g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + j],
-							120 - x/2, 108 + TITLE_HEIGHT * (4 + j) + k - TYPE_SAVE_MENU);
+							120 - x/2, 108 + 16 * (4 + j) + k - 12);
 					}
 				}else{
 					if(GameForm.SceneStringMode == 0){
@@ -903,7 +903,7 @@ namespace form
 							120, 170, 2);
 					}
 				}
-				if(GameForm.SceneMode == TYPE_TEST){
+				if(GameForm.SceneMode == 10){
 					if(GameForm.FormUnload == 0){
 						g.SetColor(220, 240, 255);
             			g.DrawString(LT("<0>が開催されています",
@@ -940,7 +940,7 @@ namespace form
 
 						g.DrawImage(GameForm.imgDataIcon,
 							42 + 56 * j, 184,
-							0 + TITLE_HEIGHT * j, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+							0 + 16 * j, 16, 16, 16);
 							
 						GameForm.DrawYen(g,
 							42 + 56 * j + 44, 189 - zz[0],
@@ -991,7 +991,7 @@ namespace form
 						for (j = (0); j < (5); ++j){
 							if(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][j] > 0){
 								g.DrawImage(GameForm.imgDataIcon,
-									38, y+TITLE_HEIGHT*k, 0 + 23 * j, 32, 23, 13);
+									38, y+16*k, 0 + 23 * j, 32, 23, 13);
 								
 								
 								for (i = (0); i < (GameForm.HumanSceneMax - 1); ++i){
@@ -1005,25 +1005,25 @@ namespace form
 											continue;
 										}else if(GameForm.SceneTimeNow
 											>= GameForm.SceneTimeMax + 30){
-											GameForm.DrawYen(g, GameForm.HumanSceneX[1 + i] / TYPE_TEST,
-												y+2+TITLE_HEIGHT*k,
+											GameForm.DrawYen(g, GameForm.HumanSceneX[1 + i] / 10,
+												y+2+16*k,
 												GameForm.CallKamokuNow(
 												GameForm.HumanZyumin[
 												GameForm.HumanSceneHuman[1 + i]], j),
 												0, -1,1);
 										}else{
 											// Each gain is revealed upward through a clip that
-											// grows 2 px per tick, up to TYPE_SAVE_MENU tall.
+											// grows 2 px per tick, up to 12 px tall.
 											a = GameForm.HumanSceneUpTime[1 + i][j] * 2;
-											if(a > TYPE_SAVE_MENU){
-												a = TYPE_SAVE_MENU;
+											if(a > 12){
+												a = 12;
 											}
 											
-										  g.SetClip(0, y+2+TITLE_HEIGHT*k+TYPE_SAVE_MENU - a, 240, a);
+										  g.SetClip(0, y+2+16*k+12 - a, 240, a);
 											if(GameForm.HumanPlusPara[
 												GameForm.HumanSceneHuman[1 + i]][j] != 0){
-												GameForm.DrawYen(g, GameForm.HumanSceneX[1 + i] / TYPE_TEST,
-													y+2+TITLE_HEIGHT*k+TYPE_SAVE_MENU - a,
+												GameForm.DrawYen(g, GameForm.HumanSceneX[1 + i] / 10,
+													y+2+16*k+12 - a,
 													(int)GameForm.HumanPlusPara[GameForm.HumanSceneHuman[
 													1 + i]][j], 2, -1);
 											}
@@ -1053,10 +1053,10 @@ namespace form
 							&& GameForm.SceneTimeNow <= GameForm.SceneTimeMax + 30){
 						}else if(GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 30){
 							// The wipe height grows 2 px per tick after SceneTimeMax+30 and stops
-							// at TITLE_HEIGHT.
+							// at 16 px.
 							a = (GameForm.SceneTimeNow - (GameForm.SceneTimeMax + 30)) * 2 + 2;
-							if(a > TITLE_HEIGHT){
-								a = TITLE_HEIGHT;
+							if(a > 16){
+								a = 16;
 							}
 							k = 0;
 							l = 0;
@@ -1087,12 +1087,12 @@ namespace form
 							if(i == 0){
 								g.SetColor(30, 30, 30);
 								g.DrawString("平均学力の変化はありません",
-						        	120, 221 - a - TYPE_SAVE_MENU,2);
+						        	120, 221 - a - 12,2);
 							}else{
 								g.SetColor(30, 30, 30);
-								g.DrawString("クラスの平均学力", 60, 221 - a - TYPE_SAVE_MENU);
+								g.DrawString("クラスの平均学力", 60, 221 - a - 12);
 								g.DrawImage(GameForm.imgMain,
-									177, 214 - a, 0, 138, 15, TITLE_HEIGHT);
+									177, 214 - a, 0, 138, 15, 16);
 								GameForm.DrawYen(g, 176, 211 - a, i, 0, 1);
 							}
 							g.ClearClip();
@@ -1152,12 +1152,12 @@ namespace form
 				surface.GameView.AddTouch(2);
 			}
 			if(GameForm.ModeForm == 35){
-				GameForm.DrawWindow(g, 192, 186, TYPE_TEST2, LT("校内新聞")
+				GameForm.DrawWindow(g, 192, 186, 11, LT("校内新聞")
 					+ " " + (GameForm.KaiwaPage + 1) + "/" + ((GameForm.KaiwaMax - 1) / 6 + 1));
 				surface.GameView.AddTouch(2);
 				g.DrawImage(GameForm.imgMain, 34 - GameForm.KeyAnimeT / 4 % 3, 44, 20, 0, 4, 8);
-				g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 4 % 3, 44, TITLE_HEIGHT, 0, 4, 8);
-				surface.GameView.AddTouch(g, 1, 34 - GameForm.KeyAnimeT / 4 % 3, 47, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 4 % 3, 44, 16, 0, 4, 8);
+				surface.GameView.AddTouch(g, 1, 34 - GameForm.KeyAnimeT / 4 % 3, 47, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 202 + GameForm.KeyAnimeT / 4 % 3, 47, apdat_.resCom_.seb[0], 1, 18);
 				g.DrawImage(GameForm.imgInterface, 27, 61, 0, 119, 186, 28);
 				
@@ -1170,22 +1170,22 @@ namespace form
 					if(GameForm.KaiwaMax > GameForm.KaiwaPage * 6 + j){
 						g.DrawString(LF(",-2"), 
 							GameForm.KaiwaLine[GameForm.KaiwaPage * 6 + j],
-							42, 114 + 18 * j - TYPE_SAVE_MENU);
+							42, 114 + 18 * j - 12);
 					}
 				}
 			}
 			if(GameForm.ModeForm == 37){
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "進学就職試験の結果");
+				GameForm.DrawWindow(g, 220, 170, 11, "進学就職試験の結果");
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				
 				if(GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_){
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x040000,
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x040000,
 					TouchOption.Create(new int[]{GameForm.ListMax,6,0x020000}).Flag(4));
 				g.SetColor(159, 189, 255);
-				g.FillRect(24,106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24,106 + 16 * GameForm.StatusY - 13, 189, 14);
 				
 				g.SetColor(60,100,200);
 				g.DrawString("進路",114,70);
@@ -1198,13 +1198,13 @@ namespace form
 				for(j=0;j<6;j++){
 					g.SetColor(30, 30, 30);
 					if(GameForm.FormY + j < GameForm.ListMax){
-						surface.GameView.AddTouch(g, TYPE_TEST2,
-							24, 106 + TITLE_HEIGHT * j - 13, 189, 14, 0x020000 | (scrollValue_ + j),TouchOption.Create().Margin(20,20,0,0));
+						surface.GameView.AddTouch(g, 11,
+							24, 106 + 16 * j - 13, 189, 14, 0x020000 | (scrollValue_ + j),TouchOption.Create().Margin(20,20,0,0));
 						
 						// The face is clipped to a 16x18 box so the body does not spill into the
 						// row.
-						g.SetClip(27, 94 + TITLE_HEIGHT * j - 13 + TYPE_SAVE_MENU - 4, 16, 18);
-						GameForm.DrawHuman(g, 27,94 + TITLE_HEIGHT * j - 13 + TYPE_SAVE_MENU - 4 ,
+						g.SetClip(27, 94 + 16 * j - 13 + 12 - 4, 16, 18);
+						GameForm.DrawHuman(g, 27,94 + 16 * j - 13 + 12 - 4 ,
 							(int)GameForm.HumanFace[
 							GameForm.List[GameForm.FormY + j]],
 							GameForm.HumanBody(
@@ -1221,7 +1221,7 @@ namespace form
 								GameForm.ZyuminName[
 								(int)GameForm.HumanZyumin[GameForm.List[GameForm.FormY + j]]],
 								48,
-								106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+								106 + 16 * j - 12);
 							g.SetClip(112,
 								0, 55+11, 240);
 							g.DrawString(
@@ -1229,7 +1229,7 @@ namespace form
 								LT(GameForm.DreamName[
 								(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + j]]]),
 								114,
-								106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+								106 + 16 * j - 12);
 							g.ClearClip();
 							if(GameForm.HumanGokakuDream[
 								GameForm.List[GameForm.FormY + j]] == 1){
@@ -1237,22 +1237,22 @@ namespace form
 								// positions per language.
 								if(MyFormBase.Jp()){
 									g.DrawImage(GameForm.imgMain,
-										186, 106 + TITLE_HEIGHT * j - TYPE_TEST2,
-										73, 179, 21, TYPE_TEST2);
+										186, 106 + 16 * j - 11,
+										73, 179, 21, 11);
 								}else{
 									g.DrawImage(GameForm.imgMain,
-										186, 106 + TITLE_HEIGHT * j - TYPE_TEST2,
-										73, 179, 26, TYPE_TEST2);
+										186, 106 + 16 * j - 11,
+										73, 179, 26, 11);
 								}
 							}else{
 							  if(MyFormBase.Jp()){
 									g.DrawImage(GameForm.imgMain,
-										180, 106 + TITLE_HEIGHT * j - TYPE_TEST2,
-										95, 179, 31, TYPE_TEST2);
+										180, 106 + 16 * j - 11,
+										95, 179, 31, 11);
 								}else{
 									g.DrawImage(GameForm.imgMain,
-										191, 106 + TITLE_HEIGHT * j - TYPE_TEST2,
-										100, 179, 20, TYPE_TEST2);
+										191, 106 + 16 * j - 11,
+										100, 179, 20, 11);
 								}
 							}
 					}
