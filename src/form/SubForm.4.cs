@@ -1047,13 +1047,13 @@ namespace form
 				g.DrawString(MyFormBase.LF("11,,+1"), "年収", 28 + 110, 70, 4);
 				g.DrawString(MyFormBase.LF("11,,+1"), "志望", 28 + 148, 70, 4);
 				g.DrawString(MyFormBase.LF("11,,+1"), "実績", 28 + 184, 70, 4);
-				int[] search = new int[GameForm.DreamMax];
+				int[] hopefuls = new int[GameForm.DreamMax];
 
 				for (t = 0; t < GameForm.HumanMax; t++)
 				{
 					if (GameForm.HumanEnabled[t] > 0 && GameForm.HumanSyurui[t] == 0)
 					{
-						search[GameForm.HumanDream[t]]++;
+						hopefuls[GameForm.HumanDream[t]]++;
 					}
 				}
 
@@ -1071,7 +1071,7 @@ namespace form
 						g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 28 + 110, 106 + 16 * t - 12, 4);
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28, 106 + 16 * t - 12);
-						g.DrawString(MyFormBase.LT("<0>人", search[GameForm.List[GameForm.FormY + t]]), 28 + 148, 106 + 16 * t - 12, 4);
+						g.DrawString(MyFormBase.LT("<0>人", hopefuls[GameForm.List[GameForm.FormY + t]]), 28 + 148, 106 + 16 * t - 12, 4);
 						g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 28 + 184, 106 + 16 * t - 12, 4);
 					}
 				}

@@ -18,9 +18,9 @@ namespace form
 		/// (ZyuminIndex, HumanIndex), not just pixels.
 		/// </summary>
 		private void _draw2_1(Graphics g){
-			String wk;
+			String plusStr;
 			int i, j, k, l, x, y, a;
-			Font myFont = g.GetFont((Font)null);
+			Font myFont = g.GetFont(null);
 			if(GameForm.ModeForm == 28){
 				// Selects the candidate for this page. The fields below are all indexed by
 				// ZyuminIndex.
@@ -374,13 +374,13 @@ namespace form
 					// Celebration pose table with 37 entries. j spans 0..45, so frames 36..45 are
 					// clamped to the last entry, 0, and the plain figures hold still until the
 					// cycle repeats.
-					int [] ha = {0,0,3,3,4,4,4,3,3,0,0,0,3,3,4,4,4,3,3,0,
+					int [] poses = {0,0,3,3,4,4,4,3,3,0,0,0,3,3,4,4,4,3,3,0,
 						0,0,2,1,2,1,2,1,2,1,2,1,2,1,2,1,0};
 					j = GameForm.FormTime / 2 % 46;
-					if(j >= ha.Length - 1){
-						j = ha.Length - 1;
+					if(j >= poses.Length - 1){
+						j = poses.Length - 1;
 					}
-					i = ha[j];
+					i = poses[j];
 					x = 39;
 					y = 128;
 					g.DrawImage(GameForm.imgYorokobi,
@@ -737,8 +737,8 @@ namespace form
 							if(1<=GameForm.HumanSceneFukiPlus[hslist[j]] || GameForm.HumanSceneFukiPlus[hslist[j]]<0){
 								dl+=10;
 							  	
-								wk = GameForm.HumanSceneFukiPlus[hslist[j]].ToString();
-							  dl+=wk.Length*8;
+								plusStr = GameForm.HumanSceneFukiPlus[hslist[j]].ToString();
+							  dl+=plusStr.Length*8;
 								
 								if(GameForm.HumanSceneFukiPlus[hslist[j]] >= 0){
 								  g.DrawImage(GameForm.imgMain,
@@ -765,15 +765,15 @@ namespace form
 						// The rise table holds the heart still for the first 7 ticks, then lifts
 						// it 1 px per tick. Once HumanSceneHeartTime reaches past the end, the
 						// clamp holds it at the last entry.
-						int[] mm = { 0, 0, 0, 0, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7,
+						int[] rise = { 0, 0, 0, 0, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7,
 							8, 9, 10, 11, 12, 13, 14, 14, 15, 15 
 						};
 						k = GameForm.HumanSceneHeartTime[hslist[j]];
-						if (k >= mm.Length)
+						if (k >= rise.Length)
 						{
-						    k = mm.Length - 1;
+						    k = rise.Length - 1;
 						}
-						i = mm[k];
+						i = rise[k];
 						if(GameForm.HumanSceneHeartTime[hslist[j]] <= 3){
 							g.DrawImage(GameForm.imgHeart,x+0,y-4 - i,
 								0, 0, 16, 9);
@@ -926,9 +926,9 @@ namespace form
 					for (j = (0); j < (3); ++j){
 						// jump gives an up-and-down hop for each point gain. ZyugyoUpTime is
 						// clamped into 0..11, so out-of-range timers stay at the rest position.
-						// Only zz[0] is used.
+						// Only hop[0] is used.
 						int[] jump ={0, 1, 2, 3, 4, 5, 5, 4, 3, 2, 1, 0};
-          				sbyte[] zz = new sbyte[3];
+          				sbyte[] hop = new sbyte[3];
 						k = GameForm.ZyugyoUpTime[j];
 						if(k < 0){
 							k = 0;
@@ -936,14 +936,14 @@ namespace form
 						if(k >= jump.Length - 1){
 							k = jump.Length - 1;
 						}
-						zz[0] = (sbyte)jump[k];
+						hop[0] = (sbyte)jump[k];
 
 						g.DrawImage(GameForm.imgDataIcon,
 							42 + 56 * j, 184,
 							0 + 16 * j, 16, 16, 16);
 							
 						GameForm.DrawYen(g,
-							42 + 56 * j + 44, 189 - zz[0],
+							42 + 56 * j + 44, 189 - hop[0],
 							GameForm.ZyugyoUpKenkyu[j], 0, 1);
 					}
 				}
