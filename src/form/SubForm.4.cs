@@ -145,7 +145,7 @@ namespace form
 						//5科目のテスト
 						for (t = 0; t < 5; t++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140, 0 + (23) * t, 33, 23, 12);
+							g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140, 0 + 23 * t, 33, 23, 12);
 							GameForm.DrawYen(g, 92 + 29 * t, 158, GameForm.SchoolKamokuTest[t][0], 0, 1, 1);
 							if (GameForm.SchoolKamokuTest[t][1] > 0 && GameForm.SchoolKamokuTest[t][0] > 0)
 							{
@@ -900,8 +900,8 @@ namespace form
 					}
 
 					g.SetColor(159, 189, 255);
-					g.FillRect(24, 110 + 16 * (GameForm.StatusY) - 13, 189, 14);
-					g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 2, 110 + 16 * (GameForm.StatusY) - 13 + 2, 66, 0, 16, 10);
+					g.FillRect(24, 110 + 16 * GameForm.StatusY - 13, 189, 14);
+					g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 2, 110 + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
 
 					for (t = 0; t < 5; t++)
 					{

@@ -43,8 +43,8 @@ namespace form
 				g.SetColor(60,100,200);
 				g.DrawString(GameForm.Seibetu(GameForm.ZyuminIndex),120,70,2);
 				
-				GameForm.imgEvent[1] = apdat_.resHome_.img[(int)GameForm.DreamHomeGraph[
-						(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]];
+				GameForm.imgEvent[1] = apdat_.resHome_.img[GameForm.DreamHomeGraph[
+						GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]];
 				g.SetClip(0, 93, 240, 147);
 				g.DrawImage(GameForm.imgEvent[1], 
 					64 - GameForm.imgEvent[1].GetWidth()/2,
@@ -65,8 +65,8 @@ namespace form
 					i = 10;
 				}
 				GameForm.DrawHuman(g, 56 - i, 122 + i / 2,
-					(int)GameForm.ZyuminFace[GameForm.ZyuminIndex],
-					(int)GameForm.ZyuminBody[GameForm.ZyuminIndex],
+					GameForm.ZyuminFace[GameForm.ZyuminIndex],
+					GameForm.ZyuminBody[GameForm.ZyuminIndex],
 					6 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
 				for (j = (0); j < (5); ++j){
 					g.DrawImage(GameForm.imgDataIcon,
@@ -81,12 +81,12 @@ namespace form
 				g.DrawImage(GameForm.imgMain,
 					32, 178, 73, 84, 16, 10);
 				GameForm.DrawYen(g, 50, 178,
-					(int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
+					GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
 				g.SetColor(60,100,200);
 				g.DrawString("給料",120,104);
 				g.DrawString("前職",120,130);
 				g.SetColor(30, 30, 30);
-				g.DrawString(MyFormBase.YEN((long)GameForm.ZyuminKyuyo[GameForm.ZyuminIndex]), 210, 104, 4);
+				g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.ZyuminIndex]), 210, 104, 4);
 				
 				g.DrawString(GameForm.ZyuminFrom[GameForm.ZyuminIndex], 180, 130, 2);
 				
@@ -122,9 +122,9 @@ namespace form
 				g.DrawString("消費ﾎﾟｲﾝﾄ",148,70);
 				
 				GameForm.DrawHuman(g, 24, 182,
-					0, (int)GameForm.SeifukuKigae[0][0], 3);
+					0, GameForm.SeifukuKigae[0][0], 3);
 				GameForm.DrawHuman(g, 200, 182,
-					35, (int)GameForm.SeifukuKigae[1][0], 6);
+					35, GameForm.SeifukuKigae[1][0], 6);
 				
 				for (j = (0); j < (5); ++j){
 					// Rows past the end of the list still get a touch area, but without the option
@@ -251,7 +251,7 @@ namespace form
 								28, 106 + 16 * j - 12);
 						g.SetColor(30, 30, 30);
 						g.DrawString(LF("11,,+1"),
-							MyFormBase.YEN((long)GameForm.KenkyuCost(
+							MyFormBase.YEN(GameForm.KenkyuCost(
               							GameForm.KenkyuListMode[
               							GameForm.FormY + j],
               							GameForm.KenkyuListIndex[
@@ -350,7 +350,7 @@ namespace form
 					g.SetColor(30, 30, 30);
 					
 					String s = LT("研究費は <0> です",
-							MyFormBase.YEN((long)GameForm.KenkyuCost(GameForm.KenkyuMode, GameForm.KenkyuIndex, 4)));
+							MyFormBase.YEN(GameForm.KenkyuCost(GameForm.KenkyuMode, GameForm.KenkyuIndex, 4)));
 					g.DrawString(s,120,176,2);
 					g.SetColor(30, 30, 30);
 					// Japanese fits both choices in one spaced string. Other languages center each
@@ -528,7 +528,7 @@ namespace form
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								x - 26 - l * 18, y - 2,
-								(int)GameForm.HumanFace[j], 
+								GameForm.HumanFace[j], 
 								GameForm.HumanBody(j),
 								3);
 							l++;
@@ -542,7 +542,7 @@ namespace form
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								116 - l * 18, 98,
-								(int)GameForm.HumanFace[j], 
+								GameForm.HumanFace[j], 
 								GameForm.HumanBody(j),
 								6);
 							l++;
@@ -555,7 +555,7 @@ namespace form
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								106 + l * 18, 98,
-								(int)GameForm.HumanFace[j], 
+								GameForm.HumanFace[j], 
 								GameForm.HumanBody(j),
 								3);
 							l++;
@@ -621,7 +621,7 @@ namespace form
 									GameForm.HumanBody(GameForm.HumanSceneHuman[
 									hslist[j]]),
 									GameForm.HumanSceneAnime[hslist[j]],
-									(int)GameForm.HumanFireNow[GameForm.HumanSceneHuman[
+									GameForm.HumanFireNow[GameForm.HumanSceneHuman[
 									hslist[j]]]);
 							}
 						}else{
@@ -668,7 +668,7 @@ namespace form
 									GameForm.HumanBody(GameForm.HumanSceneHuman[
 									hslist[j]]),
 									GameForm.HumanSceneAnime[hslist[j]],
-									(int)GameForm.HumanFireNow[GameForm.HumanSceneHuman[
+									GameForm.HumanFireNow[GameForm.HumanSceneHuman[
 									hslist[j]]]);
 							}
 						}else{
@@ -815,15 +815,15 @@ namespace form
 								120, 168,2);
 							
 							if(GameForm.DreamTempOB[
-								(int)GameForm.HumanDream[GameForm.HumanIndex]] == 0){
+								GameForm.HumanDream[GameForm.HumanIndex]] == 0){
 								g.SetColor(255, 30, 30);
 								g.DrawString(LF(",-2"), "初",65, 184, 4);
 							}
 							g.SetColor(30, 30, 30);
 							g.DrawString(GameForm.DreamName[
-								(int)GameForm.HumanDream[GameForm.HumanIndex]]+"", 66, 184);
-							g.DrawString(LF(",+8"), MyFormBase.YEN("万", (long)GameForm.DreamNenpo[
-								(int)GameForm.HumanDream[GameForm.HumanIndex]]), 174, 184,
+								GameForm.HumanDream[GameForm.HumanIndex]]+"", 66, 184);
+							g.DrawString(LF(",+8"), MyFormBase.YEN("万", GameForm.DreamNenpo[
+								GameForm.HumanDream[GameForm.HumanIndex]]), 174, 184,
 								4);
 						}
 					}else if(GameForm.SceneStringMode == 4){
@@ -879,27 +879,27 @@ namespace form
 							120, 176 + textYValue, 2);
 					}else if(GameForm.SceneStringMode == 1 && GameForm.SceneMode != 18){
 						g.SetColor(220, 240, 255);
-						g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]) + " "
+						g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " "
 							+ GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex]),
 							120, 176+1, 2);
 						g.SetColor(30, 70, 170);
-						g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]) + " "
+						g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " "
 							+ GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex]),
 							120, 176, 2);
 					} else if(GameForm.SceneStringMode == 2){
 						g.SetColor(220, 240, 255);
-						g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]) + " "
+						g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " "
 							+ GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex])
 							+ "\n"
 							+ LT("卒業後　　 <0>", GameForm.DreamName[
-								(int)GameForm.HumanDream[GameForm.HumanIndex]]),
+								GameForm.HumanDream[GameForm.HumanIndex]]),
 							120, 170+1, 2);
 						g.SetColor(30, 70, 170);
-						g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]) + " "
+						g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " "
 							+ GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex])
 							+ "\n"
 							+ LT("卒業後　　 <0>", GameForm.DreamName[
-								(int)GameForm.HumanDream[GameForm.HumanIndex]]),
+								GameForm.HumanDream[GameForm.HumanIndex]]),
 							120, 170, 2);
 					}
 				}
@@ -1024,7 +1024,7 @@ namespace form
 												GameForm.HumanSceneHuman[1 + i]][j] != 0){
 												GameForm.DrawYen(g, GameForm.HumanSceneX[1 + i] / 10,
 													y+2+16*k+12 - a,
-													(int)GameForm.HumanPlusPara[GameForm.HumanSceneHuman[
+													GameForm.HumanPlusPara[GameForm.HumanSceneHuman[
 													1 + i]][j], 2, -1);
 											}
 											g.ClearClip();
@@ -1103,7 +1103,7 @@ namespace form
 							
 							if(GameForm.SceneTimeNow < GameForm.SceneTimeMax){
 								g.DrawString(LT("『<0>』の試験中",
-									LT(GameForm.KadaiName[GameForm.KadaiIndex][(int)GameForm.KadaiLevelNow[GameForm.KadaiIndex]])),
+									LT(GameForm.KadaiName[GameForm.KadaiIndex][GameForm.KadaiLevelNow[GameForm.KadaiIndex]])),
 									120, 169, 2);
 							}else if(GameForm.SceneTimeNow < GameForm.SceneTimeMax + 20){
 								g.DrawString("挑戦終了",
@@ -1205,7 +1205,7 @@ namespace form
 						// row.
 						g.SetClip(27, 94 + 16 * j - 13 + 12 - 4, 16, 18);
 						GameForm.DrawHuman(g, 27,94 + 16 * j - 13 + 12 - 4 ,
-							(int)GameForm.HumanFace[
+							GameForm.HumanFace[
 							GameForm.List[GameForm.FormY + j]],
 							GameForm.HumanBody(
 							GameForm.List[GameForm.FormY + j]), 3);
@@ -1219,7 +1219,7 @@ namespace form
 							g.DrawString(
 								LF("11,-2,+1"),
 								GameForm.ZyuminName[
-								(int)GameForm.HumanZyumin[GameForm.List[GameForm.FormY + j]]],
+								GameForm.HumanZyumin[GameForm.List[GameForm.FormY + j]]],
 								48,
 								106 + 16 * j - 12);
 							g.SetClip(112,
@@ -1227,7 +1227,7 @@ namespace form
 							g.DrawString(
 								LF("11,,+1"),
 								LT(GameForm.DreamName[
-								(int)GameForm.HumanDream[GameForm.List[GameForm.FormY + j]]]),
+								GameForm.HumanDream[GameForm.List[GameForm.FormY + j]]]),
 								114,
 								106 + 16 * j - 12);
 							g.ClearClip();
