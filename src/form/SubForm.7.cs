@@ -36,17 +36,17 @@ namespace form
                     // The title names the lesson when ZyugyoIndex is set, otherwise the school
                     // event when GyouziIndex is set. A negative index means unset, and if both are
                     // unset a generic "event results" title is used.
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>の結果", LT(GameForm.ZyugyoName[GameForm.ZyugyoIndex])));
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("<0>の結果", LT(GameForm.ZyugyoName[GameForm.ZyugyoIndex])));
                 }
                 else
                 {
                     if (GameForm.GyouziIndex >= 0)
                     {
-                        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>の結果", LT(GameForm.GyouziName[GameForm.GyouziIndex])));
+                        GameForm.DrawWindow(g, 220, 170, 11, LT("<0>の結果", LT(GameForm.GyouziName[GameForm.GyouziIndex])));
                     }
                     else
                     {
-                        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "イベントの結果");
+                        GameForm.DrawWindow(g, 220, 170, 11, "イベントの結果");
                     }
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 195);
@@ -64,15 +64,15 @@ namespace form
 
                 // This registers the scroll bar touch area for the whole human list, with 5 rows
                 // visible per page.
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1024 * 256, TouchOption.Create(new int[]{GameForm.TParaHumanListMax, 5}));
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 1024 * 256, TouchOption.Create(new int[]{GameForm.TParaHumanListMax, 5}));
 
                 for (i_ = 0; i_ < 4; i_++)
                 {
                     // These are the four parameter column icons. Each is cut from the icon sheet
-                    // at TITLE_HEIGHT * i_ and placed 26 px apart, matching the DrawYen columns
+                    // at 16 * i_ and placed 26 px apart, matching the DrawYen columns
                     // below.
-                    g.DrawImage(GameForm.imgDataIcon, 134 + 26 * i_ - TITLE_HEIGHT, 68,
-                        TITLE_HEIGHT * i_, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgDataIcon, 134 + 26 * i_ - 16, 68,
+                        16 * i_, 0, 16, 16);
                 }
 
                 g.SetColor(60, 100, 200);
@@ -87,8 +87,8 @@ namespace form
                 for (int person_ = 0; person_ < 5; person_++)
                 {
                     // This is the reveal height table. The clip grows one pixel per frame from 0
-                    // to 9, then holds at TYPE_TEST.
-                    int[] sa = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, TYPE_TEST };
+                    // to 9, then holds at 10.
+                    int[] sa = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
 
                     b = GameForm.FormTime;
                     // FormTime is clamped to the last index, so once the animation finishes the
@@ -108,25 +108,25 @@ namespace form
                         // shoulders show inside the row.
                         g.SetClip(
                         27,
-                        94 + TITLE_HEIGHT * person_ - 13 + TYPE_SAVE_MENU - 4,
+                        94 + 16 * person_ - 13 + 12 - 4,
                         16,
                         18
                         );
                         GameForm.DrawHuman(g,
                         27,
-                        94 + TITLE_HEIGHT * person_ - 13 + TYPE_SAVE_MENU - 4,
+                        94 + 16 * person_ - 13 + 12 - 4,
                         GameForm.HumanFace[GameForm.TParaHumanList[GameForm.FormY + person_]],
                         GameForm.HumanBody(GameForm.TParaHumanList[GameForm.FormY + person_]),
                         3);
                         g.ClearClip();
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.TParaHumanList[GameForm.FormY + person_]]],
-                         48, 106 + TITLE_HEIGHT * person_ - TYPE_SAVE_MENU);
+                         48, 106 + 16 * person_ - 12);
 
                         // The clip has height xxx and its bottom edge sits at the number's
                         // baseline. As xxx grows, the digits appear to rise into view. For
                         // example, at FormTime 4 only the top 4 px of the clip window are open.
-                        g.SetClip(0, 106 + TITLE_HEIGHT * person_ - xxx, 240, xxx);
+                        g.SetClip(0, 106 + 16 * person_ - xxx, 240, xxx);
                         for (int para_ = 0; para_ < 4; para_++)
                         {
                             // Only nonzero changes are drawn. A zero means the parameter did not
@@ -139,7 +139,7 @@ namespace form
 
                                 // 増加幅
                                 GameForm.DrawYen(g,
-                                134 + 26 * para_, 106 + TITLE_HEIGHT * person_ - xxx,
+                                134 + 26 * para_, 106 + 16 * person_ - xxx,
                                   GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + person_]][para_],
                                 2, 1);
                             }
@@ -167,11 +167,11 @@ namespace form
                 // uses the same list.
                 if (GameForm.FormPageNow == 0)
                 {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "設置されている学科");
+                    GameForm.DrawWindow(g, 220, 170, 11, "設置されている学科");
                 }
                 else
                 {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "どの課題に挑戦しますか");
+                    GameForm.DrawWindow(g, 220, 170, 11, "どの課題に挑戦しますか");
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 179);
 
@@ -188,10 +188,10 @@ namespace form
                 // スクロールバー
                 if (GameForm.ListMax > 5)
                 {
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 91, 1024 * 256, TouchOption.Create(new int[]{GameForm.ListMax, 5, 512 * 256}).Flag(4));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 91, 1024 * 256, TouchOption.Create(new int[]{GameForm.ListMax, 5, 512 * 256}).Flag(4));
                 }
                 else {
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 91, 1024 * 256, TouchOption.Create(new int[]{GameForm.ListMax, 5, 512 * 256}));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 91, 1024 * 256, TouchOption.Create(new int[]{GameForm.ListMax, 5, 512 * 256}));
                 }
 
                 if (GameForm.FormPageNow == 0)
@@ -225,7 +225,7 @@ namespace form
                 g.SetColor(159, 189, 255);
                 // This is the selection highlight behind the cursor row. It is drawn before the
                 // rows so the text sits on top.
-                g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+                g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
                 g.SetColor(60, 100, 200);
                 for (j_ = 0; j_ < 5; j_++)
                 {
@@ -233,14 +233,14 @@ namespace form
                     {
                         // Touch ids combine 512 * 256 with the absolute list index (scroll offset
                         // + row), so a tap selects the right entry at any scroll position.
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * j_ - 13, 189, 14, 512 * 256 | scrollValue_ + j_, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * j_ - 13, 189, 14, 512 * 256 | scrollValue_ + j_, TouchOption.Create(16).Margin(20, 20, 1, 1));
 
                         g.SetColor(30, 30, 30);
 
                         // Entry 0 of a KadaiName row is used as the course name. The challenge
                         // names for each level follow it, as used in the next-challenge note
                         // below.
-                        g.DrawString(LT(GameForm.KadaiName[GameForm.List[GameForm.FormY + j_]][0]), 28, 106 + TITLE_HEIGHT * j_ - TYPE_SAVE_MENU);
+                        g.DrawString(LT(GameForm.KadaiName[GameForm.List[GameForm.FormY + j_]][0]), 28, 106 + 16 * j_ - 12);
 
                         if (GameForm.FormPageNow == 0)
                         {
@@ -253,7 +253,7 @@ namespace form
                                 // level 1 costs 1000, level 3 costs 2000, and level 4 costs 2500.
                                 g.DrawString(
                                 YEN((long)(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100)),
-                                212, 106 + TITLE_HEIGHT * j_ - TYPE_SAVE_MENU, 4);
+                                212, 106 + 16 * j_ - 12, 4);
                             }
 
                             // Empty stars are drawn up to the course's maximum level. Filled stars
@@ -261,18 +261,18 @@ namespace form
                             for (i_ = 0; i_ < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + j_]]; i_++)
                             {
                                 g.DrawImage(GameForm.imgFuki,
-                                88 + TYPE_SAVE_MENU * i_,
-                                106 + TITLE_HEIGHT * j_ - TYPE_TEST2,
-                                159, 13, TYPE_TEST2, TYPE_TEST);
+                                88 + 12 * i_,
+                                106 + 16 * j_ - 11,
+                                159, 13, 11, 10);
 
                             }
                             for (i_ = 0; i_ < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]]; i_++)
                             {
                                 // 星
                                 g.DrawImage(GameForm.imgFuki,
-                                88 + TYPE_SAVE_MENU * i_,
-                                106 + TITLE_HEIGHT * j_ - TYPE_TEST2,
-                                170, 13, TYPE_TEST2, TYPE_TEST);
+                                88 + 12 * i_,
+                                106 + 16 * j_ - 11,
+                                170, 13, 11, 10);
                             }
                         }
                         else if (GameForm.FormPageNow == 1)
@@ -281,23 +281,23 @@ namespace form
                             // check.
                             g.DrawString(
                             YEN((long)(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100)),
-                            212, 106 + TITLE_HEIGHT * j_ - TYPE_SAVE_MENU, 4);
+                            212, 106 + 16 * j_ - 12, 4);
 
                             for (i_ = 0; i_ < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + j_]]; i_++)
                             {
                                 g.DrawImage(GameForm.imgFuki,
-                                88 + TYPE_SAVE_MENU * i_,
-                                106 + TITLE_HEIGHT * j_ - TYPE_TEST2,
-                                159, 13, TYPE_TEST2, TYPE_TEST);
+                                88 + 12 * i_,
+                                106 + 16 * j_ - 11,
+                                159, 13, 11, 10);
 
                             }
                             for (i_ = 0; i_ < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]]; i_++)
                             {
                                 // 星
                                 g.DrawImage(GameForm.imgFuki,
-                                88 + TYPE_SAVE_MENU * i_,
-                                106 + TITLE_HEIGHT * j_ - TYPE_TEST2,
-                                170, 13, TYPE_TEST2, TYPE_TEST);
+                                88 + 12 * i_,
+                                106 + 16 * j_ - 11,
+                                170, 13, 11, 10);
                             }
                         }
                     }
@@ -306,7 +306,7 @@ namespace form
                 // 矢印
                 g.DrawImage(GameForm.imgMain,
                  211 + GameForm.KeyAnimeT / 6 % 3,
-                 106 + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                 106 + 16 * GameForm.StatusY - 10, 66, 0, 16, 10);
 
                 // 注釈
                 if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
@@ -364,9 +364,9 @@ namespace form
                                 if ((GameForm.KeyAnimeT / 6 % 2) == 0)
                                 {
                                     g.DrawImage(GameForm.imgFuki,
-                                    88 + TYPE_SAVE_MENU * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]],
-                                    106 + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST2,
-                                    170, 13, TYPE_TEST2, TYPE_TEST);
+                                    88 + 12 * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]],
+                                    106 + 16 * GameForm.StatusY - 11,
+                                    170, 13, 11, 10);
                                 }
                             }
                             // 次の課題
@@ -400,13 +400,13 @@ namespace form
             {
 
                 // StatusX is 0-based, so 1 is added for the "n/m" page counter.
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("姉妹提携校")
+                GameForm.DrawWindow(g, 220, 170, 11, LT("姉妹提携校")
                     + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 
                 // These are the left and right page arrows. They bob 0 to 2 px outward every 4
                 // ticks.
                 g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50, 20, 0, 4, 8);
-                g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, TITLE_HEIGHT, 0, 4, 8);
+                g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, 16, 0, 4, 8);
 
 
                 GameForm.DrawBox(g, 17, 85, 219, 195);
@@ -421,7 +421,7 @@ namespace form
                 g.DrawString(GameForm.SisterName[GameForm.List[GameForm.StatusX]] + "", 120, 70, 2);
 
                 // A flag of -1 uses its own icon. Any other value picks a sprite row offset by
-                // TYPE_TEST2 * flag.
+                // 11 * flag.
                 if (GameForm.SisterFlag[GameForm.List[GameForm.StatusX]] == -1)
                 {
                     g.DrawImage(GameForm.imgEvent[0],
@@ -432,8 +432,8 @@ namespace form
                 {
                     g.DrawImage(GameForm.imgEvent[0],
                     120 - draw_font_.StringWidth(GameForm.SisterName[GameForm.List[GameForm.StatusX]] + "") / 2 - 20,
-                    71, 216, 70 + TYPE_TEST2 * GameForm.SisterFlag[GameForm.List[GameForm.StatusX]],
-                    15, TYPE_TEST2);
+                    71, 216, 70 + 11 * GameForm.SisterFlag[GameForm.List[GameForm.StatusX]],
+                    15, 11);
                 }
 
                 if (GameForm.FormY == 0)
@@ -457,12 +457,12 @@ namespace form
                     else if (GameForm.SisterSymHuman[GameForm.List[GameForm.StatusX]] == -4)
                     {
                         GameForm.DrawHuman(g, 27, 121, 28, 19, 3);
-                        GameForm.DrawHuman(g, 43, 121, TYPE_TEST2, TYPE_TEST2, 3);
+                        GameForm.DrawHuman(g, 43, 121, 11, 11, 3);
                     }
                     else if (GameForm.SisterSymHuman[GameForm.List[GameForm.StatusX]] == -5)
                     {
                         GameForm.DrawHuman(g, 27, 121, 31, 25, 3);
-                        GameForm.DrawHuman(g, 43, 121, TITLE_HEIGHT, 17, 3);
+                        GameForm.DrawHuman(g, 43, 121, 16, 17, 3);
                     }
                     else if (GameForm.SisterSymHuman[GameForm.List[GameForm.StatusX]] == -6)
                     {
@@ -498,17 +498,17 @@ namespace form
                     {
                         // 星
                         g.DrawImage(GameForm.imgFuki,
-                        120 - TYPE_SAVE_MENU * GameForm.SisterStarMax[GameForm.List[GameForm.StatusX]] / 2 + 1 + TYPE_SAVE_MENU * i_,
+                        120 - 12 * GameForm.SisterStarMax[GameForm.List[GameForm.StatusX]] / 2 + 1 + 12 * i_,
                         94,
-                        159, 13, TYPE_TEST2, TYPE_TEST);
+                        159, 13, 11, 10);
                     }
                     for (i_ = 0; i_ < GameForm.SisterStarNow[GameForm.List[GameForm.StatusX]]; i_++)
                     {
                         // 星
                         g.DrawImage(GameForm.imgFuki,
-                        120 - TYPE_SAVE_MENU * GameForm.SisterStarMax[GameForm.List[GameForm.StatusX]] / 2 + 1 + TYPE_SAVE_MENU * i_,
+                        120 - 12 * GameForm.SisterStarMax[GameForm.List[GameForm.StatusX]] / 2 + 1 + 12 * i_,
                         94,
-                        170, 13, TYPE_TEST2, TYPE_TEST);
+                        170, 13, 11, 10);
                     }
 
                     // 紹介文
@@ -557,7 +557,7 @@ namespace form
                         g.DrawImage(GameForm.imgMain,
                          148 + GameForm.KeyAnimeT / 6 % 3,
                          201,
-                         66, 0, TITLE_HEIGHT, TYPE_TEST);
+                         66, 0, 16, 10);
 
                         // 項目名
                         g.SetColor(30, 30, 30);
@@ -569,19 +569,19 @@ namespace form
             // モード41 … 成績
             if (GameForm.ModeForm == 41)
             {
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "過去 5年の成績推移");
+                GameForm.DrawWindow(g, 220, 170, 11, "過去 5年の成績推移");
                 // The left and right arrows are touch areas that share the sound resource seb[0].
                 GameView.AddTouch(g, 1, 40 - GameForm.KeyAnimeT / 4 % 3,
                 53,
                 apdat_.resCom_.seb[0],
-                3, TITLE_HEIGHT);
+                3, 16);
                 GameView.AddTouch(g, 1, 200 + GameForm.KeyAnimeT / 4 % 3,
                 53,
                 apdat_.resCom_.seb[0],
                 1, 18);
                 GameForm.DrawBox(g, 17, 85, 219, 195);
 
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
 
                 g.SetColor(60, 100, 200);
                 g.DrawString("平均点と全国順位 ", 120, 70, 2);
@@ -625,14 +625,14 @@ namespace form
                     xx = 80 * GameForm.SchoolSeiseki[i_] / 500;
                     g.DrawImage(
                         GameForm.imgMain,
-                        186 - i_ * TYPE_TEST,
+                        186 - i_ * 10,
                         180 - xx,
                         131, 134, 7, xx
                         );
 
                     // Each bar is a touch target. Its id is 15 * 256 * 256 combined with the year
                     // index.
-                    GameView.AddTouch(g, 29, 186 - i_ * TYPE_TEST, 100, 7, 80, 15 * 256 * 256 | i_, TouchOption.Create().Margin(2, 2, 15, 35));
+                    GameView.AddTouch(g, 29, 186 - i_ * 10, 100, 7, 80, 15 * 256 * 256 | i_, TouchOption.Create().Margin(2, 2, 15, 35));
                 }
 
                 for (i_ = 0; i_ < GameForm.SchoolSeiseki.Length; i_++)
@@ -647,11 +647,11 @@ namespace form
                             // The rank maps to y = 99 + 80 * rank / 200, so rank 1 is near the top
                             // and rank 200 is at the bottom. For example, rank 100 gives y = 139,
                             // next to the "100" label. Index 0 is the newest year and is at the
-                            // right (x = 186); older years step left by TYPE_TEST.
+                            // right (x = 186); older years step left by 10.
                             g.DrawLine(
-                            186 - i_ * TYPE_TEST + 3,
+                            186 - i_ * 10 + 3,
                             99 + 80 * GameForm.SchoolRank[i_] / 200 + 1,
-                            186 - (i_ + 1) * TYPE_TEST + 3,
+                            186 - (i_ + 1) * 10 + 3,
                             99 + 80 * GameForm.SchoolRank[i_ + 1] / 200 + 1
                             , 2);
 
@@ -666,17 +666,17 @@ namespace form
                         g.SetColor(30, 30, 255);
                         // Rank dots are drawn after all segments so the lines do not cover them.
                         // The white centre pixel makes each dot hollow.
-                        g.FillRect(186 - i_ * TYPE_TEST + 2, 99 + xx, 3, 3);
+                        g.FillRect(186 - i_ * 10 + 2, 99 + xx, 3, 3);
                         g.SetColor(255, 255, 255);
-                        g.FillRect(186 - i_ * TYPE_TEST + 3, 99 + xx + 1, 1, 1);
+                        g.FillRect(186 - i_ * 10 + 3, 99 + xx + 1, 1, 1);
                     }
                 }
 
                 // 矢印
-                g.DrawImage(GameForm.imgMain, 187 - GameForm.StatusX * TYPE_TEST - 1, 84 - GameForm.KeyAnimeT / 4 % 3, 131, 0, TYPE_TEST,
-                TITLE_HEIGHT);
+                g.DrawImage(GameForm.imgMain, 187 - GameForm.StatusX * 10 - 1, 84 - GameForm.KeyAnimeT / 4 % 3, 131, 0, 10,
+                16);
                 // The top and bottom arrows follow StatusX to mark the selected year's column.
-                g.DrawImage(GameForm.imgMain, 186 - GameForm.StatusX * TYPE_TEST - 1, 183 + GameForm.KeyAnimeT / 4 % 3, 82, 4, 8, 4);
+                g.DrawImage(GameForm.imgMain, 186 - GameForm.StatusX * 10 - 1, 183 + GameForm.KeyAnimeT / 4 % 3, 82, 4, 8, 4);
 
                 g.SetColor(30, 30, 30);
                 g.FillRect(25, 200, 9, 9);
@@ -757,16 +757,16 @@ namespace form
             if (GameForm.ModeForm == 42)
             {
 
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("人気ｽﾎﾟｯﾄ辞典")
+                GameForm.DrawWindow(g, 220, 170, 11, LT("人気ｽﾎﾟｯﾄ辞典")
                     + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 
                 g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50, 20, 0, 4, 8);
-                g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, TITLE_HEIGHT, 0, 4, 8);
+                g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, 16, 0, 4, 8);
 
                 GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3,
                 53,
                 apdat_.resCom_.seb[0],
-                3, TITLE_HEIGHT);
+                3, 16);
                 GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3,
                 53,
                 apdat_.resCom_.seb[0],
@@ -774,7 +774,7 @@ namespace form
 
                 GameForm.DrawBox(g, 17, 85, 219, 195);
 
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
 
                 // built_[i] marks whether each of the four required facilities counts as present.
                 int[] built_ = new int[4];
@@ -786,7 +786,7 @@ namespace form
                     if (GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]] > 0)
                     {
                         // For these modes, and for point 105, the facility only counts once
-                        // KentikuEnabled reaches 2. Mode 5, and points TYPE_SAVE_MENU and 14,
+                        // KentikuEnabled reaches 2. Mode 5, and points 12 and 14,
                         // count as soon as they exist.
                         if (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]]] == 2
                             || GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]]] == 3
@@ -803,7 +803,7 @@ namespace form
                         {
                             built_[i_] = 1;
                         }
-                        else if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]]] == TYPE_SAVE_MENU)
+                        else if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]]] == 12)
                         {
                             built_[i_] = 1;
                         }
@@ -988,7 +988,7 @@ namespace form
                 for ( i_ = 0; i_ < 3; i_++)
                 {
                     g.DrawImage(GameForm.imgDataIcon, 24 + 30 * i_, 172,
-                    TITLE_HEIGHT * i_, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                    16 * i_, 16, 16, 16);
                     // A research point gain of 0 is not drawn, so only the nonzero icons carry a
                     // number.
                     if (GameForm.SenmonUpKenkyu[GameForm.List[GameForm.StatusX]][i_] != 0)
@@ -1005,7 +1005,7 @@ namespace form
                 for ( i_ = 0; i_ < 4; i_++)
                 {
                     // 性格
-                    g.DrawImage(GameForm.imgDataIcon, 122 + 23 * i_, 172, TITLE_HEIGHT * i_, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgDataIcon, 122 + 23 * i_, 172, 16 * i_, 0, 16, 16);
                     if (GameForm.CallSeikakuPower(GameForm.SenmonUpSeikaku[GameForm.List[GameForm.StatusX]][i_]) != 0)
                     {
                         // The sign of the personality power gives the arrow colour: positive draws
@@ -1020,12 +1020,12 @@ namespace form
                                 if (j > 0)
                                 {
                                     // 赤矢印
-                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + TYPE_TEST,
+                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + 10,
                                     180 - j * 7, 223, 66, 8, 8);
                                 }
                                 else {
                                     // 赤矢印
-                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + TYPE_TEST,
+                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + 10,
                                     180 - j * 7, 223, 66, 8, 9);
                                 }
                             }
@@ -1036,12 +1036,12 @@ namespace form
                                 if (j > 0)
                                 {
                                     // 青矢印
-                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + TYPE_TEST,
+                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + 10,
                                     180 - j * 7, 223, 76, 8, 8);
                                 }
                                 else {
                                     // 青矢印
-                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + TYPE_TEST,
+                                    g.DrawImage(GameForm.imgMain, 122 + 23 * i_ + 10,
                                     180 - j * 7, 223, 76, 8, 9);
                                 }
                             }
@@ -1067,7 +1067,7 @@ namespace form
                 // this screen.
                 GameForm.BillIndex = GameForm.TClassList[GameForm.StatusX];
 
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2,
+                GameForm.DrawWindow(g, 220, 170, 11,
                     LT("<0>の生徒", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])));
 
                 // Page arrows are only offered when there is more than one class to flip through.
@@ -1076,7 +1076,7 @@ namespace form
                     GameView.AddTouch(g, 1, 31 - GameForm.KeyAnimeT / 4 % 3,
                     53,
                     apdat_.resCom_.seb[0],
-                    3, TITLE_HEIGHT);
+                    3, 16);
                     GameView.AddTouch(g, 1, 202 + GameForm.KeyAnimeT / 4 % 3,
                     53,
                     apdat_.resCom_.seb[0],
@@ -1091,7 +1091,7 @@ namespace form
                 // relative to it.
                 GameForm.DrawBox(g, 17, by + 3, 219, 165 + by - 82);
 
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, by + 4, 3, 78, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
+                GameView.AddTouch(g, 12, 219, by + 4, 3, 78, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
 
                 g.SetColor(60, 100, 200);
 
@@ -1104,7 +1104,7 @@ namespace form
                 // Rows 0–3 map to touch ids 512 * 256 + 0..3, and the "special lesson" button maps
                 // to id 4. StatusY uses the same 0–4 numbering for the highlight.
                 GameView.AddTouch(g, 3, 25, by + 26 - 13, 188, 14, 512 * 256 + 0, TouchOption.Create().Margin(20, 20, 1, 1));
-                GameView.AddTouch(g, 3, 25, by + 26 + TITLE_HEIGHT - 13, 188, 14, 512 * 256 + 1, TouchOption.Create().Margin(20, 20, 1, 1));
+                GameView.AddTouch(g, 3, 25, by + 26 + 16 - 13, 188, 14, 512 * 256 + 1, TouchOption.Create().Margin(20, 20, 1, 1));
                 GameView.AddTouch(g, 3, 25, by + 26 + 32 - 13, 188, 14, 512 * 256 + 2, TouchOption.Create().Margin(20, 20, 1, 1));
                 GameView.AddTouch(g, 3, 25, by + 26 + 48 - 13, 188, 14, 512 * 256 + 3, TouchOption.Create().Margin(20, 20, 1, 1));
                 GameView.AddTouch(g, 3, 70, 197, 100, 14, 512 * 256 + 4);
@@ -1113,15 +1113,15 @@ namespace form
                 if (GameForm.StatusY <= 3)
                 {
                     g.SetColor(159, 189, 255);
-                    g.FillRect(25, by + 26 + TITLE_HEIGHT * GameForm.StatusY - 13, 188, 14);
+                    g.FillRect(25, by + 26 + 16 * GameForm.StatusY - 13, 188, 14);
 
-                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 3, by + 26 + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 6 % 3, by + 26 + 16 * GameForm.StatusY - 10, 66, 0, 16, 10);
                 }
                 else if (GameForm.StatusY == 4)
                 {
                     g.SetColor(159, 189, 255);
                     g.FillRect(70, 197, 100, 14);
-                    g.DrawImage(GameForm.imgMain, 167 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(GameForm.imgMain, 167 + GameForm.KeyAnimeT / 6 % 3, 201, 66, 0, 16, 10);
                 }
                 // If both return routes are negative, the class is treated as not connected to the
                 // gate. The warning then replaces the column headers.
@@ -1130,19 +1130,19 @@ namespace form
                 {
                     g.SetColor(255, 30, 30);
                     g.DrawString("正門と道がつながっていません"
-                    , 120, by - TYPE_SAVE_MENU, 2);
+                    , 120, by - 12, 2);
                 }
                 else if (GameForm.FormX == 0)
                 {
                     for ( i_ = 0; i_ < 5; i_++)
                     {
-                        g.DrawImage(GameForm.imgDataIcon, 45 + 27 * i_, by - TYPE_TEST2,
-                        23 * i_, 33, 23, TYPE_SAVE_MENU);
+                        g.DrawImage(GameForm.imgDataIcon, 45 + 27 * i_, by - 11,
+                        23 * i_, 33, 23, 12);
                     }
 
                     g.SetColor(60, 100, 200);
                     g.DrawString("合計"
-                    , 198, by - TYPE_SAVE_MENU, 2);
+                    , 198, by - 12, 2);
 
                     g.SetColor(60, 100, 200);
                     g.FillRect(180, 123, 1, 62);
@@ -1179,11 +1179,11 @@ namespace form
                         // the last occupied seat.
                         GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][i_];
                         g.SetClip(
-                        24, by + 26 + TITLE_HEIGHT * i_ - TYPE_SAVE_MENU - 5, 16,
+                        24, by + 26 + 16 * i_ - 12 - 5, 16,
                                     18);
                         // サムネ
                         GameForm.DrawHuman(g,
-                        24, by + 26 + TITLE_HEIGHT * i_ - TYPE_SAVE_MENU - 5,
+                        24, by + 26 + 16 * i_ - 12 - 5,
                         GameForm.HumanFace[GameForm.HumanIndex],
                         GameForm.HumanBody(GameForm.HumanIndex),
                         3,
@@ -1206,7 +1206,7 @@ namespace form
                             {
                                 GameForm.DrawYen(g,
                                 64 + 27 * j,
-                                        by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j), 0, 1, 1);
+                                        by + 12 + 12 + 16 * i_ - 8, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j), 0, 1, 1);
                                 kagi = kagi + GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j);
                             }
                             if (GameForm.HumanData[GameForm.HumanIndex][1] > 0)
@@ -1216,14 +1216,14 @@ namespace form
                                 // before continuing.
                                 Font font_ = new Font();
                                 int p = font_.GetSize();
-                                font_.SetSize(TYPE_TEST, true);
+                                font_.SetSize(10, true);
 
                                 g.SetFont(font_);
 
                                 g.SetColor(60, 100, 200);
                                 g.DrawString(LT("遠征中"),
                                 183,
-                                        by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8);
+                                        by + 12 + 12 + 16 * i_ - 8);
 
                                 font_.SetSize(p, true);
                                 g.SetFont(draw_font_);
@@ -1237,16 +1237,16 @@ namespace form
                                     xx_ = kagi * 33 / (100 * 5);
                                     g.DrawImage(GameForm.imgMain,
                                     180,
-                                    by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8,
+                                    by + 12 + 12 + 16 * i_ - 8,
                                     131, 107, xx_, 8);
 
                                     g.DrawImage(GameForm.imgMain, 180 + xx_,
-                                    by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8,
+                                    by + 12 + 12 + 16 * i_ - 8,
                                     131, 107, 1, 8);
 
                                     g.DrawImage(GameForm.imgMain,
                                     180,
-                                    by + 12 + TYPE_SAVE_MENU + TITLE_HEIGHT * i_ - 8,
+                                    by + 12 + 12 + 16 * i_ - 8,
                                     131, 115, xx_, 7);
                                 }
                             }
@@ -1262,13 +1262,13 @@ namespace form
                                 g.SetColor(30, 30, 30);
                             }
                             g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]],
-                            43, by + 26 + TITLE_HEIGHT * i_ - TYPE_SAVE_MENU
+                            43, by + 26 + 16 * i_ - 12
                             );
 
                             for (j = 0; j < 3; j++)
                             {
                                 GameForm.DrawYen(g, 146 + 30 * j + 2,
-                                    by + 26 + TITLE_HEIGHT * i_ - TYPE_TEST,
+                                    by + 26 + 16 * i_ - 10,
                                     GameForm.ZyuminParaNow2(GameForm.HumanZyumin[GameForm.HumanIndex], j), 0, 1, 1);
                             }
                         }
@@ -1277,7 +1277,7 @@ namespace form
                         // 空き
                         g.SetColor(96, 96, 96);
                         g.DrawString("空き",
-                        43, by + 26 + TITLE_HEIGHT * i_ - TYPE_SAVE_MENU
+                        43, by + 26 + 16 * i_ - 12
                         );
                     }
                 }
@@ -1307,19 +1307,19 @@ namespace form
                 // The page count is (ListMax - 1) / 5 + 1, which rounds up in pages of five. For
                 // example, 12 entries gives 3 pages. For 0 entries, the integer division truncates
                 // toward zero, so the count is 1.
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("行事開催")
+                GameForm.DrawWindow(g, 220, 170, 11, LT("行事開催")
                     + " " + (GameForm.StatusX + 1) + "/" + ((GameForm.ListMax - 1) / 5 + 1));
 
                 // ページ対応
                 if ((GameForm.ListMax - 1) / 5 + 1 > 1)
                 {
                     g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, TITLE_HEIGHT, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50, 16, 0, 4, 8);
 
                     GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3,
                     53,
                     apdat_.resCom_.seb[0],
-                    3, TITLE_HEIGHT);
+                    3, 16);
                     GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3,
                     53,
                     apdat_.resCom_.seb[0],
@@ -1330,7 +1330,7 @@ namespace form
 
 
                 g.SetColor(159, 189, 255);
-                g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+                g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
 
                 // 項目名
                 g.SetColor(60, 100, 200);
@@ -1349,12 +1349,12 @@ namespace form
                     // lower rows blank.
                     if (GameForm.StatusX * 5 + j < GameForm.ListMax)
                     {
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * j - 13, 189, 14, 512 * 256 | scrollValue_ + j, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * j - 13, 189, 14, 512 * 256 | scrollValue_ + j, TouchOption.Create(16).Margin(20, 20, 0, 0));
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.ZyugyoName[GameForm.List[GameForm.StatusX * 5 + j]],
-                        28, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU);
+                        28, 106 + 16 * j - 12);
 
-                        g.DrawString(LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[GameForm.StatusX * 5 + j]]), 134, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU, 4);
+                        g.DrawString(LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[GameForm.StatusX * 5 + j]]), 134, 106 + 16 * j - 12, 4);
 
                         // 予算
                         if (GameForm.ZyugyoHiyou[GameForm.List[GameForm.StatusX * 5 + j]] <= GameForm.Shikin)
@@ -1366,7 +1366,7 @@ namespace form
                             g.SetColor(255, 30, 30);
                         }
 
-                        g.DrawString(YEN((long)GameForm.ZyugyoHiyou[GameForm.List[GameForm.StatusX * 5 + j]]), 212, 106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU, 4);
+                        g.DrawString(YEN((long)GameForm.ZyugyoHiyou[GameForm.List[GameForm.StatusX * 5 + j]]), 212, 106 + 16 * j - 12, 4);
 
                     }
                 }
@@ -1401,11 +1401,11 @@ namespace form
             if (GameForm.ModeForm == 46)
             {
 
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "施設のﾚﾍﾞﾙｱｯﾌﾟ");
+                GameForm.DrawWindow(g, 220, 170, 11, "施設のﾚﾍﾞﾙｱｯﾌﾟ");
 
                 GameForm.DrawBox(g, 17, 85, 219, 194);
 
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
+                GameView.AddTouch(g, 12, 219, 86, 3, 106, 4096 * 256, TouchOption.Create(new int[]{1, 1, 0}));
 
 
                 xx = 0;

@@ -24,10 +24,10 @@ public partial class SubForm : MyFormBase{
 				39,20,0,4,8);
 			g.DrawImage(GameForm.imgMain,
 				GameForm.KeyAnimeT/4%3+192,
-				39,TITLE_HEIGHT,0,4,8);
+				39,16,0,4,8);
 			// The touch areas follow the bobbing arrows, so taps land where the arrows are drawn.
 			surface.GameView.AddTouch(g,1 ,
-					42-GameForm.KeyAnimeT/4%3 ,42 ,apdat_.resCom_.seb[0] ,3,TITLE_HEIGHT);
+					42-GameForm.KeyAnimeT/4%3 ,42 ,apdat_.resCom_.seb[0] ,3,16);
 			surface.GameView.AddTouch(g,1 ,
 					GameForm.KeyAnimeT/4%3+192 ,42 ,apdat_.resCom_.seb[0] ,1,18);
 				
@@ -99,7 +99,7 @@ public partial class SubForm : MyFormBase{
 					35,20,0,4,8);
 				g.DrawImage(GameForm.imgMain,
 					GameForm.KeyAnimeT/4%3+192,
-					35,TITLE_HEIGHT,0,4,8);
+					35,16,0,4,8);
 				GameForm.DrawBox(g ,39,39+18,201,202);
 
 				g.SetColor(0,0,60);
@@ -139,9 +139,9 @@ public partial class SubForm : MyFormBase{
 				if(GameForm.NetTime==0){
 					GameForm.DrawBox(g ,51+9,150,181+0,190);
 					g.SetColor(175,175,255);
-					// The highlight follows StatusY, stepping by TITLE_HEIGHT to stay on the two
+					// The highlight follows StatusY, stepping by 16 to stay on the two
 					// option rows at y=156 and y=172.
-					g.FillRect(62,141+TITLE_HEIGHT*GameForm.StatusY-2+8+8,
+					g.FillRect(62,141+16*GameForm.StatusY-2+8+8,
 						117,14);
 					g.SetColor(0,0,60);
 					g.DrawString("自分の順位を表示",120,156,2);
@@ -171,9 +171,9 @@ public partial class SubForm : MyFormBase{
 				if(GameForm.NetTime==0){
 					GameForm.DrawBox(g ,70,122,181-10,201-9);
 					g.SetColor(175,175,255);
-					// The highlight steps by TITLE_HEIGHT per StatusY. It lines up with the four
-					// period rows only while that step matches their 16-pixel spacing.
-					g.FillRect(72,126+TITLE_HEIGHT*GameForm.StatusY,
+					// The highlight steps by 16 per StatusY, the spacing of the four
+					// period rows.
+					g.FillRect(72,126+16*GameForm.StatusY,
 						97,14);
 					g.SetColor(0,0,60);
 					g.DrawString("今日"					 ,108,126);
@@ -239,15 +239,15 @@ public partial class SubForm : MyFormBase{
 						g.FillRect(55,58+28*i,
 							127,15);
 						g.SetColor(0,0,60);
-						g.DrawString(GameForm.NetListName[i],48,60+28*i+4+1-TYPE_SAVE_MENU);
+						g.DrawString(GameForm.NetListName[i],48,60+28*i+4+1-12);
 						// StatusX picks the unit: 0 is points and 1 is money, matching the window
 						// title.
 						if(GameForm.StatusX==0){
 							g.DrawString(GameForm.NetListKazu[i]+"币"
-									,190,74+28*i+4+1-TYPE_SAVE_MENU,4);
+									,190,74+28*i+4+1-12,4);
 						}else{
 							g.DrawString(GameForm.NetListKazu[i]+"円"
-									,190,74+28*i+4+1-TYPE_SAVE_MENU,4);
+									,190,74+28*i+4+1-12,4);
 						}
 					}
 				}else{
@@ -296,51 +296,51 @@ public partial class SubForm : MyFormBase{
 			// DebugScrollBar selects one of six preview pages, 0 to 5, matching the scroll bar's
 			// count of 6.
 			if(GameForm.DebugScrollBar==0){
-				for(i=0;i<TYPE_SAVE_MENU;i++){
-					GameForm.DrawHuman(g ,TITLE_HEIGHT+TITLE_HEIGHT*(i%3) ,40+29*(i/3) ,
+				for(i=0;i<12;i++){
+					GameForm.DrawHuman(g ,16+16*(i%3) ,40+29*(i/3) ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,i);
 					if(GameForm.DebugHumanAlpha==1){
-						GameForm.DrawHuman2(g ,TITLE_HEIGHT+TITLE_HEIGHT*(i%3) ,40+29*(i/3) ,
+						GameForm.DrawHuman2(g ,16+16*(i%3) ,40+29*(i/3) ,
 							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,i ,0);
 					}
 				}
 
 				for(i=0;i<8;i++){
-					GameForm.DrawHuman(g ,64+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
-						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,TYPE_SAVE_MENU+i);
+					GameForm.DrawHuman(g ,64+16*(i%2) ,40+29*(i/2) ,
+						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,12+i);
 					if(GameForm.DebugHumanAlpha==1){
-						GameForm.DrawHuman2(g ,64+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
-							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,TYPE_SAVE_MENU+i ,0);
+						GameForm.DrawHuman2(g ,64+16*(i%2) ,40+29*(i/2) ,
+							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,12+i ,0);
 					}
 				}
 
 				for(i=0;i<8;i++){
-					GameForm.DrawHuman(g ,96+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+					GameForm.DrawHuman(g ,96+16*(i%2) ,40+29*(i/2) ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,20+i);
-					GameForm.DrawHuman(g ,96+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+					GameForm.DrawHuman(g ,96+16*(i%2) ,40+29*(i/2) ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,20+i);
 					if(GameForm.DebugHumanAlpha==1){
-						GameForm.DrawHuman(g ,96+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+						GameForm.DrawHuman(g ,96+16*(i%2) ,40+29*(i/2) ,
 							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,20+i ,0);
-						GameForm.DrawHuman(g ,96+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+						GameForm.DrawHuman(g ,96+16*(i%2) ,40+29*(i/2) ,
 							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,20+i ,0);
 					}
 				}
 
 				for(i=0;i<8;i++){
-					GameForm.DrawHuman(g ,128+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+					GameForm.DrawHuman(g ,128+16*(i%2) ,40+29*(i/2) ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,36+i);
 					if(GameForm.DebugHumanAlpha==1){
-						GameForm.DrawHuman2(g ,128+TITLE_HEIGHT*(i%2) ,40+29*(i/2) ,
+						GameForm.DrawHuman2(g ,128+16*(i%2) ,40+29*(i/2) ,
 							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,36+i ,0);
 					}
 				}
 
 				for(i=0;i<8;i++){
-					GameForm.DrawHuman(g ,TITLE_HEIGHT+TITLE_HEIGHT*i ,160,
+					GameForm.DrawHuman(g ,16+16*i ,160,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,28+i);
 					if(GameForm.DebugHumanAlpha==1){
-						GameForm.DrawHuman2(g ,TITLE_HEIGHT+TITLE_HEIGHT*i ,160 ,
+						GameForm.DrawHuman2(g ,16+16*i ,160 ,
 							GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,28+i ,0);
 					}
 				}
@@ -427,7 +427,7 @@ public partial class SubForm : MyFormBase{
 						:id+36+4+GameForm.KeyAnimeT/2%3,
 					GameForm.DebugStatusY==0?
 						j+2 :j+2+14*GameForm.DebugStatusY,
-					TITLE_HEIGHT,0,4,8);
+					16,0,4,8);
 				g.SetColor(0,0,0);
 				g.DrawString("顔 "+GameForm.DebugFaceIndex,id+0 ,j+0);
 				g.DrawString("体 "+GameForm.DebugBodyIndex,id+0 ,j+14+0);
@@ -460,29 +460,29 @@ public partial class SubForm : MyFormBase{
 					g.DrawString("ｱﾙﾌｧON",id+0,j+56+0);
 				}
 			}else if(GameForm.DebugScrollBar==1){
-				GameForm.DrawHuman(g ,TITLE_HEIGHT ,30 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,50);
+				GameForm.DrawHuman(g ,16 ,30 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,50);
 				GameForm.DrawHuman(g ,40 ,30 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,51);
-				GameForm.DrawHuman(g ,TITLE_HEIGHT ,60 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,52);
+				GameForm.DrawHuman(g ,16 ,60 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,52);
 				GameForm.DrawHuman(g ,40 ,60 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,53);
-				GameForm.DrawHuman(g ,TITLE_HEIGHT ,90 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,54);
+				GameForm.DrawHuman(g ,16 ,90 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,54);
 				GameForm.DrawHuman(g ,40 ,90 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,55);
-				GameForm.DrawHuman(g ,TITLE_HEIGHT ,120 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,56);
+				GameForm.DrawHuman(g ,16 ,120 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,56);
 				GameForm.DrawHuman(g ,40 ,120 ,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,57);
 
-				// The two-frame animation runs while KeyAnimeT/4 modulo TYPE_SAVE_MENU is below
-				// TYPE_TEST2. It shows a single pose at exactly TYPE_TEST2 and draws nothing above
+				// The two-frame animation runs while KeyAnimeT/4 modulo 12 is below
+				// 11. It shows a single pose at exactly 11 and draws nothing above
 				// it.
-				if(GameForm.KeyAnimeT/4%TYPE_SAVE_MENU<TYPE_TEST2){
+				if(GameForm.KeyAnimeT/4%12<11){
 					GameForm.DrawHuman(g ,200,30,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
 						,50+GameForm.KeyAnimeT/4%2);
-				}else if(GameForm.KeyAnimeT/4%TYPE_SAVE_MENU==TYPE_TEST2){
+				}else if(GameForm.KeyAnimeT/4%12==11){
 					GameForm.DrawHuman(g ,200,30,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
-						,TYPE_SAVE_MENU);
+						,12);
 				}
 				if(GameForm.KeyAnimeT/4%2==0){
 					GameForm.DrawHuman(g ,200,60,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,50);
 				}else{
-					GameForm.DrawHuman(g ,200,60,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,TYPE_SAVE_MENU);
+					GameForm.DrawHuman(g ,200,60,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,12);
 				}
 				if(GameForm.KeyAnimeT/4%2==0){
 					GameForm.DrawHuman(g ,160,60,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,56);
@@ -497,7 +497,7 @@ public partial class SubForm : MyFormBase{
 				if(GameForm.KeyAnimeT/4%2==0){
 					GameForm.DrawHuman(g ,160,100,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,54);
 				}else{
-					GameForm.DrawHuman(g ,160,100,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,TITLE_HEIGHT);
+					GameForm.DrawHuman(g ,160,100,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,16);
 				}
 
 				GameForm.DrawHuman(g ,64,30,GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex ,58);
@@ -531,7 +531,7 @@ public partial class SubForm : MyFormBase{
 
 				// These figures rise 1 pixel per tick and wrap after 30 ticks. Their pose toggles
 				// every 2 ticks.
-				GameForm.DrawHuman(g ,TITLE_HEIGHT,200-GameForm.KeyAnimeT/1%30*1,
+				GameForm.DrawHuman(g ,16,200-GameForm.KeyAnimeT/1%30*1,
 					GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
 					,58+GameForm.KeyAnimeT/2%2);
 				GameForm.DrawHuman(g ,40,200-GameForm.KeyAnimeT/1%30*1,
@@ -549,19 +549,19 @@ public partial class SubForm : MyFormBase{
 			}else if(GameForm.DebugScrollBar==2){
 				for(i=0;i<6;i++){
 					// The last argument is the animation frame, cycling 0 to 2 every
-					// TYPE_SAVE_MENU ticks.
+					// 12 ticks.
 					GameForm.DrawHuman(g ,20+36*i ,44 ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
-						,70+i ,0 ,GameForm.KeyAnimeT/TYPE_SAVE_MENU%3);
+						,70+i ,0 ,GameForm.KeyAnimeT/12%3);
 					GameForm.DrawHuman(g ,20+36*i ,92 ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
-						,76+i ,0 ,GameForm.KeyAnimeT/TYPE_SAVE_MENU%3);
+						,76+i ,0 ,GameForm.KeyAnimeT/12%3);
 					GameForm.DrawHuman(g ,20+36*i ,140 ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
-						,82+i ,0 ,GameForm.KeyAnimeT/TYPE_SAVE_MENU%3);
+						,82+i ,0 ,GameForm.KeyAnimeT/12%3);
 					GameForm.DrawHuman(g ,20+36*i ,188 ,
 						GameForm.DebugFaceIndex ,GameForm.DebugBodyIndex
-						,88+i ,0 ,GameForm.KeyAnimeT/TYPE_SAVE_MENU%3);
+						,88+i ,0 ,GameForm.KeyAnimeT/12%3);
 				}
 			}else if(GameForm.DebugScrollBar==3){
 				//行列
@@ -725,7 +725,7 @@ public partial class SubForm : MyFormBase{
 					g.FillRect(139+36*(1-GameForm.DM_On[i]),50+15*i,
 						24,15);
 					g.SetColor(255,255,255);
-					g.DrawString("ON    OFF",142,65+15*i-TYPE_SAVE_MENU);
+					g.DrawString("ON    OFF",142,65+15*i-12);
 				}
 
 				if(GameForm.DM_On[4]==0){
@@ -799,15 +799,15 @@ public partial class SubForm : MyFormBase{
 				// Shows the current balloon index against the highest valid index, FukiMax-1.
 				g.DrawString("ﾌｷﾀﾞｼ("+GameForm.DebugFuki_+"/"+(GameForm.FukiMax-1)+")" ,38,188);
 
-				// A null FukiText entry draws nothing. Indices below TYPE_TEST are drawn by the
+				// A null FukiText entry draws nothing. Indices below 10 are drawn by the
 				// parameter balloon routines, not from their text. Odd indices use offset -10
-				// instead of TYPE_TEST. Indices below 8 pass DebugFuki_/2 as the parameter, so 5
+				// instead of 10. Indices below 8 pass DebugFuki_/2 as the parameter, so 5
 				// gives parameter 2 with offset -10. Text entries that are empty strings are
 				// skipped.
 				if(GameForm.FukiText[GameForm.DebugFuki_]!=null){
 					j=188;
-					if(GameForm.DebugFuki_<TYPE_TEST){
-						i=TYPE_TEST;
+					if(GameForm.DebugFuki_<10){
+						i=10;
 						if((GameForm.DebugFuki_%2)==1){
 							i=-10;
 						}
@@ -854,9 +854,9 @@ public partial class SubForm : MyFormBase{
 				g.DrawString("マップY "+GameForm.MapMaxY,38,53);
 				g.DrawString("非搭載:パン食い競争"  	,38,68);
 				// TimeDay counts weeks, with 48 per year and 4 per month. TimeDay=53 shows year 2
-				// and week 2, and the month is TimeDay/4 wrapped by TYPE_SAVE_MENU, plus 1.
+				// and week 2, and the month is TimeDay/4 wrapped by 12, plus 1.
 				g.DrawString((GameForm.TimeDay/48+1)+"年"			,38,83);
-				g.DrawString((GameForm.TimeDay/4%TYPE_SAVE_MENU+1)+"月"  	,38,98);
+				g.DrawString((GameForm.TimeDay/4%12+1)+"月"  	,38,98);
 				g.DrawString((GameForm.TimeDay%4+1)+"週"	,38,113);
 				g.DrawString("<<                      >>"		,20,83);
 				g.DrawString("<<                      >>"		,20,98);
