@@ -14,14 +14,14 @@ namespace form
             int xx;
             int xx_;
             int xx__;
-            int pp;
+            int successPer;
             int level;
             int x;
             int w;
             int b;
             int by;
             int yy_;
-            int kagi;
+            int total;
             int i_;
             int j_;
             int j;
@@ -81,24 +81,24 @@ namespace form
                 // the numbers below.
                 GameForm.FormTime++;
 
-                int dan = 0;
+                int anyChange = 0;
 
                 // Only five rows are drawn, starting at the scroll offset FormY.
                 for (int person_ = 0; person_ < 5; person_++)
                 {
                     // This is the reveal height table. The clip grows one pixel per frame from 0
                     // to 9, then holds at 10.
-                    int[] sa = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+                    int[] revealHeights = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
 
                     b = GameForm.FormTime;
                     // FormTime is clamped to the last index, so once the animation finishes the
                     // final height stays in place. Without the clamp, the index would run past the
                     // table.
-                    if (b >= sa.Length - 1)
+                    if (b >= revealHeights.Length - 1)
                     {
-                        b = sa.Length - 1;
+                        b = revealHeights.Length - 1;
                     }
-                    int xxx = sa[b];
+                    int clipH = revealHeights[b];
 
                     // Rows past the end of the list are skipped. Because of this, a short list
                     // leaves the lower rows empty.
@@ -123,23 +123,23 @@ namespace form
                         g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.TParaHumanList[GameForm.FormY + person_]]],
                          48, 106 + 16 * person_ - 12);
 
-                        // The clip has height xxx and its bottom edge sits at the number's
-                        // baseline. As xxx grows, the digits appear to rise into view. For
+                        // The clip has height clipH and its bottom edge sits at the number's
+                        // baseline. As clipH grows, the digits appear to rise into view. For
                         // example, at FormTime 4 only the top 4 px of the clip window are open.
-                        g.SetClip(0, 106 + 16 * person_ - xxx, 240, xxx);
+                        g.SetClip(0, 106 + 16 * person_ - clipH, 240, clipH);
                         for (int para_ = 0; para_ < 4; para_++)
                         {
                             // Only nonzero changes are drawn. A zero means the parameter did not
                             // move.
                             if (GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + person_]][para_] != 0)
                             {
-                                // dan records that at least one visible parameter changed. If it
+                                // anyChange records that at least one visible parameter changed. If it
                                 // stays 0, the "nothing changed" note is shown instead.
-                                dan = 1;
+                                anyChange = 1;
 
                                 // 増加幅
                                 GameForm.DrawYen(g,
-                                134 + 26 * para_, 106 + 16 * person_ - xxx,
+                                134 + 26 * para_, 106 + 16 * person_ - clipH,
                                   GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + person_]][para_],
                                 2, 1);
                             }
@@ -152,9 +152,9 @@ namespace form
                 // 注釈
                 g.SetColor(30, 30, 30);
 
-                // This check only covers the rows drawn on this page, because dan is set inside
+                // This check only covers the rows drawn on this page, because anyChange is set inside
                 // the visible loop.
-                if (dan == 0)
+                if (anyChange == 0)
                 {
                     g.DrawString("特に変化がありませんでした…", 120, 198, 2);
                 }
@@ -252,7 +252,7 @@ namespace form
                                 // (level - 1) * 50 percent. For example, with a base of 1000:
                                 // level 1 costs 1000, level 3 costs 2000, and level 4 costs 2500.
                                 g.DrawString(
-                                YEN((long)(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100)),
+                                YEN(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100),
                                 212, 106 + 16 * j_ - 12, 4);
                             }
 
@@ -280,7 +280,7 @@ namespace form
                             // Unlike page 0, the cost on page 1 is drawn without the level-5
                             // check.
                             g.DrawString(
-                            YEN((long)(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100)),
+                            YEN(GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + j_]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + j_]] - 1) * 50) / 100),
                             212, 106 + 16 * j_ - 12, 4);
 
                             for (i_ = 0; i_ < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + j_]]; i_++)
@@ -318,16 +318,16 @@ namespace form
                         {
                             g.SetColor(60, 100, 200);
                             g.DrawString("最高ﾚﾍﾞﾙに達しています", 120, 182, 2);
-                            kagi = 0;
+                            total = 0;
                             // At the top level, the shown tuition income is the sum of entries 1
                             // through the current level. Entry 0 is left out because it is the
                             // challenge base cost. At level 5, this adds entries 1 to 5.
                             for (i_ = 1; i_ < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]] + 1; i_++)
                             {
-                                kagi = kagi + GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + GameForm.StatusY]][i_];
+                                total = total + GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + GameForm.StatusY]][i_];
                             }
                             g.DrawString("授業料収入 ", 28, 198);
-                            g.DrawString(YEN((long)kagi), 212, 198, 4);
+                            g.DrawString(YEN(total), 212, 198, 4);
                         }
                         else {
                             g.DrawString("合格すると授業料がｱｯﾌﾟ!!", 120, 198, 2);
@@ -378,15 +378,15 @@ namespace form
                             g.DrawString("  次の課題", 26, 182);
 
                             g.DrawString("予想成功率", 26, 198);
-                            // pp is a percentage. The bar is 50 px wide, so its filled width is pp
+                            // successPer is a percentage. The bar is 50 px wide, so its filled width is successPer
                             // * 50 / 100. For example, 70% fills 35 px.
-                            pp = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex,
+                            successPer = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex,
                                 GameForm.List[GameForm.FormY + GameForm.StatusY]);
                             g.DrawImage(GameForm.imgMain, 94, 202, 0, 115, 50, 5);
                             // This one-pixel piece closes the right end of the empty bar.
                             g.DrawImage(GameForm.imgMain, 144, 202, 0, 115, 1, 5);
-                            g.DrawImage(GameForm.imgMain, 94, 202, 0, 120, pp * 50 / 100, 5);
-                            GameForm.DrawYen(g, 172, 200, pp, 0, 1, 1);
+                            g.DrawImage(GameForm.imgMain, 94, 202, 0, 120, successPer * 50 / 100, 5);
+                            GameForm.DrawYen(g, 172, 200, successPer, 0, 1, 1);
                             // This is the percent sign, drawn just right of the number.
                             g.DrawImage(GameForm.imgMain, 173, 200, 231, 113, 9, 9);
 
@@ -728,7 +728,7 @@ namespace form
                         g.DrawString("--位", 212, 198, 4);
                     }
                     else {
-                        g.DrawString(LT("<0>位", (GameForm.SchoolRank[GameForm.StatusX])), 212, 198, 4);
+                        g.DrawString(LT("<0>位", GameForm.SchoolRank[GameForm.StatusX]), 212, 198, 4);
                     }
                 }
                 else {
@@ -747,7 +747,7 @@ namespace form
                         g.DrawString("--位", 212, 198, 4);
                     }
                     else {
-                        g.DrawString(LT("<0>位", (GameForm.SchoolRank[GameForm.StatusX])), 212, 198, 4);
+                        g.DrawString(LT("<0>位", GameForm.SchoolRank[GameForm.StatusX]), 212, 198, 4);
                     }
                 }
 
@@ -1068,7 +1068,7 @@ namespace form
                 GameForm.BillIndex = GameForm.TClassList[GameForm.StatusX];
 
                 GameForm.DrawWindow(g, 220, 170, 11,
-                    LT("<0>の生徒", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])));
+                    LT("<0>の生徒", GameForm.JClass(GameForm.BillClass[GameForm.BillIndex])));
 
                 // Page arrows are only offered when there is more than one class to flip through.
                 if (GameForm.TClassListMax > 1)
@@ -1149,13 +1149,13 @@ namespace form
                 }
                 else {
                     // 項目名
-                    string[] sss = {"頭脳", "運動", "人気"
+                    string[] paraNames = {"頭脳", "運動", "人気"
                     };
                     g.SetColor(60, 100, 200);
                     for (i_ = 0; i_ < 3; i_++)
                     {
                         g.DrawString(
-                            LT(sss[i_])
+                            LT(paraNames[i_])
                         , 54 + 32 * i_ + 15 + 70, 100, 2);
                     }
                 }
@@ -1163,7 +1163,7 @@ namespace form
                 // 平均学力
                 g.SetColor(60, 100, 200);
                 g.DrawString(
-                    LT("<0>の平均学力", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex]))
+                    LT("<0>の平均学力", GameForm.JClass(GameForm.BillClass[GameForm.BillIndex]))
                 , 34, 77
                 );
                 // w sums the five subject scores of every occupied seat, and x counts those seats.
@@ -1200,14 +1200,14 @@ namespace form
 
                         if (GameForm.FormX == 0)
                         {
-                            kagi = 0;
+                            total = 0;
                             // 教科個別
                             for (j = 0; j < 5; j++)
                             {
                                 GameForm.DrawYen(g,
                                 64 + 27 * j,
                                         by + 12 + 12 + 16 * i_ - 8, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j), 0, 1, 1);
-                                kagi = kagi + GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j);
+                                total = total + GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], j);
                             }
                             if (GameForm.HumanData[GameForm.HumanIndex][1] > 0)
                             {
@@ -1230,11 +1230,11 @@ namespace form
                                 font_.Dispose();
                             }
                             else {
-                                if (kagi > 0)
+                                if (total > 0)
                                 {
 
                                     // グラフ
-                                    xx_ = kagi * 33 / (100 * 5);
+                                    xx_ = total * 33 / (100 * 5);
                                     g.DrawImage(GameForm.imgMain,
                                     180,
                                     by + 12 + 12 + 16 * i_ - 8,
@@ -1366,7 +1366,7 @@ namespace form
                             g.SetColor(255, 30, 30);
                         }
 
-                        g.DrawString(YEN((long)GameForm.ZyugyoHiyou[GameForm.List[GameForm.StatusX * 5 + j]]), 212, 106 + 16 * j - 12, 4);
+                        g.DrawString(YEN(GameForm.ZyugyoHiyou[GameForm.List[GameForm.StatusX * 5 + j]]), 212, 106 + 16 * j - 12, 4);
 
                     }
                 }
@@ -1425,9 +1425,9 @@ namespace form
                 g.DrawString(LT("<0>が Lv.<1>になりました", LT(GameForm.KentikuName[GameForm.KentikuIndex]) + "\t" + GameForm.KentikuLevel[GameForm.KentikuIndex])
                 , 120, 70, 2);
 
-                // su_ is the pose sequence for the two cheering students. 0 means the plain
+                // poses is the pose sequence for the two cheering students. 0 means the plain
                 // standing figure, and 1 to 4 select frames on the cheer sheet.
-                int[] su_ = {
+                int[] poses = {
                                                             0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0,
                                                             2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 0
                 };
@@ -1435,11 +1435,11 @@ namespace form
                 // its last entry (0), so after about 72 ticks the students settle into the
                 // standing pose until the 46-step cycle wraps.
                 b = GameForm.FormTime / 2 % 46;
-                if (b >= su_.Length - 1)
+                if (b >= poses.Length - 1)
                 {
-                    b = su_.Length - 1;
+                    b = poses.Length - 1;
                 }
-                by = su_[b];
+                by = poses[b];
 
                 xx_ = 39;
                 yy_ = 128;

@@ -11,7 +11,7 @@ public partial class SubForm : MyFormBase{
 	private void _draw3(Graphics g){
 
 		int i,j,id;
-		var font = g.GetFont((Font)null);
+		var font = g.GetFont(null);
 
 		if(GameForm.ModeForm==91){
 			// StatusX is 0 for clear points and 1 for the money record. Adding 1 shows page 1/2 or
@@ -160,10 +160,10 @@ public partial class SubForm : MyFormBase{
 
 				GameForm.DrawHuman(g ,52,77,
 					0,
-				  (int)GameForm.SeifukuKigae[0][0],3);
+				  GameForm.SeifukuKigae[0][0],3);
 				GameForm.DrawHuman(g ,174,77,
 					1*35,
-				  (int)GameForm.SeifukuKigae[1][0],6);
+				  GameForm.SeifukuKigae[1][0],6);
 
 				g.SetColor(0,0,60);
 				g.DrawString("いつのﾗﾝｷﾝｸﾞ",84,80);
@@ -197,10 +197,10 @@ public partial class SubForm : MyFormBase{
 				g.SetClip(0,23,240,19);
 				GameForm.DrawHuman(g ,57,23,
 					0,
-				  (int)GameForm.SeifukuKigae[0][0],3);
+				  GameForm.SeifukuKigae[0][0],3);
 				GameForm.DrawHuman(g ,164,23,
 					1*35,
-				  (int)GameForm.SeifukuKigae[1][0],6);
+				  GameForm.SeifukuKigae[1][0],6);
 				g.ClearClip();
 
 				GameForm.DrawBox(g ,39,39+3,201,230);
@@ -266,10 +266,10 @@ public partial class SubForm : MyFormBase{
 				g.SetClip(0,53,240,19);
 				GameForm.DrawHuman(g ,47,53,
 					0,
-					(int)GameForm.SeifukuKigae[0][0],3);
+					GameForm.SeifukuKigae[0][0],3);
 				GameForm.DrawHuman(g ,174,53,
 					1*35,
-					(int)GameForm.SeifukuKigae[1][0],6);
+					GameForm.SeifukuKigae[1][0],6);
 				g.ClearClip();
 
 				g.SetColor(0,0,60);
