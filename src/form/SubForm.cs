@@ -265,9 +265,9 @@ namespace form{
                     GameForm.ListMax = 0;
                     GameForm.StatusY = 0;
                     GameForm.FormY = 0;
-                    // Fills the list with 0 to 9, using TYPE_TEST as the count. The list must hold
+                    // Fills the list with 0 to 9. The list must hold
                     // at least 10 entries.
-                    for (int i = 0; i < TYPE_TEST; i++) {
+                    for (int i = 0; i < 10; i++) {
                         GameForm.List[GameForm.ListMax++] = i;
                     }
                     break;
