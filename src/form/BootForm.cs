@@ -141,7 +141,7 @@ namespace form
 			}
 			// The state must be set before the worker starts, since Run branches on state_ as soon
 			// as it runs.
-			this.ChangeState(0);
+			this.ChangeState(STATE_BOOT);
 			BootForm.errorFunc_ = 1300;
 			this.error_ = null;
 			this.regist_ = null;
@@ -160,7 +160,7 @@ namespace form
 			// Error state. While resCom_ exists the error shows as an in-game dialog pushed once;
 			// otherwise a platform Dialog is used, since the game's own dialog graphics may not be
 			// loaded.
-			if (this.state_ == 4)
+			if (this.state_ == STATE_ERROR)
 			{
 				if (this.dialog_ != null)
 				{
@@ -190,14 +190,14 @@ namespace form
 			}
 			else
 			{
-				if (this.state_ == 6)
+				if (this.state_ == STATE_VERSIONUP)
 				{
 					BootForm.errorFunc_ = 2200;
 					// State 6 hands off to the version-up URL and clears every form.
 					Canvas.VersionUp(Config.URL_VERSIONUP);
 					return this.formMan_.RemoveAllForms();
 				}
-				if (this.state_ == 5)
+				if (this.state_ == STATE_FINISH)
 				{
 					BootForm.errorFunc_ = 2300;
 					Log.Info("STATE_FINISH 1 :" + this.formMan_, null);
@@ -297,24 +297,24 @@ namespace form
 				g.SetColor(237, 139, 138);
 				g.FillRect((float)(GameForm.DisplayX / 2 - 36 - 8), 133f, (float)(this.loadCnt_ * 72 / this.loadMax_), 1f);
 			}
-			if (this.state_ == 0)
+			if (this.state_ == STATE_BOOT)
 			{
 			}
-			else if (this.state_ == 1)
+			else if (this.state_ == STATE_DOWNLOAD)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(MyFormBase.LT("ﾃﾞｰﾀ取得中") + text, (float)(GameForm.DisplayX / 2 - 36 - 8), 113f);
 				g.SetColor(240, 240, 240);
 				g.DrawString(MyFormBase.LT("ﾃﾞｰﾀ取得中") + text, (float)(GameForm.DisplayX / 2 - 36 - 8), 114f);
 			}
-			else if (this.state_ == 2)
+			else if (this.state_ == STATE_LOAD)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(MyFormBase.LT("ｱﾌﾟﾘ起動中") + text, (float)(GameForm.DisplayX / 2 - 36 - 8), 113f);
 				g.SetColor(240, 240, 240);
 				g.DrawString(MyFormBase.LT("ｱﾌﾟﾘ起動中") + text, (float)(GameForm.DisplayX / 2 - 36 - 8), 114f);
 			}
-			else if (this.state_ == 3)
+			else if (this.state_ == STATE_REGIST)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(MyFormBase.LT("認証中") + text, (float)(GameForm.DisplayX / 2 - 36 - 8), 113f);
@@ -352,7 +352,7 @@ namespace form
 		public void LoadBox(Graphics g, string str, int cnt, int num)
 		{
 			// The modulo keeps the counter from passing int.MaxValue.
-			this.loop_ = (this.loop_ + 1) % 2147483647;
+			this.loop_ = (this.loop_ + 1) % int.MaxValue;
 			// Skips the bar when num is zero or negative, which avoids dividing by zero.
 			if (num > 0)
 			{
@@ -426,7 +426,7 @@ namespace form
 			this.loadCnt_ = 0;
 			try
 			{
-				if (this.state_ == 0)
+				if (this.state_ == STATE_BOOT)
 				{
 					BootForm.errorFunc_ = 5100;
 					try
@@ -447,11 +447,11 @@ namespace form
 						// Config.REGIST_ENABLE is set.
 						if (this.apdat_.sysSave_.ints[4] <= 0 && Config.REGIST_ENABLE)
 						{
-							this.ChangeState(3);
+							this.ChangeState(STATE_REGIST);
 						}
 						else
 						{
-							this.ChangeState(2);
+							this.ChangeState(STATE_LOAD);
 						}
 					}
 					catch (Exception e)
@@ -462,11 +462,11 @@ namespace form
 						}
 						this.e_ = e;
 						this.error_ = "読み込みに失敗しました。a" + BootForm.errorFunc_;
-						this.ChangeState(4);
+						this.ChangeState(STATE_ERROR);
 						return;
 					}
 				}
-				if (this.state_ == 3)
+				if (this.state_ == STATE_REGIST)
 				{
 					BootForm.errorFunc_ = 5400;
 					try
@@ -475,7 +475,7 @@ namespace form
 						// After a successful registration the countdown resets to 30 launches.
 						this.apdat_.sysSave_.ints[4] = 30;
 						this.apdat_.SaveSystem();
-						this.ChangeState(2);
+						this.ChangeState(STATE_LOAD);
 					}
 					catch (Exception e2)
 					{
@@ -487,22 +487,22 @@ namespace form
 						// A failed registration shows the HTTP error text instead of a load error
 						// code.
 						this.error_ = this.apdat_.GetHttpErrorText();
-						this.ChangeState(4);
+						this.ChangeState(STATE_ERROR);
 						return;
 					}
 				}
 				// Until bit 1 of ints[1] marks it complete, the data is fetched before loading.
-				if (this.state_ == 2 && !BitUtil.Check(this.apdat_.sysSave_.ints[1], 1))
+				if (this.state_ == STATE_LOAD && !BitUtil.Check(this.apdat_.sysSave_.ints[1], 1))
 				{
-					this.ChangeState(1);
+					this.ChangeState(STATE_DOWNLOAD);
 				}
-				if (this.state_ == 1)
+				if (this.state_ == STATE_DOWNLOAD)
 				{
 					BootForm.errorFunc_ = 5200;
 					try
 					{
 						this.Download();
-						this.ChangeState(2);
+						this.ChangeState(STATE_LOAD);
 					}
 					catch (Exception e4)
 					{
@@ -512,11 +512,11 @@ namespace form
 						}
 						this.e_ = e4;
 						this.error_ = this.apdat_.GetHttpErrorText();
-						this.ChangeState(4);
+						this.ChangeState(STATE_ERROR);
 						return;
 					}
 				}
-				if (this.state_ == 2)
+				if (this.state_ == STATE_LOAD)
 				{
 					BootForm.errorFunc_ = 5300;
 					try
@@ -527,7 +527,7 @@ namespace form
 						// not handled again and boot finishes unregistered.
 						if (this.apdat_.sysSave_.ints[4] <= 0)
 						{
-							this.ChangeState(3);
+							this.ChangeState(STATE_REGIST);
 						}
 					}
 					catch (Exception ex3)
@@ -538,12 +538,12 @@ namespace form
 						}
 						this.e_ = ex3;
 						this.error_ = "読み込みに失敗しました。b" + BootForm.errorFunc_;
-						this.ChangeState(4);
+						this.ChangeState(STATE_ERROR);
 						return;
 					}
 				}
 				BootForm.errorFunc_ = 5600;
-				this.ChangeState(5);
+				this.ChangeState(STATE_FINISH);
 			}
 			finally
 			{

@@ -43,14 +43,14 @@ namespace form
 			this.formMan_ = FormManager.GetInstance();
 			this.canvas_.DecideKeyState();
 			base.SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
-			this.state_ = 0;
+			this.state_ = STATE_MAIN;
 			return true;
 		}
 
 		public override bool Update()
 		{
 			base.Update();
-			if (this.state_ == 0)
+			if (this.state_ == STATE_MAIN)
 			{
 				int num = 0;
 				// num counts rows as it goes; after this block it is 1, which matches the single
@@ -90,7 +90,7 @@ namespace form
 			string[][] array = this.GetText();
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 			g.FillRect(0f, 0f, 240f, 240f);
-			if (this.state_ == 0)
+			if (this.state_ == STATE_MAIN)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				for (int i = 0; i < array.Length; i++)
