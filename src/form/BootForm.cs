@@ -561,10 +561,10 @@ namespace form
 			string[] strDatFileName_ = AppData.strDatFileName_;
 			RecordStore recordStore = RecordStore.OpenRecordStore(1);
 			this.loadMax_ = strDatFileName_.Length;
-			this.loadCnt_ = (int)recordStore.GetNumRecords();
+			this.loadCnt_ = recordStore.GetNumRecords();
 			try
 			{
-				for (int num = (int)recordStore.GetNumRecords(); num < strDatFileName_.Length; num++)
+				for (int num = recordStore.GetNumRecords(); num < strDatFileName_.Length; num++)
 				{
 					byte[] record = this.apdat_.PhpDlFile2(null, strDatFileName_[num]);
 					recordStore.AddRecord(record);
@@ -626,7 +626,7 @@ namespace form
 			}
 			this.apdat_.resAnimal_ = new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resAnimal_.Load(Storage.Read(3, false, "animal.dat"), 3);
-			for (int i = 0; i < (int)GameForm.DDAnimalMax; i++)
+			for (int i = 0; i < GameForm.DDAnimalMax; i++)
 			{
 				GameForm.imgAnimal[i] = this.apdat_.resAnimal_.img[i];
 				this.loadCnt_++;
@@ -637,7 +637,7 @@ namespace form
 			}
 			this.apdat_.resBill_ = new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resBill_.Load(Storage.Read(3, false, "bill.dat"), 3);
-			for (int j = 0; j < (int)GameForm.DDBillMax; j++)
+			for (int j = 0; j < GameForm.DDBillMax; j++)
 			{
 				GameForm.imgBill[j] = this.apdat_.resBill_.img[j];
 				this.loadCnt_++;
@@ -648,7 +648,7 @@ namespace form
 			}
 			this.apdat_.resBody_ = new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resBody_.Load(Storage.Read(3, false, "body.dat"), 3);
-			for (int k = 0; k < (int)GameForm.DDBodyMax; k++)
+			for (int k = 0; k < GameForm.DDBodyMax; k++)
 			{
 				GameForm.imgBody[k] = this.apdat_.resBody_.img[k];
 				this.loadCnt_++;
@@ -741,7 +741,7 @@ namespace form
 			this.loadCnt_++;
 			GameForm.imgFloorEdge = this.apdat_.resMap_.img[2];
 			this.loadCnt_++;
-			for (int l = 0; l < (int)GameForm.DDRoadMax; l++)
+			for (int l = 0; l < GameForm.DDRoadMax; l++)
 			{
 				GameForm.imgRoad[l] = this.apdat_.resMap_.img[3 + l];
 				this.loadCnt_++;
@@ -763,14 +763,14 @@ namespace form
 			this.apdat_.resSound_ = null;
 			this.apdat_.resSound_ = new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resSound_.Load(AppData.RSFILENAMESS[1][4], 3);
-			for (int m = 0; m < (int)AppData.BGM.Length; m++)
+			for (int m = 0; m < AppData.BGM.Length; m++)
 			{
 				// Loop -1 repeats BGM without end; type 0 marks music and type 1 marks sound
 				// effects.
 				this.apdat_.resSound_.sound[AppData.BGM[m]].SetLoop(-1);
 				this.apdat_.resSound_.sound[AppData.BGM[m]].SetSoundType(0);
 			}
-			for (int n = 0; n < (int)AppData.SE.Length; n++)
+			for (int n = 0; n < AppData.SE.Length; n++)
 			{
 				this.apdat_.resSound_.sound[AppData.SE[n]].SetSoundType(1);
 			}

@@ -60,11 +60,11 @@ namespace form
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
 						// There is no lower bound, so funds can go negative.
-						this.apdat_.save_.lngs[0] = this.apdat_.save_.lngs[0] - (long)10000;
+						this.apdat_.save_.lngs[0] = this.apdat_.save_.lngs[0] - 10000;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.apdat_.save_.lngs[0] = this.apdat_.save_.lngs[0] + (long)10000;
+						this.apdat_.save_.lngs[0] = this.apdat_.save_.lngs[0] + 10000;
 					}
 				}
 				if (this.canvas_.CheckKeyRepeat(131072))

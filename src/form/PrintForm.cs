@@ -85,7 +85,7 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 				}
-				g.FillRect(0f, ((float)pos_[1]), 240f, 20f);
+				g.FillRect(0f, (float)pos_[1], 240f, 20f);
 			}
 			if (mode_ == 0)
 			{
@@ -245,12 +245,11 @@ namespace form
 
 									g.SetColor(255, 0, 0);
 									// The red line joins the person to the route point currently
-									// being walked to; HumanPNow is cast to int because it is used
-									// as an index here.
+									// being walked to.
 									g.DrawLine(-GameForm.CameraX + GameForm.HumanX[i] * 60 / 12 / 100 - GameForm.HumanY[i] * 60 / 12 / 100 + 30,
 										-GameForm.CameraY + GameForm.HumanX[i] * 30 / 12 / 100 + GameForm.HumanY[i] * 30 / 12 / 100,
-										-GameForm.CameraX + GameForm.HumanPX[i][(int)GameForm.HumanPNow[i]] * 60 / 12 / 100 - GameForm.HumanPY[i][(int)GameForm.HumanPNow[i]] * 60 / 12 / 100 + 30,
-										-GameForm.CameraY + GameForm.HumanPX[i][(int)GameForm.HumanPNow[i]] * 30 / 12 / 100 + GameForm.HumanPY[i][(int)GameForm.HumanPNow[i]] * 30 / 12 / 100 + GameForm.TakasaY(i), 1);
+										-GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPNow[i]] * 60 / 12 / 100 - GameForm.HumanPY[i][GameForm.HumanPNow[i]] * 60 / 12 / 100 + 30,
+										-GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPNow[i]] * 30 / 12 / 100 + GameForm.HumanPY[i][GameForm.HumanPNow[i]] * 30 / 12 / 100 + GameForm.TakasaY(i), 1);
 								}
 
 								g.SetColor(255, 255, 255);
@@ -258,7 +257,7 @@ namespace form
 								g.SetColor(55, 55, 55);
 								g.DrawString(GameForm.HumanX[i] + "," + GameForm.HumanY[i], 
 									240, GameForm.DisplayY + 12 - 48 - 12,4);
-								g.DrawString(GameForm.HumanPX[i][(int)GameForm.HumanPNow[i]] + "," + GameForm.HumanPY[i][(int)GameForm.HumanPNow[i]],
+								g.DrawString(GameForm.HumanPX[i][GameForm.HumanPNow[i]] + "," + GameForm.HumanPY[i][GameForm.HumanPNow[i]],
 									240, GameForm.DisplayY + 12 - 36 - 12,4);
 								g.DrawString(GameForm.HumanPX[i][GameForm.HumanPMax[i] - 1] + "," + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 1],
 									240, GameForm.DisplayY + 12 - 24 - 12,4);
