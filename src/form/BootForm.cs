@@ -126,12 +126,12 @@ namespace form
 			this.bowWait_ = 0;
 			// Picks the logo animation: 0 to 19 gives 2 (20%), 20 to 49 gives 0 (30%), 50 to 99
 			// gives 1 (50%).
-			int num = AppData.Random(100);
-			if (num < 20)
+			int roll = AppData.Random(100);
+			if (roll < 20)
 			{
 				GameForm.KidouAnime = 2;
 			}
-			else if (num < 50)
+			else if (roll < 50)
 			{
 				GameForm.KidouAnime = 0;
 			}
@@ -376,8 +376,8 @@ namespace form
 		private void ChangeState(int state)
 		{
 			// state must be 0 to 6, or the array lookup throws.
-			int[] array = BootForm.softLabels_[state];
-			base.SetSoftLabel(AppData.softLabels_[array[0]], AppData.softLabels_[array[1]], null, null);
+			int[] labels = BootForm.softLabels_[state];
+			base.SetSoftLabel(AppData.softLabels_[labels[0]], AppData.softLabels_[labels[1]], null, null);
 			this.state_ = state;
 			this.frame_ = 0;
 		}
@@ -558,15 +558,15 @@ namespace form
 		/// </summary>
 		public void Download()
 		{
-			string[] strDatFileName_ = AppData.strDatFileName_;
+			string[] fileNames = AppData.strDatFileName_;
 			RecordStore recordStore = RecordStore.OpenRecordStore(1);
-			this.loadMax_ = strDatFileName_.Length;
+			this.loadMax_ = fileNames.Length;
 			this.loadCnt_ = recordStore.GetNumRecords();
 			try
 			{
-				for (int num = recordStore.GetNumRecords(); num < strDatFileName_.Length; num++)
+				for (int i = recordStore.GetNumRecords(); i < fileNames.Length; i++)
 				{
-					byte[] record = this.apdat_.PhpDlFile2(null, strDatFileName_[num]);
+					byte[] record = this.apdat_.PhpDlFile2(null, fileNames[i]);
 					recordStore.AddRecord(record);
 					this.loadCnt_++;
 				}
@@ -792,23 +792,23 @@ namespace form
 
 		public void UpdateScoreFromNetwork()
 		{
-			byte[] array = this.apdat_.CgiGetScore("0");
+			byte[] reply = this.apdat_.CgiGetScore("0");
 			// Takes the second line of the reply and its first comma-separated field; a shorter
 			// reply throws.
-			string text = StringUtil.Split(java.lang.JString.New(array), "\n")[1];
-			string[] array2 = StringUtil.Split(text, ",");
+			string line = StringUtil.Split(java.lang.JString.New(reply), "\n")[1];
+			string[] fields = StringUtil.Split(line, ",");
 			// An empty or zero score clears both stored values; otherwise the same score goes into
 			// both slots and is labelled.
-			if (java.lang.StringEx.Length(array2[0]) == 0 || java.lang.JLong.ParseLong(array2[0]) == 0L)
+			if (java.lang.StringEx.Length(fields[0]) == 0 || java.lang.JLong.ParseLong(fields[0]) == 0L)
 			{
 				this.apdat_.sysSave_.lngs[0] = 0L;
 				this.apdat_.sysSave_.lngs[1] = 0L;
 			}
 			else
 			{
-				long num = java.lang.JLong.ParseLong(array2[0]);
-				this.apdat_.sysSave_.lngs[0] = num;
-				this.apdat_.sysSave_.lngs[1] = num;
+				long score = java.lang.JLong.ParseLong(fields[0]);
+				this.apdat_.sysSave_.lngs[0] = score;
+				this.apdat_.sysSave_.lngs[1] = score;
 				this.apdat_.sysSave_.strs[0] = "[以前のスコア]";
 			}
 			this.apdat_.SaveSystem();

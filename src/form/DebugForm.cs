@@ -52,10 +52,10 @@ namespace form
 			base.Update();
 			if (this.state_ == STATE_MAIN)
 			{
-				int num = 0;
-				// num counts rows as it goes; after this block it is 1, which matches the single
+				int rows = 0;
+				// rows counts the rows as it goes; after this block it is 1, which matches the single
 				// row returned by GetText.
-				if (this.select_ == num++)
+				if (this.select_ == rows++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -69,12 +69,12 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					// Adding num before the modulo keeps select_ from going negative.
-					this.select_ = (this.select_ - 1 + num) % num;
+					// Adding rows before the modulo keeps select_ from going negative.
+					this.select_ = (this.select_ - 1 + rows) % rows;
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					this.select_ = (this.select_ + 1 + num) % num;
+					this.select_ = (this.select_ + 1 + rows) % rows;
 				}
 				if (this.apdat_.IsPushSoftLabel(3))
 				{

@@ -91,7 +91,7 @@ public class MyFormBase : FormBase {
 	/// 1000 gets no comma.
 	/// </summary>
 	public static string Unit(long value, bool cs) {
-		bool n = (value < 0);
+		bool negative = (value < 0);
 		string str = java.lang.JString.ValueOf(java.lang.JMath.Abs(value));
 		if (cs == true) {
 			string b = str;
@@ -107,7 +107,7 @@ public class MyFormBase : FormBase {
 				cnt++;
 			}
 		}
-		if (n == true) {
+		if (negative == true) {
 			str = "-" + str;
 		}
 		return str;

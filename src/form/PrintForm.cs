@@ -68,17 +68,17 @@ namespace form
 			pos_[1] = 240;
 			// A screen taller than 240 lays the counters out in one row under the playfield;
 			// otherwise they stack down the left side from y 24, one every 12 pixels.
-			bool flag = screenHeight_ > 240;
-			if (!flag)
+			bool tall = screenHeight_ > 240;
+			if (!tall)
 			{
 				pos_[1] = 24;
 			}
-			int num = Config.drawImageCount_;
-			int num2 = Config.drawStringCount_;
-			int num3 = Config.drawShapeCount_;
-			int num4 = Config.drawImageArea_;
-			int num5 = Config.drawSourceImageArea_;
-			if (flag)
+			int imageCount = Config.drawImageCount_;
+			int stringCount = Config.drawStringCount_;
+			int shapeCount = Config.drawShapeCount_;
+			int imageArea = Config.drawImageArea_;
+			int sourceImageArea = Config.drawSourceImageArea_;
+			if (tall)
 			{
 				g.SetColor(255, 255, 255);
 				if (mode_ == 0)
@@ -94,15 +94,15 @@ namespace form
 			FormManager formManager = FormManager.GetInstance();
 			DrawInfo(g, formManager.GetFps(), pos_, 21, Graphics.GetColorOfRGB(0, 0, 0), false, "FPS");
 			
-			if (flag)
+			if (tall)
 			{
 				DrawInfo(g, runtime_.FreeMemory() / 1024L, pos_, 42, Graphics.GetColorOfRGB(0, 0, 0), false, "HEAP");
 			}
-			if (flag)
+			if (tall)
 			{
-				DrawInfo(g, num, pos_, 28, Graphics.GetColorOfRGB(0, 0, 255), false, "icnt");
+				DrawInfo(g, imageCount, pos_, 28, Graphics.GetColorOfRGB(0, 0, 255), false, "icnt");
 			}
-			if (flag)
+			if (tall)
 			{
 				// The created-image area is divided by 57600, which is 240 by 240, and the percent
 				// flag makes DrawNum read the result as hundredths.
@@ -350,8 +350,8 @@ namespace form
 
 		public void DrawInfo(Graphics g, long value, int[] pos, int w, int color, bool percent, string text)
 		{
-			bool flag = screenHeight_ > 240;
-			if (flag)
+			bool tall = screenHeight_ > 240;
+			if (tall)
 			{
 				g.SetColor(color);
 				g.DrawRect(pos[0] - 1, pos[1] + 3, w + 2 - 1, 13);
@@ -367,7 +367,7 @@ namespace form
 			{
 				DrawNum(g, value, pos[0], pos[1] + 10, w, percent);
 			}
-			if (flag)
+			if (tall)
 			{
 				// pos is shared across calls and moved along here, so the order of DrawInfo calls
 				// sets the order the boxes appear in.
@@ -386,47 +386,47 @@ namespace form
 
 		public void DrawNum(Graphics g, long value, int x, int y, int w, bool percent)
 		{
-			int num = 4;
+			int slot = 4;
 			if (percent)
 			{
 				// In percent mode the value is in hundredths: 1234 prints as "12.34", and the
 				// fraction is zero-padded so 5 prints as "05". The whole part is only drawn when
 				// it is above 0.
-				string text = JString.ValueOf(value / 100L);
-				string text2 = StringUtil.FormatString(JString.ValueOf(value % 100L), 2, '0');
+				string whole = JString.ValueOf(value / 100L);
+				string fraction = StringUtil.FormatString(JString.ValueOf(value % 100L), 2, '0');
 				// When the number sprites in slot 4 are not loaded, plain text is used, with each
 				// fraction digit taken as 6 pixels wide to place the whole part.
-				if (apdat_.resCom_ == null || apdat_.resCom_.seb == null || apdat_.resCom_.seb[num] == null)
+				if (apdat_.resCom_ == null || apdat_.resCom_.seb == null || apdat_.resCom_.seb[slot] == null)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
-					g.DrawString(text2, x + w, y, Graphics.BASELINE | Graphics.RIGHT);
+					g.DrawString(fraction, x + w, y, Graphics.BASELINE | Graphics.RIGHT);
 					if (value / 100L > 0L)
 					{
-						g.DrawString(text + ".", (x + w) - StringEx.Length(text2) * 6, y, Graphics.BASELINE | Graphics.RIGHT);
+						g.DrawString(whole + ".", (x + w) - StringEx.Length(fraction) * 6, y, Graphics.BASELINE | Graphics.RIGHT);
 					}
 				}
 				else
 				{
-					apdat_.DrawNumImage(g, num, text2, (x + w) - 1, y, 0, Graphics.BASELINE | Graphics.RIGHT);
+					apdat_.DrawNumImage(g, slot, fraction, (x + w) - 1, y, 0, Graphics.BASELINE | Graphics.RIGHT);
 					if (value / 100L > 0L)
 					{
 						// The whole part is moved left by the fraction's width in sprite pixels,
 						// with element 4 of the sprite data used as the width of one digit, plus a
 						// 6-pixel gap where the decimal point is filled in by the next rectangle.
-						apdat_.DrawNumImage(g, num, text, ((x + w) - 1) - StringEx.Length(text2) * apdat_.resCom_.seb[num].GetSprite(0, 0)[4] - 6, y, 0, Graphics.BASELINE | Graphics.RIGHT);
+						apdat_.DrawNumImage(g, slot, whole, ((x + w) - 1) - StringEx.Length(fraction) * apdat_.resCom_.seb[slot].GetSprite(0, 0)[4] - 6, y, 0, Graphics.BASELINE | Graphics.RIGHT);
 						g.SetColor(Graphics.GetColorOfRGB(64, 46, 64));
-						g.FillRect((((x + w) - 1) - StringEx.Length(text2) * apdat_.resCom_.seb[num].GetSprite(0, 0)[4]) - 4, y + 3, 2f, 2f);
+						g.FillRect((((x + w) - 1) - StringEx.Length(fraction) * apdat_.resCom_.seb[slot].GetSprite(0, 0)[4]) - 4, y + 3, 2f, 2f);
 					}
 				}
 			}
-			else if (apdat_.resCom_ == null || apdat_.resCom_.seb == null || apdat_.resCom_.seb[num] == null)
+			else if (apdat_.resCom_ == null || apdat_.resCom_.seb == null || apdat_.resCom_.seb[slot] == null)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 				g.DrawString(JString.ValueOf(value), x + w, y, Graphics.BASELINE | Graphics.RIGHT);
 			}
 			else
 			{
-				apdat_.DrawNumImage(g, num, value, (x + w) - 1, y, 0, Graphics.BASELINE | Graphics.RIGHT);
+				apdat_.DrawNumImage(g, slot, value, (x + w) - 1, y, 0, Graphics.BASELINE | Graphics.RIGHT);
 			}
 		}
 

@@ -243,9 +243,9 @@ namespace form{
                     break;
                 case TYPE_SAVE_MENU:
                     // Both soft labels come from the configData_ row for this type.
-                    int mode = configData_[type_][0];
-                    int even = configData_[type_][1];
-                    SetSoftLabel(AppData.softLabels_[mode], AppData.softLabels_[even], null, null);
+                    int left = configData_[type_][0];
+                    int right = configData_[type_][1];
+                    SetSoftLabel(AppData.softLabels_[left], AppData.softLabels_[right], null, null);
                     AddMenu(MENU_CONTINUE, 1);
                     AddMenu(MENU_NEWGAME, 1);
                     AddMenu(MENU_DELETE, 1);
