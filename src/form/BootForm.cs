@@ -349,23 +349,23 @@ namespace form
 			return true;
 		}
 
-		public void LoadBox(Graphics g, string str, int cnt, int num)
+		public void LoadBox(Graphics g, string str, int cnt, int max)
 		{
 			// The modulo keeps the counter from passing int.MaxValue.
 			this.loop_ = (this.loop_ + 1) % int.MaxValue;
-			// Skips the bar when num is zero or negative, which avoids dividing by zero.
-			if (num > 0)
+			// Skips the bar when max is zero or negative, which avoids dividing by zero.
+			if (max > 0)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(0, 102, 102));
-				g.FillRect(58f, 130f, (float)(cnt * 70 / num), 4f);
+				g.FillRect(58f, 130f, (float)(cnt * 70 / max), 4f);
 				g.SetColor(Graphics.GetColorOfRGB(0, 212, 142));
-				g.FillRect(58f, 129f, (float)(cnt * 70 / num), 1f);
+				g.FillRect(58f, 129f, (float)(cnt * 70 / max), 1f);
 				g.SetColor(Graphics.GetColorOfRGB(0, 233, 154));
-				g.FillRect(58f, 130f, (float)(cnt * 70 / num), 1f);
+				g.FillRect(58f, 130f, (float)(cnt * 70 / max), 1f);
 				g.SetColor(Graphics.GetColorOfRGB(0, 249, 170));
-				g.FillRect(58f, 131f, (float)(cnt * 70 / num), 1f);
+				g.FillRect(58f, 131f, (float)(cnt * 70 / max), 1f);
 				g.SetColor(Graphics.GetColorOfRGB(20, 255, 204));
-				g.FillRect(58f, 132f, (float)(cnt * 70 / num), 1f);
+				g.FillRect(58f, 132f, (float)(cnt * 70 / max), 1f);
 			}
 			g.SetColor(Graphics.GetColorOfRGB(154, 211, 223));
 			g.DrawString(str, 58f, 110f);

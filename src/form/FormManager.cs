@@ -67,8 +67,7 @@ namespace form
 
 		protected override void PreUpdate(){
 			base.PreUpdate();
-			var lastForm = GetTopForm();
-			lastTopFormId_ = lastForm.GetId();
+			lastTopFormId_ = GetTopForm().GetId();
 			beginUpdateTime_ = JSystem.CurrentTimeMillis();
 		}
 

@@ -414,8 +414,7 @@ public class MyFormBase : FormBase {
 
 		// The page shown in the title is 1-based. For example, page 0 of 3 gives "Title 1/3".
 		if (pageMax >= 1) {
-			string a = title;
-			title = a + " " + (page + 1) + "/" + pageMax;
+			title = title + " " + (page + 1) + "/" + pageMax;
 		}
 		// With more than one page, both arrows are forced on whatever flag asks.
 		if (pageMax > 1) {

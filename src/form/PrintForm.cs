@@ -91,8 +91,7 @@ namespace form
 			{
 				return;
 			}
-			FormManager formManager = FormManager.GetInstance();
-			DrawInfo(g, formManager.GetFps(), pos_, 21, Graphics.GetColorOfRGB(0, 0, 0), false, "FPS");
+			DrawInfo(g, FormManager.GetInstance().GetFps(), pos_, 21, Graphics.GetColorOfRGB(0, 0, 0), false, "FPS");
 			
 			if (tall)
 			{

@@ -163,8 +163,7 @@ namespace form{
         }
 
         public static SubForm MakeDialog(String text) {
-            SubForm dialog = MakeDialog(text, string.Empty);
-            return dialog;
+            return MakeDialog(text, string.Empty);
         }
 
         /// <summary>
