@@ -74,14 +74,14 @@ namespace form
 					for (a = 0; a < GameForm.HumanSceneMax; a++)
 					{
 						// 歩行者の初期値
-						GameForm.HumanSceneX[a] = (-a) * 80 * TYPE_TEST;
+						GameForm.HumanSceneX[a] = (-a) * 80 * 10;
 						GameForm.HumanSceneY[a] = 1340;
 						GameForm.HumanScenePX[a] = 2500;
 						GameForm.HumanScenePY[a] = 1340;
 						GameForm.HumanSceneHuman[a] = GameForm.List[a];
 						GameForm.HumanSceneFaceG[a] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[a]]];
 						GameForm.HumanSceneBodyG[a] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[a]]];
-						GameForm.HumanSceneWalk[a] = GameForm.Rndm(TITLE_HEIGHT);
+						GameForm.HumanSceneWalk[a] = GameForm.Rndm(16);
 					}
 				}
 
@@ -109,14 +109,14 @@ namespace form
 					for (a = 0; a < GameForm.HumanSceneMax; a++)
 					{
 						// 歩行者の初期値
-						GameForm.HumanSceneX[a] = (240 + a * 100) * TYPE_TEST;
+						GameForm.HumanSceneX[a] = (240 + a * 100) * 10;
 						GameForm.HumanSceneY[a] = 1340;
 						GameForm.HumanScenePX[a] = -300;
 						GameForm.HumanScenePY[a] = 1340;
 						GameForm.HumanSceneHuman[a] = GameForm.List[a];
 						GameForm.HumanSceneFaceG[a] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[a]]];
 						GameForm.HumanSceneBodyG[a] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[a]]];
-						GameForm.HumanSceneWalk[a] = GameForm.Rndm(TITLE_HEIGHT);
+						GameForm.HumanSceneWalk[a] = GameForm.Rndm(16);
 					}
 				}
 
@@ -166,14 +166,14 @@ namespace form
 								if (GameForm.HumanData[GameForm.BillHuman[GameForm.BillIndex][a]][1] == 0)
 								{
 									// 教師
-									GameForm.HumanSceneX[GameForm.HumanSceneMax] = (86 + 35 * a) * TYPE_TEST;
+									GameForm.HumanSceneX[GameForm.HumanSceneMax] = (86 + 35 * a) * 10;
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1430;
 									GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 									GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 									GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.BillHuman[GameForm.BillIndex][a];
 									GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 									GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-									GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+									GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 									GameForm.HumanSceneMax++;
 								}
 							}
@@ -221,7 +221,7 @@ namespace form
 					GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
 					GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 					GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 					GameForm.HumanSceneMax++;
 				}
 
@@ -286,7 +286,7 @@ namespace form
 				// -------------------------
 				// 進学・就職
 				// -------------------------
-				if (GameForm.SceneMode == TYPE_TEST)
+				if (GameForm.SceneMode == 10)
 				{
 					// 生徒数
 					GameForm.HumanSceneMax = 0;
@@ -301,7 +301,7 @@ namespace form
 									if (GameForm.HumanStatus[a] > 0)
 									{
 										// 歩行者の初期値
-										GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-GameForm.HumanSceneMax) * 50 * TYPE_TEST;
+										GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-GameForm.HumanSceneMax) * 50 * 10;
 										// The walking line's height depends on the background
 										// graph, so that feet stay on the floor.
 										if (GameForm.SceneGraph == 7)
@@ -312,7 +312,7 @@ namespace form
 										{
 											GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1400;
 										}
-										else if (GameForm.SceneGraph == TYPE_TEST2)
+										else if (GameForm.SceneGraph == 11)
 										{
 											GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1280;
 										}
@@ -320,7 +320,7 @@ namespace form
 										{
 											GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1380;
 										}
-										else if (GameForm.SceneGraph == TYPE_SAVE_MENU)
+										else if (GameForm.SceneGraph == 12)
 										{
 											GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1440;
 										}
@@ -333,7 +333,7 @@ namespace form
 										GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = a;
 										GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 										GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-										GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TITLE_HEIGHT);
+										GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 										GameForm.HumanSceneMax++;
 									}
 								}
@@ -345,7 +345,7 @@ namespace form
 				// -------------------------
 				// 進路結果
 				// -------------------------
-				if (GameForm.SceneMode == TYPE_TEST2)
+				if (GameForm.SceneMode == 11)
 				{
 					// 暗転
 					GameForm.SceneStringTime = -1;
@@ -361,19 +361,19 @@ namespace form
 						{
 							if (GameForm.HumanSyurui[a] == 0)
 							{
-								// Only rows where HumanClass / TYPE_TEST + 1 equals 3 take part.
+								// Only rows where HumanClass / 10 + 1 equals 3 take part.
 								// The division is integer division.
-								if (GameForm.HumanClass[a] / TYPE_TEST + 1 == 3)
+								if (GameForm.HumanClass[a] / 10 + 1 == 3)
 								{
 									// 歩行者の初期値
-									GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-GameForm.HumanSceneMax) * 225 * TYPE_TEST;
+									GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-GameForm.HumanSceneMax) * 225 * 10;
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1380;
 									GameForm.HumanScenePX[GameForm.HumanSceneMax] = 2500;
 									GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 									GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = a;
 									GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 									GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-									GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TITLE_HEIGHT);
+									GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 									GameForm.HumanSceneMax++;
 								}
 							}
@@ -384,7 +384,7 @@ namespace form
 				// -------------------------
 				// 昼食
 				// -------------------------
-				if (GameForm.SceneMode == TYPE_SAVE_MENU)
+				if (GameForm.SceneMode == 12)
 				{
 					// 生徒数
 					GameForm.HumanSceneMax = 0;
@@ -421,7 +421,7 @@ namespace form
 					GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
 					GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 					GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 					GameForm.HumanSceneMax++;
 				}
 
@@ -442,7 +442,7 @@ namespace form
 					GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.KokuhakuHuman[0];
 					GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 					GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 					GameForm.HumanSceneMax++;
 					// Mode 50 marks the second person as waiting. They are frozen until the
 					// confession result moves them to 51 or 55.
@@ -455,7 +455,7 @@ namespace form
 					GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.KokuhakuHuman[1];
 					GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 					GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+					GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 					GameForm.HumanSceneMax++;
 				}
 				
@@ -481,7 +481,7 @@ namespace form
 					{
 						// 歩行者の初期値
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.SeitoList[a];
-						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (164 + TITLE_HEIGHT * a) * TYPE_TEST;
+						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (164 + 16 * a) * 10;
 						GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1360;
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
@@ -514,7 +514,7 @@ namespace form
 
 						// 歩行者の初期値
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.SeitoList[a];
-						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-20 - TITLE_HEIGHT * a) * TYPE_TEST;
+						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-20 - 16 * a) * 10;
 						GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1390;
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
@@ -570,7 +570,7 @@ namespace form
 					{
 						// 歩行者の初期値
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.SeitoList[a];
-						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (164 + TITLE_HEIGHT * a) * TYPE_TEST;
+						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (164 + 16 * a) * 10;
 						GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1360;
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
@@ -594,7 +594,7 @@ namespace form
 					{
 						// 歩行者の初期値
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
-						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-20 - TITLE_HEIGHT * a) * TYPE_TEST;
+						GameForm.HumanSceneX[GameForm.HumanSceneMax] = (-20 - 16 * a) * 10;
 						GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1390;
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
@@ -650,7 +650,7 @@ namespace form
 				if (GameForm.SceneMode == 1)
 				{
 					// 式場入場
-					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / TYPE_TEST >= 90)
+					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / 10 >= 90)
 					{
 						// 吹き出し
 						GameForm.HumanSceneMode[a] = 2;
@@ -706,14 +706,14 @@ namespace form
 						{
 							GameForm.SceneSpot[c] = a;
 							GameForm.HumanSceneSpot[a] = c;
-							GameForm.HumanScenePX[a] = (90 + 24 * c) * TYPE_TEST;
+							GameForm.HumanScenePX[a] = (90 + 24 * c) * 10;
 							GameForm.HumanScenePY[a] = 1400;
 						}
 						else
 						{
 							GameForm.HumanSceneSpot[a] = -1;
-							GameForm.HumanScenePX[a] = (50 + GameForm.Rndm(120)) * TYPE_TEST;
-							GameForm.HumanScenePY[a] = (148 + GameForm.Rndm(TYPE_TEST2)) * TYPE_TEST;
+							GameForm.HumanScenePX[a] = (50 + GameForm.Rndm(120)) * 10;
+							GameForm.HumanScenePY[a] = (148 + GameForm.Rndm(11)) * 10;
 						}
 					}
 
@@ -721,7 +721,7 @@ namespace form
 					if (GameForm.HumanSceneMode[a] == 2)
 					{
 						// 吹き出し
-						if (GameForm.HumanSceneTime[a] == TYPE_TEST)
+						if (GameForm.HumanSceneTime[a] == 10)
 						{
 							if (GameForm.HumanSceneSpot[a] >= 0)
 							{
@@ -757,7 +757,7 @@ namespace form
 								GameForm.HumanSceneSpot[a] = -1;
 								GameForm.HumanScenePX[a] = 2500;
 								GameForm.HumanScenePY[a] = 1580;
-								GameForm.HumanSceneMode[a] = TYPE_TEST;
+								GameForm.HumanSceneMode[a] = 10;
 								GameForm.HumanSceneTime[a] = 0;
 							}
 							else
@@ -779,14 +779,14 @@ namespace form
 					GameForm.HumanSceneSpeed[a] = 6; // 早足
 
 					// 式場入場
-					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / TYPE_TEST <= 180)
+					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / 10 <= 180)
 					{
 						// 吹き出し
 						GameForm.HumanSceneMode[a] = 2;
 						b = GameForm.Rndm(4);
 						if (b == 0)
 						{
-							GameForm.HumanSceneFukiIndex[a] = TYPE_TEST2; // がんばる
+							GameForm.HumanSceneFukiIndex[a] = 11; // がんばる
 						}
 						else if (b == 1)
 						{
@@ -902,12 +902,12 @@ namespace form
 				}
 
 				// 進学・就職
-				if (GameForm.SceneMode == TYPE_TEST)
+				if (GameForm.SceneMode == 10)
 				{
 					// 生徒が試験会場
 
 					// 試験会場入場
-					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / TYPE_TEST >= 60)
+					if (GameForm.HumanSceneMode[a] == 1 && GameForm.HumanSceneX[a] / 10 >= 60)
 					{
 						// 吹き出し
 						GameForm.HumanSceneMode[a] = 2;
@@ -978,7 +978,7 @@ namespace form
 					}
 
 					// 試験開始
-					if (GameForm.HumanSceneMode[a] == 2 && GameForm.HumanSceneX[a] / TYPE_TEST >= 130)
+					if (GameForm.HumanSceneMode[a] == 2 && GameForm.HumanSceneX[a] / 10 >= 130)
 					{
 						GameForm.HumanSceneMode[a] = 3;
 						int ku = 0;
@@ -1104,14 +1104,14 @@ namespace form
 				}
 
 				// 進路結果
-				if (GameForm.SceneMode == TYPE_TEST2)
+				if (GameForm.SceneMode == 11)
 				{
 					// 校長入場
 					if (GameForm.HumanSceneMode[a] == 1)
 					{
 						// 前進
 						GameForm.HumanSceneSpeed[a] = 6; // 早足
-						if (GameForm.HumanSceneX[a] / TYPE_TEST >= 80)
+						if (GameForm.HumanSceneX[a] / 10 >= 80)
 						{
 							// 発表
 							GameForm.HumanSceneMode[a] = 2;
@@ -1125,9 +1125,9 @@ namespace form
 						// 停止
 						GameForm.HumanSceneSpeed[a] = 0;
 						GameForm.HumanSceneAnime[a] = 3;
-						// The principal pauses for TYPE_TEST frames before the results start. The
+						// The principal pauses for 10 frames before the results start. The
 						// caption then switches to mode 3 for 62 frames.
-						if (GameForm.HumanSceneTime[a] >= TYPE_TEST)
+						if (GameForm.HumanSceneTime[a] >= 10)
 						{
 							GameForm.HumanSceneMode[a] = 3;
 							GameForm.HumanSceneTime[a] = 0;
@@ -1142,7 +1142,7 @@ namespace form
 					{
 						// 前進
 						GameForm.HumanSceneSpeed[a] = 5; // 速め
-						if (GameForm.HumanSceneX[a] / TYPE_TEST >= 145)
+						if (GameForm.HumanSceneX[a] / 10 >= 145)
 						{
 							// 発表
 							GameForm.HumanSceneMode[a] = 4;
@@ -1156,9 +1156,9 @@ namespace form
 						// 吹き出し
 						GameForm.HumanSceneSpeed[a] = 0; // 停止
 						GameForm.HumanSceneAnime[a] = 3;
-						// The result is shown once, when the stop timer reaches TYPE_TEST. At 32
+						// The result is shown once, when the stop timer reaches 10. At 32
 						// the student walks off. SceneGokaku stays at +1 or -1 until it is reset.
-						if (GameForm.HumanSceneTime[a] == TYPE_TEST)
+						if (GameForm.HumanSceneTime[a] == 10)
 						{
 							if (GameForm.HumanGokakuDream[GameForm.HumanSceneHuman[a]] == 1)
 							{
@@ -1228,7 +1228,7 @@ namespace form
 				}
 
 				// 昼食
-				if (GameForm.SceneMode == TYPE_SAVE_MENU)
+				if (GameForm.SceneMode == 12)
 				{
 					// 教師
 					if (GameForm.HumanSyurui[GameForm.HumanSceneHuman[a]] == 0)
@@ -1252,7 +1252,7 @@ namespace form
 						// The confessor's target is changed every frame while the confessor is in
 						// mode 1, so any earlier target is replaced.
 						GameForm.HumanScenePX[a] = 1100;
-						if (GameForm.HumanSceneX[a] / TYPE_TEST >= 80)
+						if (GameForm.HumanSceneX[a] / 10 >= 80)
 						{
 							// 発表
 							GameForm.HumanSceneMode[a] = 2;
@@ -1325,7 +1325,7 @@ namespace form
 							else
 							{
 								// 違う
-								GameForm.HumanSceneMode[a] = TYPE_TEST;
+								GameForm.HumanSceneMode[a] = 10;
 
 								// フリーズ開始
 								for (b = 0; b < GameForm.HumanSceneMax; b++)
@@ -1363,7 +1363,7 @@ namespace form
 					}
 
 					// 違う人
-					if (GameForm.HumanSceneMode[a] == TYPE_TEST)
+					if (GameForm.HumanSceneMode[a] == 10)
 					{
 						if (GameForm.HumanSceneTime[a] == 220)
 						{
@@ -1795,12 +1795,12 @@ namespace form
 							grw = -20;
 						}
 						// Horizontal steps are snapped to a few fixed sizes so that walkers line
-						// up with each other. A step from TYPE_TEST up to 14 becomes TYPE_TEST,
+						// up with each other. A step from 10 up to 14 becomes 10,
 						// and 15 to 24 becomes 20. The two checks below do the same for negative
 						// steps.
-						if (grw >= TYPE_TEST && grw < 15)
+						if (grw >= 10 && grw < 15)
 						{
-							grw = TYPE_TEST;
+							grw = 10;
 						}
 						if (grw >= 15 && grw < 25)
 						{
@@ -1849,11 +1849,11 @@ namespace form
 						{
 							// まだ移動してない
 							GameForm.HumanSceneWalk[a]++;
-							if (GameForm.HumanSceneWalk[a] >= TITLE_HEIGHT)
+							if (GameForm.HumanSceneWalk[a] >= 16)
 							{
 								GameForm.HumanSceneWalk[a] = 0;
 							}
-							// The walk counter wraps at TITLE_HEIGHT, and every 4 frames pick the
+							// The walk counter wraps at 16, and every 4 frames pick the
 							// next WalkAnime entry. The facing offset, a multiple of 3, is added
 							// to that entry.
 							GameForm.HumanSceneAnime[a] = GameForm.WalkAnime[GameForm.HumanSceneWalk[a] / 4] + (360 - GameForm.HumanSceneDegree[a] + 90) % 360 / 90 * 3;
@@ -1869,7 +1869,7 @@ namespace form
 			int oz = 0;
 			for (a = 0; a < GameForm.HumanSceneMax; a++)
 			{
-				if (GameForm.HumanSceneX[a] / TYPE_TEST >= 0 && GameForm.HumanSceneX[a] / TYPE_TEST <= 220)
+				if (GameForm.HumanSceneX[a] / 10 >= 0 && GameForm.HumanSceneX[a] / 10 <= 220)
 				{
 					oz++;
 				}
@@ -1878,11 +1878,11 @@ namespace form
 			// タイマー
 			for (a = 0; a < GameForm.ZyugyoUpKenkyu.Length; a++)
 			{
-				// A subject's flash lasts from 1 until it passes TYPE_TEST, then switches off.
+				// A subject's flash lasts from 1 until it passes 10, then switches off.
 				if (GameForm.ZyugyoUpTime[a] > 0)
 				{
 					GameForm.ZyugyoUpTime[a]++;
-					if (GameForm.ZyugyoUpTime[a] > TYPE_TEST)
+					if (GameForm.ZyugyoUpTime[a] > 10)
 					{
 						GameForm.ZyugyoUpTime[a] = 0;
 					}
@@ -1991,7 +1991,7 @@ namespace form
 			}
 
 			// 進学・就職
-			if (GameForm.SceneMode == TYPE_TEST)
+			if (GameForm.SceneMode == 10)
 			{
 				if (oz == 0 && GameForm.FormTime >= 75)
 				{
@@ -2000,7 +2000,7 @@ namespace form
 			}
 
 			// 進路結果
-			if (GameForm.SceneMode == TYPE_TEST2)
+			if (GameForm.SceneMode == 11)
 			{
 				if (oz == 0 && GameForm.FormTime >= 75)
 				{
@@ -2014,7 +2014,7 @@ namespace form
 			}
 
 			// 昼食
-			if (GameForm.SceneMode == TYPE_SAVE_MENU)
+			if (GameForm.SceneMode == 12)
 			{
 				if (GameForm.SceneTimeMax > 0)
 				{
@@ -2129,7 +2129,7 @@ namespace form
 											}
 											if (GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]] > 0)
 											{
-												if (zm >= TYPE_TEST)
+												if (zm >= 10)
 												{
 													fire = 1;
 													// Fire boosts the gain to 1.7 times the base, plus
@@ -2154,7 +2154,7 @@ namespace form
 													}
 												}
 											}
-											else if (zm >= TYPE_TEST)
+											else if (zm >= 10)
 											{
 												gw = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] - 1 + GameForm.Rndm(2);
 												if (GameForm.Rndm(8) == 0)
@@ -2325,12 +2325,12 @@ namespace form
 							GameForm.HumanSceneFukiMode[a] = 0;
 							GameForm.HumanSceneFukiTime[a] = 30;
 
-							apdat_.PlaySe(TITLE_HEIGHT);
+							apdat_.PlaySe(16);
 						}
 						else
 						{
 							// 美味さ判定
-							int bi = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - TYPE_TEST + GameForm.Rndm(20);
+							int bi = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - 10 + GameForm.Rndm(20);
 							if (bi >= 80)
 							{
 								b = GameForm.Rndm(100);
@@ -2363,7 +2363,7 @@ namespace form
 							{
 								GameForm.HumanSceneFukiIndex[a] = 106; // 美味さ+1
 							}
-							else if (bi >= TYPE_TEST)
+							else if (bi >= 10)
 							{
 								b = GameForm.Rndm(100);
 								if (b < 85)
@@ -2390,7 +2390,7 @@ namespace form
 							GameForm.HumanSceneFukiMode[a] = 0;
 							GameForm.HumanSceneFukiTime[a] = 30;
 
-							apdat_.PlaySe(TITLE_HEIGHT);
+							apdat_.PlaySe(16);
 						}
 					}
 					if (GameForm.SceneTimeNow == 101)
