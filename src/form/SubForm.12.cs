@@ -83,13 +83,13 @@ public partial class SubForm : MyFormBase
         // Left/right keys also confirm or cancel when this form is a type-3 menu or sits directly
         // above a SubForm of type 3.
         bool menuParent = false;
-        if (type_ == 3) {
+        if (type_ == TYPE_MAIN_MENU) {
             menuParent = true;
         } else {
             int index = formMan_.GetFormIndex(this);
             if (index > 0) {
                 form.FormBase prev = formMan_.GetForm(index - 1);
-                if (prev.GetId() == 4 && ((SubForm)prev).type_ == 3) {
+                if (prev.GetId() == 4 && ((SubForm)prev).type_ == TYPE_MAIN_MENU) {
                     menuParent = true;
                 }
             }
@@ -112,12 +112,12 @@ public partial class SubForm : MyFormBase
 
     public bool IsMenu()
     {
-        return type_ == 3 || type_ == 4 || type_ == TYPE_SAVE_MENU;
+        return type_ == TYPE_MAIN_MENU || type_ == TYPE_SYSTEM_MENU || type_ == TYPE_SAVE_MENU;
     }
 
     public bool IsMainMenu()
     {
-        return type_ == 9;
+        return type_ == TYPE_DEFAULT;
     }
 
     public override bool CheckMainWindow() { return false; }
@@ -215,14 +215,14 @@ public partial class SubForm : MyFormBase
             for (int Ti = 0; Ti < GameForm.PanMax; Ti++) {
                 if (Ti >= 3) {
                     // Items from index 3 on bob vertically: ydispA rises 0..8 and falls back,
-                    // stepping every 3 frames, so the offset runs from 8*TYPE_TEST down to 0 and
+                    // stepping every 3 frames, so the offset runs from 80 down to 0 and
                     // back.
-                    GameForm.PanMoveY[Ti] = (8 - ydispA[(GameForm.PanTime / 3) % ydispA.Length]) * TYPE_TEST;
+                    GameForm.PanMoveY[Ti] = (8 - ydispA[(GameForm.PanTime / 3) % ydispA.Length]) * 10;
                 }
                 // Distance in scaled units between the runner and collectible Ti; the two
                 // PanSceneX terms cancel, so only PanHumanX and PanX[Ti] matter horizontally.
-                int dx = (-(GameForm.PanSceneX / TYPE_TEST)) + (GameForm.PanHumanX / TYPE_TEST) + TYPE_TEST - (-(GameForm.PanSceneX / TYPE_TEST) + (GameForm.PanX[Ti] / TYPE_TEST) + 8);
-                int dy = (GameForm.PanHumanY / TYPE_TEST) + (GameForm.PanJumpY / 25) + 6 - ((GameForm.PanY[Ti] / TYPE_TEST) + (GameForm.PanMoveY[Ti] / TYPE_TEST) + 8);
+                int dx = (-(GameForm.PanSceneX / 10)) + (GameForm.PanHumanX / 10) + 10 - (-(GameForm.PanSceneX / 10) + (GameForm.PanX[Ti] / 10) + 8);
+                int dy = (GameForm.PanHumanY / 10) + (GameForm.PanJumpY / 25) + 6 - ((GameForm.PanY[Ti] / 10) + (GameForm.PanMoveY[Ti] / 10) + 8);
                 // An item is collected once, when the squared distance is under 49 (radius 7);
                 // PanOK stops it from being counted or sounding twice.
                 if (GameForm.PanOK[Ti] == 0 && (dx * dx + dy * dy < 49)) {
@@ -288,7 +288,7 @@ public partial class SubForm : MyFormBase
                 break;
             case 131072:
                 select_ = value;
-                if (type_ == 1) {
+                if (type_ == TYPE_DIALOG) {
                 }else if (GameForm.ModeForm == 1) {
                     GameForm.FormY = 1;
                     // In mode 1 items sit two per row on pages; select_ minus two per scrolled
@@ -296,7 +296,7 @@ public partial class SubForm : MyFormBase
                     GameForm.StatusX = (select_-(scrollValue_*2)) % 2;
                     GameForm.StatusY = (select_-(scrollValue_*2)) / 2 ;
                     GameForm.FormPageNow = scrollValue_;
-                } else if (GameForm.ModeForm == TYPE_TEST && GameForm.FormPageNow == 1) {
+                } else if (GameForm.ModeForm == 10 && GameForm.FormPageNow == 1) {
                     GameForm.StatusY = value;
                 } else {
                     GameForm.StatusY = select_-scrollValue_;
@@ -367,10 +367,10 @@ public partial class SubForm : MyFormBase
                     break;
                 case 18:
                     if (e.type == 5) {
-                        TouchEffect leaf = view_.AddEffect(0,
+                        TouchEffect leaf = view_.AddEffect(TouchEffect.ID_BUTTON,
                                 comp.paintX, comp.paintY,
-                                (comp.value == TITLE_HEIGHT) ? 2 : 3, comp);
-                        if (comp.value == TITLE_HEIGHT) {
+                                (comp.value == 16) ? 2 : 3, comp);
+                        if (comp.value == 16) {
                             leaf.vx_ = -10;
                             woods = -1;
                         } else {
@@ -397,7 +397,7 @@ public partial class SubForm : MyFormBase
                 TouchComponent next = view_.GetComponent(3,
                         327680 | GameForm.FormX); 
                 if (next != null) {
-                    view_.AddEffect(1, next.paintX, next.paintY,
+                    view_.AddEffect(TouchEffect.ID_BUILDTAB, next.paintX, next.paintY,
                             -1, next);
                 }
             }
@@ -490,7 +490,7 @@ public partial class SubForm : MyFormBase
         // The width is at least 240 plus both side soft-key areas, so the layout never squeezes
         // below 240 pixels.
         int gameWidth = System.Math.Max(view_.GetGameWidth(), 240 + sw * 2);
-        float s = (gameWidth - (sw) * 2) / 240.0f;
+        float s = (gameWidth - sw * 2) / 240.0f;
 
         {
             int WX = gameWidth / 2 + GameForm.MapMaxY * 4 - (GameForm.MapMaxX * 4 + GameForm.MapMaxY * 4) / 2 - 2;
@@ -528,27 +528,27 @@ public partial class SubForm : MyFormBase
                             // Isometric placement: x moves right and down, y moves left and down,
                             // 4 pixels across and 2 down per tile; the source x chooses the tile
                             // colour.
-                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 159, 0, TYPE_TEST2, 12);
+                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 159, 0, 11, 12);
                         } else if (GameForm.MapIndex[x1][y1] == 1) {
-                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 192, 0, TYPE_TEST2, 12);
+                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 192, 0, 11, 12);
                             G2.SetColor(191, 191, 191);
                         } else if (GameForm.MapIndex[x1][y1] == 2) {
-                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 181, 0, TYPE_TEST2, 12);
+                            G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 181, 0, 11, 12);
                             G2.SetColor(108, 175, 255);
                         } else if (GameForm.MapIndex[x1][y1] == 3) {
                             // For building tiles the colour depends on the KentikuMode of the
                             // building found through MapData and BillKentiku.
-                            if (GameForm.KentikuMode[GameForm.BillKentiku[(int)GameForm.MapData[x1][y1]]] == 5) {
-                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 170, 0, TYPE_TEST2, 12);
+                            if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[x1][y1]]] == 5) {
+                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 170, 0, 11, 12);
                                 G2.SetColor(36, 219, 0);
-                            } else if (GameForm.KentikuMode[GameForm.BillKentiku[(int)GameForm.MapData[x1][y1]]] == 1) {
-                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 203, 0, TYPE_TEST2, 12);
+                            } else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[x1][y1]]] == 1) {
+                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 203, 0, 11, 12);
                                 G2.SetColor(255, 255, 0);
-                            } else if (GameForm.KentikuMode[GameForm.BillKentiku[(int)GameForm.MapData[x1][y1]]] == 6) {
-                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 214, 0, TYPE_TEST2, 12);
+                            } else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[x1][y1]]] == 6) {
+                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 214, 0, 11, 12);
                                 G2.SetColor(255, 0, 255);
                             } else {
-                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 225, 0, TYPE_TEST2, 12);
+                                G2.DrawImage(GameForm.imgFuki, WX - 4 + (x1 * 4) - y1 * 4, TMapY + x1 * 2 + y1 * 2 - t2, 225, 0, 11, 12);
                                 G2.SetColor(240, 98, 20);
                             }
                         }
