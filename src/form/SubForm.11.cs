@@ -497,7 +497,7 @@ namespace form
 				// -------------------------
 				if (GameForm.SceneMode == 20)
 				{
-					int mon = 0;
+					int others = 0;
 
 					// 生徒数
 					GameForm.HumanSceneMax = 0;
@@ -509,7 +509,7 @@ namespace form
 						// "and others" variant.
 						if (GameForm.BukatuIndex != GameForm.HumanBukatu[GameForm.SeitoList[a]])
 						{
-							mon = 1;
+							others = 1;
 						}
 
 						// 歩行者の初期値
@@ -529,7 +529,7 @@ namespace form
 					GameForm.SceneStringMode = 0;
 
 					// Both branches show the same layout. Only the text wording differs.
-					if (mon == 0)
+					if (others == 0)
 					{
 						string mest = LT("<0>員 <1>人が|大会から帰ってきました", LT(GameForm.BukatuName[GameForm.BukatuIndex]) + "\t" + GameForm.SeitoListMax);
 						this.textYValue = -6;
@@ -553,11 +553,11 @@ namespace form
 					GameForm.SceneStringMode = 0;
 					GameForm.SetSceneStringMemo(LT("恋人もお弁当を作って|応援に出ました|期待が持てますね!!"));
 					this.textYValue = -6;
-					string mest = LT("恋人もお弁当を作って|応援に出ました|期待が持てますね!!");
+					string memo = LT("恋人もお弁当を作って|応援に出ました|期待が持てますね!!");
 					// Counts the '|' line separators in the translated text. Two separators mean
 					// three lines, which need a higher top margin. The count is done on the
 					// translated text because translations may split lines differently.
-					if (mest.Length - mest.Replace('|'.ToString(), string.Empty).Length == 2)
+					if (memo.Length - memo.Replace('|'.ToString(), string.Empty).Length == 2)
 					{
 						this.textYValue = -16; // もっと上余白があります
 					}
@@ -981,7 +981,7 @@ namespace form
 					if (GameForm.HumanSceneMode[a] == 2 && GameForm.HumanSceneX[a] / 10 >= 130)
 					{
 						GameForm.HumanSceneMode[a] = 3;
-						int ku = 0;
+						int subject = 0;
 						int re = 0;
 
 						// 対象科目を増やす
@@ -1002,8 +1002,8 @@ namespace form
 							if (GameForm.HumanKigae[GameForm.HumanSceneHuman[a]] == 0)
 							{
 								// 普通
-								ku = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][ku]);
+								subject = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
+								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject]);
 								if (GameForm.Rndm(4) <= 1)
 								{
 									re = 0;
@@ -1025,10 +1025,10 @@ namespace form
 							else
 							{
 								// 奇抜
-								ku = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
+								subject = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
 								// The unusual path always gives at least 1 point. A 1-in-6 roll
 								// doubles it, and the floor after that is 2.
-								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][ku] * 2) + 1 + GameForm.Rndm(2);
+								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject] * 2) + 1 + GameForm.Rndm(2);
 								if (GameForm.Rndm(6) == 0)
 								{
 									re *= 2;
@@ -1065,10 +1065,10 @@ namespace form
 							// A bubble mode of 2 shows the subject index with a plus value. The
 							// subject points collect in ZyugyoUpKenkyu, and ZyugyoUpTime starts
 							// its flash.
-							GameForm.HumanSceneFukiIndex[a] = ku;
+							GameForm.HumanSceneFukiIndex[a] = subject;
 							GameForm.HumanSceneFukiPlus[a] = re;
-							GameForm.ZyugyoUpKenkyu[ku] += re;
-							GameForm.ZyugyoUpTime[ku] = 1;
+							GameForm.ZyugyoUpKenkyu[subject] += re;
+							GameForm.ZyugyoUpTime[subject] = 1;
 						}
 					}
 
@@ -1522,7 +1522,7 @@ namespace form
 				}
 
 				// 到着処理
-				int mon = 0;
+				int moving = 0;
 				// Any walker within 30 units snaps onto its target. Each scene's arrival branch
 				// below then moves it to the next target. Without the snap, a walker could keep
 				// oscillating around its goal.
@@ -1722,9 +1722,9 @@ namespace form
 					// 移動
 					if (GameForm.HumanSceneSpeed[a] > 0)
 					{
-						mon = 1;
+						moving = 1;
 					}
-					if (mon == 1)
+					if (moving == 1)
 					{
 						int rt = GameForm.Atan2(GameForm.HumanSceneX[a], GameForm.HumanSceneY[a], GameForm.HumanScenePX[a], GameForm.HumanScenePY[a]);
 						int rt1 = (GameForm.HumanSceneDegree[a] + 360) % 360;
@@ -1747,7 +1747,7 @@ namespace form
 						// 差の分の回転
 						int tr = 0;
 						int nd = GameForm.HumanSceneDegree[a];
-						int fut = 0;
+						int counterTurn = 0;
 						if (rd < 180)
 						{
 							// 時計
@@ -1766,9 +1766,9 @@ namespace form
 							{
 								tr = GameForm.HumanRange;
 							}
-							fut = -tr;
+							counterTurn = -tr;
 						}
-						nd += fut;
+						nd += counterTurn;
 						if (nd < -90)
 						{
 							nd += 360;
@@ -1786,36 +1786,36 @@ namespace form
 						GameForm.HumanSceneDegree[a] = (GameForm.HumanSceneDegree[a] + 360) % 360;
 
 						// 移動量
-						int grw = GameForm.sintbl[(GameForm.HumanSceneDegree[a] + 90 + 360) * 2 / 3 % 240] * GameForm.HumanSceneSpeed[a] / 100;
-						int gw = GameForm.costbl[(GameForm.HumanSceneDegree[a] + 90 + 360) * 2 / 3 % 240] * GameForm.HumanSceneSpeed[a] / 100;
+						int stepX = GameForm.sintbl[(GameForm.HumanSceneDegree[a] + 90 + 360) * 2 / 3 % 240] * GameForm.HumanSceneSpeed[a] / 100;
+						int stepY = GameForm.costbl[(GameForm.HumanSceneDegree[a] + 90 + 360) * 2 / 3 % 240] * GameForm.HumanSceneSpeed[a] / 100;
 
 						// 移動量
 						if (GameForm.SceneMode == 4 && GameForm.HumanSceneDirecAnime[a] == 4 && GameForm.HumanSceneSpeed[a] == 6)
 						{
-							grw = -20;
+							stepX = -20;
 						}
 						// Horizontal steps are snapped to a few fixed sizes so that walkers line
 						// up with each other. A step from 10 up to 14 becomes 10,
 						// and 15 to 24 becomes 20. The two checks below do the same for negative
 						// steps.
-						if (grw >= 10 && grw < 15)
+						if (stepX >= 10 && stepX < 15)
 						{
-							grw = 10;
+							stepX = 10;
 						}
-						if (grw >= 15 && grw < 25)
+						if (stepX >= 15 && stepX < 25)
 						{
-							grw = 20;
+							stepX = 20;
 						}
-						if (grw > -15 && grw <= -10)
+						if (stepX > -15 && stepX <= -10)
 						{
-							grw = -10;
+							stepX = -10;
 						}
-						if (grw > -25 && grw <= -15)
+						if (stepX > -25 && stepX <= -15)
 						{
-							grw = -20;
+							stepX = -20;
 						}
-						GameForm.HumanSceneX[a] += grw;
-						GameForm.HumanSceneY[a] += gw;
+						GameForm.HumanSceneX[a] += stepX;
+						GameForm.HumanSceneY[a] += stepY;
 
 						// After the first moving frame every walker runs at speed 8. Any speed a
 						// scene sets only shapes the first step, unless that scene sets it again
@@ -1864,14 +1864,14 @@ namespace form
 					}
 				}
 			}
-			// oz counts walkers still within 0..220 in divided units. Scenes that end on oz finish
+			// onScreen counts walkers still within 0..220 in divided units. Scenes that end on it finish
 			// only when nobody is visible and at least 75 form frames have passed.
-			int oz = 0;
+			int onScreen = 0;
 			for (a = 0; a < GameForm.HumanSceneMax; a++)
 			{
 				if (GameForm.HumanSceneX[a] / 10 >= 0 && GameForm.HumanSceneX[a] / 10 <= 220)
 				{
-					oz++;
+					onScreen++;
 				}
 			}
 
@@ -1913,7 +1913,7 @@ namespace form
 			// 入学式
 			if (GameForm.SceneMode == 1)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 					GameForm.SceneStringTime = -1;
@@ -1933,7 +1933,7 @@ namespace form
 			// 卒業式
 			if (GameForm.SceneMode == 4)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 					GameForm.SceneStringTime = -1;
@@ -1975,7 +1975,7 @@ namespace form
 			// 都市から移動
 			if (GameForm.SceneMode == 8)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -1984,7 +1984,7 @@ namespace form
 			// 都市から帰還
 			if (GameForm.SceneMode == 9)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -1993,7 +1993,7 @@ namespace form
 			// 進学・就職
 			if (GameForm.SceneMode == 10)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2002,7 +2002,7 @@ namespace form
 			// 進路結果
 			if (GameForm.SceneMode == 11)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 					GameForm.SceneGokaku = 0;
@@ -2033,7 +2033,7 @@ namespace form
 			// 告白結果
 			if (GameForm.SceneMode == 18)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2042,7 +2042,7 @@ namespace form
 			// 大会出発
 			if (GameForm.SceneMode == 19)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2051,7 +2051,7 @@ namespace form
 			// 大会帰還
 			if (GameForm.SceneMode == 20)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2060,7 +2060,7 @@ namespace form
 			// 恋人の弁当
 			if (GameForm.SceneMode == 21)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2069,7 +2069,7 @@ namespace form
 			// 転校生
 			if (GameForm.SceneMode == 22)
 			{
-				if (oz == 0 && GameForm.FormTime >= 75)
+				if (onScreen == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
@@ -2101,7 +2101,7 @@ namespace form
 							if (GameForm.SceneTimeNow * 100 / GameForm.SceneTimeMax == 20 + a * 25 && GameForm.HumanSceneFukiTime[1 + a] == 0)
 							{
 								int offer = 0;
-								int skil = 0;
+								int bestGain = 0;
 								int fire = 0;
 
 								for (c = 0; c < 5; c++)
@@ -2183,11 +2183,11 @@ namespace form
 											// 1以下にならない
 											gw = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] - 1;
 										}
-										// skil keeps the largest single gain across the subjects.
+										// bestGain keeps the largest single gain across the subjects.
 										// That value alone picks the reaction bubble below.
-										if (skil <= gw)
+										if (bestGain <= gw)
 										{
-											skil = gw;
+											bestGain = gw;
 										}
 										GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] += (short)gw;
 
@@ -2209,13 +2209,13 @@ namespace form
 									apdat_.PlaySe(22);
 									GameForm.CallHumanFireUse(GameForm.HumanSceneHuman[1 + a], GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]]);
 								}
-								else if (skil >= 4 && GameForm.Rndm(18) == 0 && GameForm.EventCall[24] > 0)
+								else if (bestGain >= 4 && GameForm.Rndm(18) == 0 && GameForm.EventCall[24] > 0)
 								{
 									GameForm.CallHumanFireOn(GameForm.HumanSceneHuman[1 + a], 6, 3); // ファイアー6ターン
 									GameForm.HumanSceneFukiIndex[1 + a] = 139; // ファイアー
 									apdat_.PlaySe(22);
 								}
-								else if (skil >= 7)
+								else if (bestGain >= 7)
 								{
 									if (b < 50)
 									{
@@ -2227,7 +2227,7 @@ namespace form
 									}
 									apdat_.PlaySe(13);
 								}
-								else if (skil >= 5)
+								else if (bestGain >= 5)
 								{
 									if (b < 50)
 									{
@@ -2239,7 +2239,7 @@ namespace form
 									}
 									apdat_.PlaySe(13);
 								}
-								else if (skil >= 3)
+								else if (bestGain >= 3)
 								{
 									if (b < 50)
 									{
@@ -2251,7 +2251,7 @@ namespace form
 									}
 									apdat_.PlaySe(13);
 								}
-								else if (skil >= 1)
+								else if (bestGain >= 1)
 								{
 									if (b < 50)
 									{
@@ -2263,7 +2263,7 @@ namespace form
 									}
 									apdat_.PlaySe(13);
 								}
-								else if (skil <= 0)
+								else if (bestGain <= 0)
 								{
 									if (b < 33)
 									{
