@@ -349,8 +349,8 @@ public partial class SubForm : MyFormBase
         }
 
         if (GameForm.ModeForm == 1) {
-            bool g = true;
-            int woods = 0;
+            bool leaveToView = true;
+            int tabStep = 0;
 
             switch (comp.id) {
                 case 3:
@@ -359,33 +359,33 @@ public partial class SubForm : MyFormBase
                     }
                     if (e.type == 1
                         || e.type == 2) {
-                        // The tab index lives in the low 16 bits; woods becomes the signed step
+                        // The tab index lives in the low 16 bits; tabStep becomes the signed step
                         // from the current FormX tab to the touched one.
-                        woods = ((comp.value & 0x0000FFFF) - GameForm.FormX);
+                        tabStep = ((comp.value & 0x0000FFFF) - GameForm.FormX);
                     }
-                    g = false;
+                    leaveToView = false;
                     break;
                 case 18:
                     if (e.type == 5) {
-                        TouchEffect leaf = view_.AddEffect(TouchEffect.ID_BUTTON,
+                        TouchEffect effect = view_.AddEffect(TouchEffect.ID_BUTTON,
                                 comp.paintX, comp.paintY,
                                 (comp.value == 16) ? 2 : 3, comp);
                         if (comp.value == 16) {
-                            leaf.vx_ = -10;
-                            woods = -1;
+                            effect.vx_ = -10;
+                            tabStep = -1;
                         } else {
-                            leaf.vx_ = 10;
-                            woods = 1;
+                            effect.vx_ = 10;
+                            tabStep = 1;
                         }
-                        g = false;
+                        leaveToView = false;
                     }
                     break;
             }
 
-            if (woods != 0) {
-                // Adding 3 before the modulo keeps the result in 0..2 when woods is -1; e.g. FormX
-                // 0 with woods -1 gives 2.
-                GameForm.FormX = (GameForm.FormX + woods + 3) % 3;
+            if (tabStep != 0) {
+                // Adding 3 before the modulo keeps the result in 0..2 when tabStep is -1; e.g. FormX
+                // 0 with tabStep -1 gives 2.
+                GameForm.FormX = (GameForm.FormX + tabStep + 3) % 3;
                 // Switching tab resets the cursor, page and scroll so no old selection points past
                 // the new list.
                 GameForm.StatusX = 0;
@@ -402,7 +402,7 @@ public partial class SubForm : MyFormBase
                 }
             }
 
-            return g;
+            return leaveToView;
         }
         return true;
     }
