@@ -2108,7 +2108,7 @@ namespace form
 								{
 									if (GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] != 0)
 									{
-										int gw = 0;
+										int gain = 0;
 										if (GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] > 0)
 										{
 											int zm;
@@ -2136,10 +2136,10 @@ namespace form
 													// half the fire value, minus 2, plus a random term.
 													// For example, a base of 4 with fire 6 gives 6 + 3 -
 													// 2 + Rndm(2). An extra 3 points can come on top.
-													gw = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] * 170 / 100 + GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]] / 2 - 2 + GameForm.Rndm(2);
+													gain = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] * 170 / 100 + GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]] / 2 - 2 + GameForm.Rndm(2);
 													if (GameForm.Rndm(6) == 0)
 													{
-														gw += 3;
+														gain += 3;
 													}
 												}
 												else
@@ -2147,53 +2147,53 @@ namespace form
 													fire = 1;
 													// When the student is near the cap, fire still
 													// grants a base of 3 plus the fire term.
-													gw = 3 + GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]] / 2 - 2 + GameForm.Rndm(2);
+													gain = 3 + GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + a]] / 2 - 2 + GameForm.Rndm(2);
 													if (GameForm.Rndm(6) == 0)
 													{
-														gw += 3;
+														gain += 3;
 													}
 												}
 											}
 											else if (zm >= 10)
 											{
-												gw = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] - 1 + GameForm.Rndm(2);
+												gain = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] - 1 + GameForm.Rndm(2);
 												if (GameForm.Rndm(8) == 0)
 												{
-													gw += 2;
+													gain += 2;
 												}
 											}
 											else
 											{
 												// With little headroom left, and no fire, the gain
 												// is a random amount below half the base plus one.
-												gw = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] / 2 + 1);
+												gain = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] / 2 + 1);
 											}
 										}
 										// The score is kept within 1..100. For example, a score of
 										// 98 with a gain of 5 is cut to a gain of 2. A negative
 										// base, which skips the block above, can only lower the
 										// score down to 1.
-										if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] + gw > 100)
+										if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] + gain > 100)
 										{
 											// 100は超えない
-											gw = 100 - GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c];
+											gain = 100 - GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c];
 										}
-										if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] + gw < 1)
+										if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] + gain < 1)
 										{
 											// 1以下にならない
-											gw = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] - 1;
+											gain = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] - 1;
 										}
 										// bestGain keeps the largest single gain across the subjects.
 										// That value alone picks the reaction bubble below.
-										if (bestGain <= gw)
+										if (bestGain <= gain)
 										{
-											bestGain = gw;
+											bestGain = gain;
 										}
-										GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] += (short)gw;
+										GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + a]]][c] += (short)gain;
 
 										// The per-subject gain is stored as sbyte. It fits because
 										// the clamp keeps it between -99 and 99.
-										GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + a]][c] = (sbyte)gw;
+										GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + a]][c] = (sbyte)gain;
 
 										GameForm.HumanSceneUpTime[1 + a][c] = 1;
 									}
