@@ -17,7 +17,6 @@ namespace form
 			int a;
 			int b;
 			int c;
-			string ua;
 			int d = 0;
 
 			// テキスト移動量
@@ -469,8 +468,7 @@ namespace form
 					GameForm.SceneStringMode = 0;
 					// The text gets two arguments separated by a tab: the club name and the number
 					// of members.
-					string mest = LT("<0>員 <1>人が|大会に出発しました", LT(GameForm.BukatuName[GameForm.BukatuIndex]) + "\t" + GameForm.SeitoListMax);
-					GameForm.SetSceneStringMemo(mest);
+					GameForm.SetSceneStringMemo(LT("<0>員 <1>人が|大会に出発しました", LT(GameForm.BukatuName[GameForm.BukatuIndex]) + "\t" + GameForm.SeitoListMax));
 					this.textYValue = -6;
 
 					// 生徒数
@@ -1919,8 +1917,7 @@ namespace form
 					GameForm.SceneStringTime = -1;
 					GameForm.SceneStringMode = 0;
 					// The entrance fee total is the student count times SchoolGessya(1).
-					ua = LT("入学式が無事に終了しました|合計入学金 <0>", YEN(GameForm.ListMax * GameForm.SchoolGessya(1)));
-					GameForm.SetSceneStringMemo(ua);
+					GameForm.SetSceneStringMemo(LT("入学式が無事に終了しました|合計入学金 <0>", YEN(GameForm.ListMax * GameForm.SchoolGessya(1))));
 					this.textYValue = -6;
 				}
 			}

@@ -33,11 +33,11 @@ using form;
 
 public partial class SubForm : MyFormBase
 {
-    private const int BOOK_BOTTOM_MARGIN = 4;
+    private const int BOX_BOTTOM_MARGIN = 4;
 
     public static int GetBoxFooterY(int boxBottom)
     {
-        return BOOK_BOTTOM_MARGIN + boxBottom;
+        return BOX_BOTTOM_MARGIN + boxBottom;
     }
 
     private void AddMenu(int menuId, int state)
