@@ -25,7 +25,7 @@ namespace form {
             if (GameForm.ModeForm == 47) {
                 
                 
-                GameForm.DrawWindow(g,220,170,TYPE_TEST2,"施設の詳細");
+                GameForm.DrawWindow(g,220,170,11,"施設の詳細");
 
 
 
@@ -43,7 +43,7 @@ namespace form {
                     // This touch area sits on the 3-pixel strip at x=219, the same place the other
                     // windows put their scroll bar. Its value 65536 * 16 is shared by every layout
                     // of this window.
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
                     g.SetColor(60,100,200);
                     g.DrawString(GameForm.KentikuName[GameForm.KentikuIndex] ,32,70 ); 
 
@@ -73,7 +73,7 @@ namespace form {
                 }else if (GameForm.KentikuMode[GameForm.KentikuIndex] == 6) {
                     GameForm.DrawBox(g , 17, 85, 219 , 195 ) ;
 
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
                     g.SetColor(60,100,200);
                     g.DrawString("校門" ,120,70 ,GDxConst.ALIGN_CENTER); 
 
@@ -97,15 +97,15 @@ namespace form {
                     }
 
                 }else {
-                    // A facility whose KentikuPoint equals TYPE_TEST2 gets only the window frame
+                    // A facility whose KentikuPoint equals 11 gets only the window frame
                     // and the count line, with no box or detail.
-                    if (GameForm.KentikuPoint[GameForm.KentikuIndex] == TYPE_TEST2) {
+                    if (GameForm.KentikuPoint[GameForm.KentikuIndex] == 11) {
                         ;
                     }else{
                      //建物
                     GameForm.DrawBox(g , 17, 85, 219 , 195 ) ;
 
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 108, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
                     g.SetColor(60,100,200);
                     // A first growth maximum of 1 or more marks a growing facility. Those show the
                     // bare name; the others show the name with "Lv." and the level.
@@ -144,9 +144,9 @@ namespace form {
                         
                         if (yh == 0) {
                        
-                            // The TYPE_TEST facility shows a single fixed line. Every other
+                            // A facility with KentikuPoint 10 shows a single fixed line. Every other
                             // facility shows two lines taken from its memo.
-                            if (GameForm.KentikuPoint[GameForm.KentikuIndex] == TYPE_TEST) {
+                            if (GameForm.KentikuPoint[GameForm.KentikuIndex] == 10) {
                                     g.DrawString("周囲の環境によって何かが育つ" ,120,198 ,GDxConst.ALIGN_CENTER); 
                             }else {
 
@@ -180,7 +180,7 @@ namespace form {
                         // zero.
                         for (int a=0; a<3; a++) {
                        
-                            g.DrawImage(GameForm.imgDataIcon,44 + 21*a,158 ,0+TITLE_HEIGHT*a,TITLE_HEIGHT ,TITLE_HEIGHT ,TITLE_HEIGHT );
+                            g.DrawImage(GameForm.imgDataIcon,44 + 21*a,158 ,0+16*a,16 ,16 ,16 );
                             if (GameForm.SubKentikuKenkyu(1, GameForm.KentikuIndex, a) != 0) {
                                  GameForm.DrawYen(g,44 + 21*a , 179, GameForm.SubKentikuKenkyu(1,GameForm.KentikuIndex,a) ,2, 0);
                             }
@@ -192,7 +192,7 @@ namespace form {
                         // sprite row at y=66 and negative values the row at y=76.
                         for (int a=0; a<4; a++) {
                        
-                            g.DrawImage(GameForm.imgDataIcon, 114 + 19*a ,158 ,0+TITLE_HEIGHT*a ,0 , TITLE_HEIGHT , TITLE_HEIGHT );
+                            g.DrawImage(GameForm.imgDataIcon, 114 + 19*a ,158 ,0+16*a ,0 , 16 , 16 );
                          
                         int ki = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, a));
                         if (ki>=0) {
@@ -201,10 +201,10 @@ namespace form {
                             // Markers stack upward 7 pixels apart. Only the bottom marker (b == 0)
                             // is 9 pixels tall; the rest are 8.
                             if (b>0) {
-                            g.DrawImage(GameForm.imgMain,114 + 19*a +TYPE_TEST ,180-b*7 ,223,66,8,8);
+                            g.DrawImage(GameForm.imgMain,114 + 19*a +10 ,180-b*7 ,223,66,8,8);
                             
                             }else {
-                            g.DrawImage(GameForm.imgMain,114 + 19*a + TYPE_TEST,180-b*7 ,223,66,8,9);
+                            g.DrawImage(GameForm.imgMain,114 + 19*a + 10,180-b*7 ,223,66,8,9);
                             
                             }
                         }
@@ -212,10 +212,10 @@ namespace form {
                         for (int b=0; b<Math.Abs(ki); b++) {
                             
                             if (b>0) {
-                            g.DrawImage(GameForm.imgMain,114 + 19*a +TYPE_TEST ,180-b*7 ,223,76,8,8);
+                            g.DrawImage(GameForm.imgMain,114 + 19*a +10 ,180-b*7 ,223,76,8,8);
                             
                             }else {
-                            g.DrawImage(GameForm.imgMain,114 + 19*a + TYPE_TEST,180-b*7 ,223,76,8,9);
+                            g.DrawImage(GameForm.imgMain,114 + 19*a + 10,180-b*7 ,223,76,8,9);
                             
                             }
                         }
@@ -256,13 +256,13 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
           if (GameForm.ModeForm == 48) {
                 
                 
-                GameForm.DrawWindow(g,220,170,TYPE_TEST2,"ｸﾘｱﾎﾟｲﾝﾄの計算");
+                GameForm.DrawWindow(g,220,170,11,"ｸﾘｱﾎﾟｲﾝﾄの計算");
 
 
 
                 
               GameForm.DrawBox(g , 17, 85, 219 , 194 ) ;
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 107, (65536 * 16), TouchOption.Create( new int[]{1 ,1 ,0}));
                
                 int k=0;
                 
@@ -322,7 +322,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     // value is used on pages 0 and 1.
                     GameView.AddTouch(g, 3, 166, 197, 46, 14, 65536 * 2);
                     // KeyAnimeT / 6 % 2 moves the arrow one pixel back and forth every 6 ticks.
-                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,16,10  );
 
                     g.SetColor(30,30,30);
                     g.DrawString("次へ >>" ,168, 198 );
@@ -366,7 +366,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(166,197,46,14);
                     GameView.AddTouch(g, 3, 166, 197, 46, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,16,10  );
 
                     g.SetColor(30,30,30);
                     g.DrawString("次へ >>" ,168, 198 );
@@ -389,18 +389,15 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(30,30,30);
 
                     g.DrawString( (GameForm.ClearMax[9]) +" =",146,110 ,GDxConst.ALIGN_RIGHT);
-                    // TYPE_TEST, TYPE_TEST2 and TYPE_SAVE_MENU are used here as indexes 10 and up
-                    // into ClearMax and ClearPoint, so these arrays must be long enough for those
-                    // constants.
-                    g.DrawString( LT("<0>組", GameForm.ClearMax[TYPE_TEST] ) +" =",146,142 ,GDxConst.ALIGN_RIGHT);
-                    g.DrawString( LT("<0>個", GameForm.ClearMax[TYPE_TEST2]) +" =",146,158 ,GDxConst.ALIGN_RIGHT);
-                    g.DrawString( LT("<0>個", GameForm.ClearMax[TYPE_SAVE_MENU]) +" =",146,174 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( LT("<0>組", GameForm.ClearMax[10] ) +" =",146,142 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( LT("<0>個", GameForm.ClearMax[11]) +" =",146,158 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( LT("<0>個", GameForm.ClearMax[12]) +" =",146,174 ,GDxConst.ALIGN_RIGHT);
 
 
                     g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[9]) + "币", 212,110 ,GDxConst.ALIGN_RIGHT);
-                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[TYPE_TEST])  + "币", 212,142 ,GDxConst.ALIGN_RIGHT);
-                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[TYPE_TEST2])  + "币"  , 212,158 ,GDxConst.ALIGN_RIGHT);
-                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[TYPE_SAVE_MENU])  + "币" , 212,174 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[10])  + "币", 212,142 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[11])  + "币"  , 212,158 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString( " "+GameForm.JG(GameForm.ClearPoint[12])  + "币" , 212,174 ,GDxConst.ALIGN_RIGHT);
                   
                   // The grand total comes from ClearPointTotal rather than being summed here, so
                   // it is only correct if that field is kept in step with ClearPoint.
@@ -411,7 +408,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(136,197,76,14);
                     GameView.AddTouch(g, 3, 136, 197, 76, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,210+ GameForm.KeyAnimeT /6%2  ,199, 66,0,16,10  );
 
                     g.SetColor(30,30,30);
                     g.DrawString("おつかれさま" ,174, 198 ,GDxConst.ALIGN_CENTER);
@@ -429,9 +426,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
             // whether that person's DreamPoint for their current dream is 0.
             if (GameForm.ModeForm == 49) {
                 if (GameForm.DreamPoint[GameForm.HumanDream[GameForm.HumanIndex]] == 0) {
-                    GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("<0> 初の進路変更" , GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
+                    GameForm.DrawWindow(g,220,170,11,LT("<0> 初の進路変更" , GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
                 }else {
-                    GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("<0> <1>から変更" ,GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]] + "\t" +LT(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]])));
+                    GameForm.DrawWindow(g,220,170,11,LT("<0> <1>から変更" ,GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]] + "\t" +LT(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]])));
                 }
 
                 GameForm.DrawBox(g ,17,85,219,194); //カギカッコの内部   
@@ -442,14 +439,14 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     select_ = GameForm.StatusY + scrollValue_;
                 }
                 // Scroll bar touch: ListMax rows in total and 6 visible at a time.
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, (65536 * 4), TouchOption.Create
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, (65536 * 4), TouchOption.Create
                   (new int[]{GameForm.ListMax , 6 , (65536 * 2)}).Flag(4));
 
                 //選択背景
                 g.SetColor(159,189,255);
-                // The highlight row's top is 106 + TITLE_HEIGHT * row - 13, which is the same
+                // The highlight row's top is 106 + 16 * row - 13, which is the same
                 // formula as each row's touch area minus one pixel.
-                g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+                g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
 
                 g.SetColor(60,100,200);
                 g.DrawString("進路" ,28,70 );
@@ -472,9 +469,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                      if (GameForm.FormY + a < GameForm.ListMax) {
                         // The low bits of the touch value carry the absolute row index, which is
                         // scrollValue_ + a.
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * a - 13 - 1, 189, TITLE_HEIGHT, (65536 * 2) | (scrollValue_ + a), TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * a - 13 - 1, 189, 16, (65536 * 2) | (scrollValue_ + a), TouchOption.Create(16).Margin(20, 20, 0, 0));
                         g.SetColor(60,100,200);
-                        g.DrawString(YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + a]]), 138, 106 + TITLE_HEIGHT * a - TYPE_SAVE_MENU, GDxConst.ALIGN_RIGHT);
+                        g.DrawString(YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + a]]), 138, 106 + 16 * a - 12, GDxConst.ALIGN_RIGHT);
 
 
                         // The person's current career is drawn in blue.
@@ -484,24 +481,24 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
                             g.SetColor(30,30,30);
                         }
-                        g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + a]]  ,28,106 + TITLE_HEIGHT * a - TYPE_SAVE_MENU );
+                        g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + a]]  ,28,106 + 16 * a - 12 );
 
 
                         int pe = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.List[GameForm.FormY + a], 0);
-                        g.DrawImage(GameForm.imgMain, 151, 106 + TITLE_HEIGHT * a - 8, 0, 115, 33, 5);
-                        g.DrawImage(GameForm.imgMain, 151 + 33, 106 + TITLE_HEIGHT * a - 8, 0, 115, 1, 5);
+                        g.DrawImage(GameForm.imgMain, 151, 106 + 16 * a - 8, 0, 115, 33, 5);
+                        g.DrawImage(GameForm.imgMain, 151 + 33, 106 + 16 * a - 8, 0, 115, 1, 5);
                         // The bar fill width is pe * 33 / 100 pixels, so for example pe=50 fills
                         // 16 of the 33 pixels. Values above 100 overrun the frame.
-                        g.DrawImage(GameForm.imgMain, 151, 106 + TITLE_HEIGHT * a - 8, 0, 120, pe * 33 / 100, 5);
+                        g.DrawImage(GameForm.imgMain, 151, 106 + 16 * a - 8, 0, 120, pe * 33 / 100, 5);
                         // Rates of 80 or more and rates below 30 use different DrawYen styles. For
                         // rates below 30 the value is passed negated.
                         if (( int) pe >= 80) {
-                            GameForm.DrawYen(g, 151 + 60,106 + TITLE_HEIGHT * a  - 3 - 8, pe ,0,1,0);
+                            GameForm.DrawYen(g, 151 + 60,106 + 16 * a  - 3 - 8, pe ,0,1,0);
                         }else
                         if (( int) pe < 30) {
-                            GameForm.DrawYen(g, 151 + 60,106 + TITLE_HEIGHT * a  - 3 - 8, -pe ,0,1,3);
+                            GameForm.DrawYen(g, 151 + 60,106 + 16 * a  - 3 - 8, -pe ,0,1,3);
                         }else {
-                            GameForm.DrawYen(g, 151 + 60,106 + TITLE_HEIGHT * a  - 3 - 8, pe,0,1,1);
+                            GameForm.DrawYen(g, 151 + 60,106 + 16 * a  - 3 - 8, pe,0,1,1);
                         }
                     }
                 }
@@ -524,7 +521,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 
                 // Subject point allocation window. StatusY 0 to 4 selects a subject and 5 selects
                 // the confirm button.
-                GameForm.DrawWindow(g,220,170,TYPE_TEST2,"ﾎﾟｲﾝﾄの割り振り");
+                GameForm.DrawWindow(g,220,170,11,"ﾎﾟｲﾝﾄの割り振り");
                 GameForm.DrawScrollBarY(g, 219, 86,107 , 1, 0,1);
                 GameForm.DrawBox(g , 17, 85, 219 , 195 ) ;
 
@@ -559,13 +556,13 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 //決定
                 if (GameForm.StatusY <= 4) {
                     g.DrawImage(GameForm.imgMain,160  - (GameForm.KeyAnimeT /4 %3),91+(21 * GameForm.StatusY) +1 ,20,0,4,8);
-                    g.DrawImage(GameForm.imgMain,200  + (GameForm.KeyAnimeT /4 %3),91+(21 * GameForm.StatusY) +1 ,TITLE_HEIGHT,0,4,8);
+                    g.DrawImage(GameForm.imgMain,200  + (GameForm.KeyAnimeT /4 %3),91+(21 * GameForm.StatusY) +1 ,16,0,4,8);
                     g.SetColor(159,189,255);
                     g.FillRect(167,(91+(21* GameForm.StatusY)-1) ,30,14);
                 }else {
                     g.SetColor(159,189,255);
                     g.FillRect(94,199,52,14);
-                    g.DrawImage( GameForm.imgMain ,143+ GameForm.KeyAnimeT /6%3  ,203, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,143+ GameForm.KeyAnimeT /6%3  ,203, 66,0,16,10  );
                 }
                 // The confirm touch value's low bits are 5, matching the StatusY value used for
                 // the button.
@@ -581,7 +578,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     GameView.AddTouch(g, 27, 200 + (GameForm.KeyAnimeT / 4 % 3), 91 + (21 * a) + 1 , 0, 8, (65536 * 2)| a, TouchOption.Create().ExtendValues(65536 * 1 + 18).Margin(25,45,15,15));
 
                     g.DrawImage(GameForm.imgDataIcon ,126,91+(21 * a) 
-                    ,0+(23*a) ,33,23,TYPE_SAVE_MENU);
+                    ,0+(23*a) ,33,23,12);
 
                     // A subject with no points added is drawn in style 1 and a raised one in style
                     // 0. The value shown in both cases is the current level plus the added points.
@@ -629,7 +626,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
 
 
-                GameForm.DrawWindow(g,214,176,TYPE_TEST2,"イベント");
+                GameForm.DrawWindow(g,214,176,11,"イベント");
 
                 GameForm.DrawBox(g ,20,66,220,212);
 
@@ -662,39 +659,39 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.DrawImage(GameForm.imgEvent[0],30,72, 0, 0 , 180 ,80 );
                      
                         g.SetClip(31,73,178,78);
-                    // Positions are stored scaled by TYPE_TEST. The background tile is 178 pixels
+                    // Positions are stored scaled by 10. The background tile is 178 pixels
                     // wide and drawn twice, the second copy 178 pixels further right, so it
                     // scrolls with no gap.
-                    g.DrawImage(GameForm.imgEvent[0],30 - (GameForm.PanSceneX /TYPE_TEST  % 178) ,72, 1, 0 , 178 ,80 );
-                    g.DrawImage(GameForm.imgEvent[0],208- (GameForm.PanSceneX / TYPE_TEST % 178) ,72, 1, 0 , 178 ,80 );
+                    g.DrawImage(GameForm.imgEvent[0],30 - (GameForm.PanSceneX /10  % 178) ,72, 1, 0 , 178 ,80 );
+                    g.DrawImage(GameForm.imgEvent[0],208- (GameForm.PanSceneX / 10 % 178) ,72, 1, 0 , 178 ,80 );
                     g.SetColor(255,255,255);
                     // White bars mark the start and goal, using scene coordinates converted to
                     // screen pixels.
-                    g.FillRect(-(GameForm.PanSceneX / TYPE_TEST) + GameForm.PanStartX / TYPE_TEST,132,3,16);
-                    g.FillRect(-(GameForm.PanSceneX / TYPE_TEST) + GameForm.PanGoalX / TYPE_TEST,132,3,16);
+                    g.FillRect(-(GameForm.PanSceneX / 10) + GameForm.PanStartX / 10,132,3,16);
+                    g.FillRect(-(GameForm.PanSceneX / 10) + GameForm.PanGoalX / 10,132,3,16);
                     //数え人間の描画
                     
                     for (int i = 0; i < GameForm.PanMax; i++) {
                   
-                         GameForm.DrawHuman(g,-(GameForm.PanSceneX / TYPE_TEST) +
-                           GameForm.PanX[i] / TYPE_TEST + 26 ,
-                             GameForm.PanY[i] / TYPE_TEST , 0 , 6, 68 );
+                         GameForm.DrawHuman(g,-(GameForm.PanSceneX / 10) +
+                           GameForm.PanX[i] / 10 + 26 ,
+                             GameForm.PanY[i] / 10 , 0 , 6, 68 );
                     
                     }
                       
-                      g.DrawImage(GameForm.imgMain,- (GameForm.PanSceneX / TYPE_TEST) + GameForm.PanHumanX / TYPE_TEST + 1 ,142,101,5,13,3);
-                    GameForm.DrawHuman(g,-(GameForm.PanSceneX / TYPE_TEST) + GameForm.PanHumanX / TYPE_TEST 
-                        ,GameForm.PanHumanY / TYPE_TEST + GameForm.PanJumpY / 25 ,(int)GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , go );
+                      g.DrawImage(GameForm.imgMain,- (GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 + 1 ,142,101,5,13,3);
+                    GameForm.DrawHuman(g,-(GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 
+                        ,GameForm.PanHumanY / 10 + GameForm.PanJumpY / 25 ,(int)GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , go );
 
                     // PanOK 0 draws the item still to be caught; any other value draws a speech
                     // bubble instead.
                     for (int i = 0; i < GameForm.PanMax; i++) {
                         if( GameForm.PanOK[ i ] == 0 ){
-                          g.DrawImage(GameForm.imgBodyFish , -(GameForm.PanSceneX / TYPE_TEST)+GameForm.PanX[i] / TYPE_TEST ,  
-                           GameForm.PanY[i] / TYPE_TEST  + GameForm.PanMoveY[i] /  TYPE_TEST    ,0 ,170 ,TITLE_HEIGHT,TITLE_HEIGHT);
+                          g.DrawImage(GameForm.imgBodyFish , -(GameForm.PanSceneX / 10)+GameForm.PanX[i] / 10 ,  
+                           GameForm.PanY[i] / 10  + GameForm.PanMoveY[i] /  10    ,0 ,170 ,16,16);
                         }else{
-                        GameForm.DrawFuki2 (g ,-(GameForm.PanSceneX / TYPE_TEST)+GameForm.PanX[i] / TYPE_TEST  +28,
-                              GameForm.PanY[i] / TYPE_TEST  - 22,98);
+                        GameForm.DrawFuki2 (g ,-(GameForm.PanSceneX / 10)+GameForm.PanX[i] / 10  +28,
+                              GameForm.PanY[i] / 10  - 22,98);
                         }
                      }
                     g.ClearClip();
@@ -722,9 +719,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
             if (GameForm.ModeForm == 52) {
                 
                 if (GameForm.FormX == 0) {
-                    GameForm.DrawWindow(g,208,138,TYPE_TEST2, LT("アイテム使用") + " " + (GameForm.StatusX+1) + "/" + GameForm.ItemListMax);
+                    GameForm.DrawWindow(g,208,138,11, LT("アイテム使用") + " " + (GameForm.StatusX+1) + "/" + GameForm.ItemListMax);
                 }else {
-                    GameForm.DrawWindow(g,208,138,TYPE_TEST2, LT("アイテム制作") + " " + (GameForm.StatusX+1) + "/" + GameForm.ItemListMax);
+                    GameForm.DrawWindow(g,208,138,11, LT("アイテム制作") + " " + (GameForm.StatusX+1) + "/" + GameForm.ItemListMax);
                 }
 
 
@@ -736,10 +733,10 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 GameForm.DrawBox(g , 23, 101, 215 , 179 ) ;
 
                 g.DrawImage(GameForm.imgMain,30  - (GameForm.KeyAnimeT /4 %3) + 5 ,66,20,0,4,8);
-                g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3) - 5 ,66,TITLE_HEIGHT,0,4,8);
+                g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3) - 5 ,66,16,0,4,8);
 
 
-                GameView.AddTouch(g, 1, 35 - (GameForm.KeyAnimeT /4 %3) ,69, apdat_.resCom_.seb[0] , 3, TITLE_HEIGHT );
+                GameView.AddTouch(g, 1, 35 - (GameForm.KeyAnimeT /4 %3) ,69, apdat_.resCom_.seb[0] , 3, 16 );
                 GameView.AddTouch(g, 1, 201 + (GameForm.KeyAnimeT /4 %3) ,69, apdat_.resCom_.seb[0] , 1, 18 );
                 
                 g.DrawImage(GameForm.imgItem,36,110,0,0,40,40);
@@ -777,7 +774,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(82,181,76,14);
                     GameView.AddTouch(g, 3, 82, 181, 76, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,184, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,184, 66,0,16,10  );
                     g.SetColor(30,30,30);
                     g.DrawString("使う" ,120, 182 ,GDxConst.ALIGN_CENTER);
 
@@ -792,20 +789,20 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     // is short, the craft button is replaced by a shortage message.
                     for (int b = 0; b < 3; b++) {
                         
-                        g.DrawImage(GameForm.imgDataIcon,x2+(40*b),y2+TYPE_TEST-1 ,0+TITLE_HEIGHT*b ,TITLE_HEIGHT,TITLE_HEIGHT,TITLE_HEIGHT );
+                        g.DrawImage(GameForm.imgDataIcon,x2+(40*b),y2+10-1 ,0+16*b ,16,16,16 );
                         if (GameForm.ItemCost(GameForm.ItemList[GameForm.StatusX],b) > GameForm.KenkyuPoint[b]) {
                         ng2 = b;
                         // A cost that cannot be paid is passed to DrawYen negated.
-                        GameForm.DrawYen(g,x2 + (40*b)+36, y2+ TYPE_TEST2 + TYPE_SAVE_MENU - TYPE_TEST,-GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b] , 0,1 );
+                        GameForm.DrawYen(g,x2 + (40*b)+36, y2+ 11 + 12 - 10,-GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b] , 0,1 );
                         }else{
-                        GameForm.DrawYen(g,x2 + (40*b)+36, y2+ TYPE_TEST2 + TYPE_SAVE_MENU - TYPE_TEST,GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b]  , 0,1);
+                        GameForm.DrawYen(g,x2 + (40*b)+36, y2+ 11 + 12 - 10,GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b]  , 0,1);
                         }
                     }
                     if (ng2 == -1) {
                         g.SetColor(159,189,255);
                         g.FillRect(82,181,76,14);
                         GameView.AddTouch(g, 3, 82, 181, 76, 14, 65536 * 2);
-                        g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,184, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                        g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,184, 66,0,16,10  );
                         g.SetColor(30,30,30);
 
                         g.DrawString("制作する" ,120, 182 ,GDxConst.ALIGN_CENTER);
@@ -832,7 +829,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                         GameForm.SeitoList[GameForm.SeitoListMax++] = i;
                     }
                 }
-                GameForm.DrawWindow(g,220,170,TYPE_TEST2,LT("部活動")+" "+ (GameForm.StatusX+1) +"/"+ GameForm.ListMax );
+                GameForm.DrawWindow(g,220,170,11,LT("部活動")+" "+ (GameForm.StatusX+1) +"/"+ GameForm.ListMax );
 
 
 
@@ -848,9 +845,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 //矢印
                 if (GameForm.ListMax > 0) {
                     g.DrawImage(GameForm.imgMain,30  - (GameForm.KeyAnimeT /4 %3) + 5 ,50,20,0,4,8);
-                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3) - 5 ,50,TITLE_HEIGHT,0,4,8);
+                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3) - 5 ,50,16,0,4,8);
 
-                    GameView.AddTouch(g, 1, 35 - (GameForm.KeyAnimeT /4 %3) ,53 ,apdat_.resCom_.seb[0] , 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 35 - (GameForm.KeyAnimeT /4 %3) ,53 ,apdat_.resCom_.seb[0] , 3, 16);
                     GameView.AddTouch(g, 1, 201 + (GameForm.KeyAnimeT /4 %3) ,53, apdat_.resCom_.seb[0] ,  1, 18);
 
                 }
@@ -860,13 +857,13 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     scrollValue_ = GameForm.FormY;
                     select_ = GameForm.StatusY + scrollValue_;
                 }
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, (65536 * 4), TouchOption.Create(
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, (65536 * 4), TouchOption.Create(
                     new int[]{((GameForm.SeitoListMax - 1) / 6 + 1) + 1, 1 , (65536 * 2)}).Flag(4));
                  if (GameForm.FormY == 0) {
                         GameForm.DrawBillSample(g,34,123 ,GameForm.KentikuPointIndex[80] );
                     
-                    g.DrawImage(GameForm.imgBill[TITLE_HEIGHT],40,112, 20* (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] % TYPE_TEST) ,
-                   20 * (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] / TYPE_TEST) ,20,20);
+                    g.DrawImage(GameForm.imgBill[16],40,112, 20* (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] % 10) ,
+                   20 * (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] / 10) ,20,20);
                    
                 // ki2 counts the enabled buildings tied to this club. The entry button is hidden
                 // when the count is 0.
@@ -882,10 +879,10 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 for (int a = 0; a < GameForm.SeitoListMax; a++) {
                     if (GameForm.HumanEnabled[GameForm.SeitoList[a]] > 0 && (GameForm.HumanSyurui[GameForm.SeitoList[a]] == 0) 
                     && (GameForm.HumanBukatu[GameForm.SeitoList[a]] == GameForm.List[GameForm.StatusX]
-                    )&& a < TYPE_TEST2 ) {
+                    )&& a < 11 ) {
 
                         
-                        GameForm.DrawHuman(g,32 + a * TITLE_HEIGHT,160 ,(int)GameForm.HumanFace[GameForm.SeitoList[a]]
+                        GameForm.DrawHuman(g,32 + a * 16,160 ,(int)GameForm.HumanFace[GameForm.SeitoList[a]]
                                 ,GameForm.HumanBody(GameForm.SeitoList[a]) ,6
                         ,(int)GameForm.HumanFireNow[GameForm.SeitoList[a]] );
 
@@ -926,7 +923,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(82,197,76,14);
                     GameView.AddTouch(g, 3, 82, 197, 76, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,200, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,200, 66,0,16,10  );
                   g.SetColor(30,30,30);
                   g.DrawString("大会に出場" ,120,198 ,GDxConst.ALIGN_CENTER);
                  }
@@ -934,7 +931,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(76,197,88,14);
                     GameView.AddTouch(g, 3, 76, 197, 88, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,162+ GameForm.KeyAnimeT /6%2  ,200, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,162+ GameForm.KeyAnimeT /6%2  ,200, 66,0,16,10  );
                   g.SetColor(30,30,30);
                   g.DrawString("この部にする" ,120,198 ,GDxConst.ALIGN_CENTER);
 
@@ -942,7 +939,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.SetColor(159,189,255);
                     g.FillRect(88,197,64,14);
                     GameView.AddTouch(g, 3, 88, 197, 64, 14, 65536 * 2);
-                    g.DrawImage( GameForm.imgMain ,150+ GameForm.KeyAnimeT /6%2  ,200, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,150+ GameForm.KeyAnimeT /6%2  ,200, 66,0,16,10  );
                   g.SetColor(30,30,30);
                   g.DrawString("入部する" ,120,198 ,GDxConst.ALIGN_CENTER);
  
@@ -984,15 +981,15 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                      
                  // Page FormY shows members (FormY - 1) * 6 to (FormY - 1) * 6 + 5.
                  if ((GameForm.FormY-1)*6+a < GameForm.SeitoListMax ) {
-                     g.SetClip(27, 94+(TITLE_HEIGHT*a)-13+TYPE_SAVE_MENU -4 , 16 , 18 );
-                     GameForm.DrawHuman(g,27,94+(TITLE_HEIGHT*a)-13+TYPE_SAVE_MENU -4 ,(int)GameForm.HumanFace[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]  ,GameForm.HumanBody(GameForm.SeitoList[(GameForm.FormY-1)*6+a]) ,3 );
+                     g.SetClip(27, 94+(16*a)-13+12 -4 , 16 , 18 );
+                     GameForm.DrawHuman(g,27,94+(16*a)-13+12 -4 ,(int)GameForm.HumanFace[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]  ,GameForm.HumanBody(GameForm.SeitoList[(GameForm.FormY-1)*6+a]) ,3 );
                      g.ClearClip();
                      g.SetColor(30,30,30);
                       g.SetClip(46,0,78,240);
-                     g.DrawString( LF("11,+1,+1"), (GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]]) ,48,106+(TITLE_HEIGHT*a)-TYPE_SAVE_MENU );
+                     g.DrawString( LF("11,+1,+1"), (GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]]) ,48,106+(16*a)-12 );
                      g.ClearClip();
                     for (int b = 0; b < 3; b++) {
-                        GameForm.DrawYen(g,140 + (30* b)+2 +(Jp() ? 0 : 6),106+(TITLE_HEIGHT*a)-TYPE_TEST
+                        GameForm.DrawYen(g,140 + (30* b)+2 +(Jp() ? 0 : 6),106+(16*a)-10
                          , GameForm.ZyuminParaNow2(GameForm.HumanZyumin[GameForm.SeitoList[(GameForm.FormY-1)*6+a]] , b)
                         ,0,1,1);
                     }
@@ -1014,7 +1011,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     apdat_.PlaySe(22);
                 }
 
-                GameForm.DrawWindow(g,214,176,TYPE_TEST2,"アイテム使用");
+                GameForm.DrawWindow(g,214,176,11,"アイテム使用");
 
                 GameForm.DrawBox(g ,20,66,220,212);
                 GameForm.DrawEvent(g, 30, 72 ,GameForm.EventGraphic);
@@ -1075,11 +1072,11 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
                 if (GameForm.FormTime >= 45) {
                     int yy = 0;
-                    // KaiwaLine holds three lines per page. The text is moved down by TITLE_HEIGHT
+                    // KaiwaLine holds three lines per page. The text is moved down by 16
                     // when lines 2 and 3 are empty, or by 8 when only line 3 is empty, which keeps
                     // short text centred.
                     if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 1] == "" && GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == "") {
-                        yy = TITLE_HEIGHT;
+                        yy = 16;
                     }else if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == "") {
                         yy = 8;
                     }
@@ -1087,9 +1084,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                  g.SetColor(220,240,255);
                         // Each line is drawn twice, first in light colour one pixel lower and then
                         // in the text colour, to give a drop shadow.
-                        g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + a],120,108+(TITLE_HEIGHT*(4+a))+yy+1-TYPE_SAVE_MENU,GDxConst.ALIGN_CENTER);
+                        g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + a],120,108+(16*(4+a))+yy+1-12,GDxConst.ALIGN_CENTER);
                  g.SetColor(30,70,170);
-                        g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + a],120,108+(TITLE_HEIGHT*(4+a))+yy-TYPE_SAVE_MENU,GDxConst.ALIGN_CENTER);
+                        g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + a],120,108+(16*(4+a))+yy-12,GDxConst.ALIGN_CENTER);
                     }
 
                     // This sets FormUnload as soon as the blink phase first shows the marker after
@@ -1112,7 +1109,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
             if (GameForm.ModeForm == 55) {
                 
                 
-                GameForm.DrawWindow(g,220,170,TYPE_TEST2,"新しい制服を決めましょう");
+                GameForm.DrawWindow(g,220,170,11,"新しい制服を決めましょう");
               
 
 
@@ -1157,19 +1154,19 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 if (GameForm.StatusY == 0) {
 
                     g.FillRect(104,95,100,14);
-                    g.DrawImage( GameForm.imgMain ,202+ GameForm.KeyAnimeT /6%2  ,97, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,202+ GameForm.KeyAnimeT /6%2  ,97, 66,0,16,10  );
 
                 }else if (GameForm.StatusY == 1) {
                     g.FillRect(157,120,46,14);
                     g.DrawImage(GameForm.imgMain,150  - (GameForm.KeyAnimeT /4 %3),123,20,0,4,8);
-                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3),123,TITLE_HEIGHT,0,4,8);
+                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3),123,16,0,4,8);
                 }else if (GameForm.StatusY == 2) {
                     g.FillRect(157,146,46,14);
                     g.DrawImage(GameForm.imgMain,150  - (GameForm.KeyAnimeT /4 %3),149,20,0,4,8);
-                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3),149,TITLE_HEIGHT,0,4,8);
+                    g.DrawImage(GameForm.imgMain,206 + (GameForm.KeyAnimeT /4 %3),149,16,0,4,8);
                 }else if (GameForm.StatusY == 3) {
                     g.FillRect(82,197,76,14);
-                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,199, 66,0,TITLE_HEIGHT,TYPE_TEST  );
+                    g.DrawImage( GameForm.imgMain ,156+ GameForm.KeyAnimeT /6%2  ,199, 66,0,16,10  );
                 }
                 GameView.AddTouch(g, 3, 104, 95, 100, 14, (65536*2) | 0);
                 GameView.AddTouch(g, 3, 157, 120, 46, 14, (65536 * 2) | 1);

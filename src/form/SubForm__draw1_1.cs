@@ -15,8 +15,8 @@ namespace form {
                 GameForm.DrawBox(g, 21, 38, 219, 188);
                 errorFunc_ = 20902;
                 int[] boxInfo = new int[]{43, 225, 213, 15, 200, 200, 39, 221, 188, 19};
-                int x_ = boxInfo[WNDRET_BOX_LEFT]+TYPE_TEST;
-                int y_ = boxInfo[WNDRET_BOX_TOP]+TYPE_TEST;
+                int x_ = boxInfo[WNDRET_BOX_LEFT]+10;
+                int y_ = boxInfo[WNDRET_BOX_TOP]+10;
                 int bx_ = x_+65;
                 int rx_ = boxInfo[WNDRET_BOX_RIGHT]-15;
                 for (int i = 0; i < 6; ++i) {
@@ -51,7 +51,7 @@ namespace form {
                     }
                     if (i == CONFIG_BGM || i == CONFIG_SE) {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        g.DrawString((long) selQuality, bx_-TYPE_SAVE_MENU, y_, 4);
+                        g.DrawString((long) selQuality, bx_-12, y_, 4);
                         surface.GameView.AddTouch(
                             g, 
                             21, x2_, y_-6, 
@@ -90,7 +90,7 @@ namespace form {
                                     b_[0]+(b_[1]-b_[0])/2-26-1, y_-1, 54, 14);
                             }
                             g.SetColor(30, 30, 30);
-                            if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0) {
+                            if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0) {
                                 g.SetColor(128, 128, 128);
                             }
                             if (i == CONFIG_ORIENTATION && kairo.common.cfg.Config.TRIAL_VERSION && j == 0) {
@@ -112,7 +112,7 @@ namespace form {
                                 if (CONFIG_VALUE_REVERSE[i]) {
                                     ev = (ev+1)%2;
                                 }
-                                if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0) {
+                                if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0) {
                                     ev = 0;
                                 }
                             }
@@ -177,7 +177,7 @@ namespace form {
                 }
                 errorFunc_ = 20999;
             }
-            if (GameForm.ModeForm == TYPE_TEST) {
+            if (GameForm.ModeForm == 10) {
                 GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
                 GameForm.ZyuminIndex = GameForm.HumanZyumin[GameForm.HumanIndex];
                 if (GameForm.FormPageNow == 0) { // 生徒
@@ -207,37 +207,37 @@ namespace form {
                         scrollValue_ = GameForm.FormY;
                         select_ = GameForm.StatusY+scrollValue_;
                     }
-                    surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 91,
+                    surface.GameView.AddTouch(g, 12, 219, 86, 3, 91,
                                               262144,
                                               TouchOption.Create(new int[]{GameForm.ListMax, 5, 131072}).Flag(4));
                     if (GameForm.FormX == 0) {
                         if (GameForm.SeitoListMax >= 2) {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("生徒の情報")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                             surface.GameView.AddTouch(g, 1, 
                                 24-GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 3,
-                                TITLE_HEIGHT);
+                                16);
                             surface.GameView.AddTouch(g, 1, 
                                 212+GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 1,
                                 18);
                         } else {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 "生徒の情報");
                         }
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{2+((GameForm.FriendListMax-1)/6+1), 1, 
                                           131072}));
                     } else if (GameForm.FormX == 1) {
-                        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                        GameForm.DrawWindow(g, 220, 170, 11, 
                                             "転校生の情報");
                         GameForm.DrawScrollBarY(g, 219, 86, 107, 1, 0, 1);
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{1, 1, 
@@ -245,90 +245,90 @@ namespace form {
                         surface.GameView.AddTouch(2);
                     } else if (GameForm.FormX == 2) {
                         if (GameForm.SeitoListMax >= 2) {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("姉妹校に留学")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                             g.DrawImage(GameForm.imgMain, 30-GameForm.KeyAnimeT/4%3, 50, 20, 0, 4, 8);
-                            g.DrawImage(GameForm.imgMain, 206+GameForm.KeyAnimeT/4%3, 50, TITLE_HEIGHT, 0, 4, 8);
+                            g.DrawImage(GameForm.imgMain, 206+GameForm.KeyAnimeT/4%3, 50, 16, 0, 4, 8);
                             surface.GameView.AddTouch(g, 1, 
                                 30-GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 3,
-                                TITLE_HEIGHT);
+                                16);
                             surface.GameView.AddTouch(g, 1, 
                                 206+GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 1,
                                 18);
                         } else {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 "姉妹校に留学");
                         }
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{2+((GameForm.FriendListMax-1)/6+1), 1, 
                                           131072}));
                     } else if (GameForm.FormX == 3) {
                         if (GameForm.SeitoListMax >= 2) {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("<0>委員長", MyFormBase.LT(GameForm.ZyugyoName[GameForm.ZyugyoIndex]))+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                             surface.GameView.AddTouch(g, 1, 
                                 24-GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 3,
-                                TITLE_HEIGHT);
+                                16);
                             surface.GameView.AddTouch(g, 1, 
                                 212+GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 1,
                                 18);
                         } else {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("<0>委員長", MyFormBase.LT(GameForm.ZyugyoName[GameForm.ZyugyoIndex])));
                         }
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{2+((GameForm.FriendListMax-1)/6+1), 1, 
                                           131072}));
                     } else if (GameForm.FormX == 4) {
                         if (GameForm.SeitoListMax >= 2) {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("課題に挑戦")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                             surface.GameView.AddTouch(g, 1, 
                                                       24-GameForm.KeyAnimeT/4%3, 53,
                                                       apdat_.resCom_.seb[0], 3,
-                                TITLE_HEIGHT);
+                                16);
                             surface.GameView.AddTouch(g, 1, 
                                                       212+GameForm.KeyAnimeT/4%3, 53,
                                                       apdat_.resCom_.seb[0], 1,
                                 18);
                         } else {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 "課題に挑戦");
                         }
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{2+((GameForm.FriendListMax-1)/6+1), 1, 
                                           131072}));
                     } else if (GameForm.FormX == 5) {
                         if (GameForm.SeitoListMax >= 2) {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 MyFormBase.LT("誰に告白しますか")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                             surface.GameView.AddTouch(g, 1, 
                                 24-GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 3,
-                                TITLE_HEIGHT);
+                                16);
                             surface.GameView.AddTouch(g, 1, 
                                 212+GameForm.KeyAnimeT/4%3, 53,
                                 apdat_.resCom_.seb[0], 1,
                                 18);
                         } else {
-                            GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+                            GameForm.DrawWindow(g, 220, 170, 11, 
                                                 "誰に告白しますか");
                         }
                         surface.GameView.AddTouch(
-                            g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                            g, 12, 219, 86, 3, 107,
                             262144,
                             TouchOption.Create(
                                 new int[]{2+((GameForm.FriendListMax-1)/6+1), 1, 
@@ -403,8 +403,8 @@ namespace form {
                             GameForm.DrawHuman(g, 74-n1/2, 133+n1/4, GameForm.HumanFace[bi_], GameForm.HumanBody(bi_), 
                                                6+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4], 
                                                GameForm.HumanFireNow[bi_]);
-                            g.DrawImage(GameForm.imgHeart, 77-n1/2, 121+n1/4, 1, TITLE_HEIGHT, 
-                                TYPE_TEST2, TYPE_TEST
+                            g.DrawImage(GameForm.imgHeart, 77-n1/2, 121+n1/4, 1, 16, 
+                                11, 10
                             );
                         }
                         if (GameForm.FormX == 1 || GameForm.FormX == 3 || GameForm.FormX == 4 || GameForm.FormX == 5) {
@@ -419,33 +419,33 @@ namespace form {
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 64, 70, 2);
                         g.DrawString(MyFormBase.LT("ﾀｲﾌﾟ <0>", MyFormBase.LT(GameForm.TypeName[GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]]])), 170, 70, 2);
-                        if (GameForm.HumanClass[GameForm.HumanIndex] % TYPE_TEST == 0) {
+                        if (GameForm.HumanClass[GameForm.HumanIndex] % 10 == 0) {
                             g.SetColor(255, 30, 30);
-                            g.DrawString(MyFormBase.LT("<0>年 無所属", (long) (GameForm.HumanClass[GameForm.HumanIndex]/TYPE_TEST+1)), 212, 70, 4);
+                            g.DrawString(MyFormBase.LT("<0>年 無所属", (long) (GameForm.HumanClass[GameForm.HumanIndex]/10+1)), 212, 70, 4);
                         } else {
                             int ei_ = 28;
                             int n9_ = 92;
-                            g.DrawImage(GameForm.imgNum, ei_, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]/TYPE_TEST+1), TYPE_SAVE_MENU, 8, TYPE_TEST);
+                            g.DrawImage(GameForm.imgNum, ei_, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]/10+1), 12, 8, 10);
                             g.DrawImage(GameForm.imgNum, ei_+7, n9_+3, 100, 15, 8, 5);
-                            g.DrawImage(GameForm.imgNum, ei_+TITLE_HEIGHT, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]%TYPE_TEST), TYPE_SAVE_MENU, 8, TYPE_TEST);
+                            g.DrawImage(GameForm.imgNum, ei_+16, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]%10), 12, 8, 10);
                         }
                         for (ai = 0; ai < 4; ++ai) {
                             g.SetColor(60, 100, 200);
                             g.DrawString(LF("11,,+1"), GameForm.SeikakuName[ai]+"", 
-                                         140, 111+TITLE_HEIGHT*ai-TYPE_SAVE_MENU);
+                                         140, 111+16*ai-12);
                             if (ai == 3) {
                                 g.SetColor(30, 30, 30);
-                                g.DrawString(LF("11,+2,+1"), GameForm.ZyuminTaido(GameForm.ZyuminIndex), 202, 111+TITLE_HEIGHT*ai-TYPE_SAVE_MENU, 4);
+                                g.DrawString(LF("11,+2,+1"), GameForm.ZyuminTaido(GameForm.ZyuminIndex), 202, 111+16*ai-12, 4);
                             } else {
                                 GameForm.DrawYen(
-                                    g, 202, 101+TITLE_HEIGHT*ai, 
+                                    g, 202, 101+16*ai, 
                                     GameForm.ZyuminParaNow2(GameForm.ZyuminIndex, ai), 0, 1, 
                                     1
                                 );
                             }
                             g.DrawImage(GameForm.imgDataIcon, 120, 
-                                111+TITLE_HEIGHT*ai-14,
-                                TITLE_HEIGHT*ai, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+                                111+16*ai-14,
+                                16*ai, 0, 16, 16);
                         }
                         if (GameForm.FormX != 1 && GameForm.FormX != 3 && GameForm.FormX != 4 && GameForm.FormX != 5) {
                             g.SetColor(60, 100, 200);
@@ -495,7 +495,7 @@ namespace form {
                             g.FillRect(118, 167, 88, 14);
                             surface.GameView.AddTouch(g, 3, 118, 167, 88, 14,
                                                       131072);
-                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, 16, 10);
                             g.SetColor(30, 30, 30);
                             g.DrawString("送り出します", 126, 168);
                         } else if (GameForm.FormX == 3) {
@@ -503,7 +503,7 @@ namespace form {
                             g.FillRect(118, 167, 88, 14);
                             surface.GameView.AddTouch(g, 3, 118, 167, 88, 14,
                                                       131072);
-                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, 16, 10);
                             g.SetColor(30, 30, 30);
                             g.DrawString("委員長に選出", 162, 168, 2);
                         } else if (GameForm.FormX == 4) {
@@ -522,20 +522,20 @@ namespace form {
                             g.FillRect(118, 167, 88, 14);
                             surface.GameView.AddTouch(g, 3, 118, 167, 88, 14,
                                 131072);
-                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                            g.DrawImage(GameForm.imgMain, 203+GameForm.KeyAnimeT/6%3, 171, 66, 0, 16, 10);
                             g.SetColor(30, 30, 30);
                             g.DrawString("この人に告白", 162, 168, 2);
                             g.SetColor(60, 100, 200);
                             g.DrawString(MyFormBase.LT("<0>の告白相手", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.ItemHuman])), 120, 198, 2);
                         }
                         if (GameForm.HumanStatus[GameForm.HumanIndex] < 0) {
-                            if (GameForm.GakuenSeason == TYPE_TEST) {
+                            if (GameForm.GakuenSeason == 10) {
                                 GameForm.DrawFuki(g, 64, 92, 75);
                             } else {
-                                if (GameForm.GakuenSeason == TYPE_TEST2) {
+                                if (GameForm.GakuenSeason == 11) {
                                     GameForm.DrawFuki(g, 64, 92, 76);
                                 } else {
-                                    if (GameForm.GakuenSeason == TYPE_SAVE_MENU) {
+                                    if (GameForm.GakuenSeason == 12) {
                                         GameForm.DrawFuki(g, 64, 92, 77);
                                     } else {
                                         GameForm.DrawFuki(g, 64, 92, 73);
@@ -554,9 +554,9 @@ namespace form {
                     } else if (GameForm.FormY == 1) {
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex]), 28, 70);
-                        if (GameForm.HumanClass[GameForm.HumanIndex] % TYPE_TEST == 0) {
+                        if (GameForm.HumanClass[GameForm.HumanIndex] % 10 == 0) {
                             g.SetColor(255, 30, 30);
-                            g.DrawString(MyFormBase.LT("<0>年 無所属", ((long) (GameForm.HumanClass[GameForm.HumanIndex]/TYPE_TEST+1))), 212, 70, 4);
+                            g.DrawString(MyFormBase.LT("<0>年 無所属", ((long) (GameForm.HumanClass[GameForm.HumanIndex]/10+1))), 212, 70, 4);
                         } else {
                             if (GameForm.HumanHome[GameForm.HumanIndex] >= 0) {
                                 g.SetColor(30, 30, 30);
@@ -572,10 +572,10 @@ namespace form {
                         g.SetColor(30, 30, 30);
                         for (ai = 0; ai < 5; ++ai) {
                             g.DrawImage(GameForm.imgDataIcon, 28, 
-                                        110+15*(1+ai)-TYPE_SAVE_MENU, 
+                                        110+15*(1+ai)-12, 
                                         0+23*ai, 32, 23, 13);
                             GameForm.DrawYen(g, 82, 
-                                             110+15*(1+ai)-TYPE_TEST, 
+                                             110+15*(1+ai)-10, 
                                              GameForm.CallKamokuNow(GameForm.ZyuminIndex, ai), 0, 1, 1);
                         }
                         g.SetColor(60, 100, 200);
@@ -583,8 +583,8 @@ namespace form {
                         g.SetColor(248, 204, 183);
                         g.FillRect(116, 93, 1, 95);
                         if (GameForm.HumanBukatu[GameForm.HumanIndex] > 0) {
-                            g.DrawImage(GameForm.imgBill[TITLE_HEIGHT], 120, 92, 20*(GameForm.BukatuIcon[GameForm.HumanBukatu[GameForm.HumanIndex]]%TYPE_TEST), 
-                                        20*(GameForm.BukatuIcon[GameForm.HumanBukatu[GameForm.HumanIndex]]/TYPE_TEST), 20, 20);
+                            g.DrawImage(GameForm.imgBill[16], 120, 92, 20*(GameForm.BukatuIcon[GameForm.HumanBukatu[GameForm.HumanIndex]]%10), 
+                                        20*(GameForm.BukatuIcon[GameForm.HumanBukatu[GameForm.HumanIndex]]/10), 20, 20);
                         }
                         g.SetColor(30, 30, 30);
                         g.DrawString(MyFormBase.LT(GameForm.BukatuName[GameForm.HumanBukatu[GameForm.HumanIndex]]), 142, 96);
@@ -639,24 +639,24 @@ namespace form {
                             for (ai = 0; ai < 6; ++ai) {
                                 if ((GameForm.FormY-2)*6+ai < GameForm.FriendListMax) {
                                     g.SetClip(27, 
-                                              94+TITLE_HEIGHT*ai-13+TYPE_SAVE_MENU-4, 16, 18);
-                                    GameForm.DrawHuman(g, 27, 94+TITLE_HEIGHT*ai-13+TYPE_SAVE_MENU-4, 
+                                              94+16*ai-13+12-4, 16, 18);
+                                    GameForm.DrawHuman(g, 27, 94+16*ai-13+12-4, 
                                                        GameForm.HumanFace[GameForm.FriendList[(GameForm.FormY-2)*6+ai]], 
                                                        GameForm.HumanBody(GameForm.FriendList[(GameForm.FormY-2)*6+ai]), 
                                                        3);
                                     g.ClearClip();
                                     g.SetColor(30, 30, 30);
                                     g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.FriendList[(GameForm.FormY-2)*6+ai]]], 48, 
-                                                 106+TITLE_HEIGHT*ai-TYPE_SAVE_MENU);
+                                                 106+16*ai-12);
                                     g.DrawImage(GameForm.imgMain, 
-                                                136, 106+TITLE_HEIGHT*ai-TYPE_SAVE_MENU+1, 43, 
-                                                157+TYPE_TEST2*(GameForm.HumanClass[GameForm.FriendList[(GameForm.FormY-2)*6+ai]]/TYPE_TEST), 
-                                                18+(Jp() ? 0 : 3), TYPE_TEST2);
+                                                136, 106+16*ai-12+1, 43, 
+                                                157+11*(GameForm.HumanClass[GameForm.FriendList[(GameForm.FormY-2)*6+ai]]/10), 
+                                                18+(Jp() ? 0 : 3), 11);
                                     int n6 = 0;
                                     if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 100) {
                                         n6 = 5;
                                     } else {
-                                        if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= TYPE_TEST) {
+                                        if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 10) {
                                             n6 = 4;
                                         } else {
                                             if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 6) {
@@ -679,18 +679,18 @@ namespace form {
                                         g.SetFont(newFont);
                                         if (Jp()) {
                                             g.DrawImage(GameForm.imgFuki, 164, 
-                                                        106+TITLE_HEIGHT*ai-TYPE_TEST, 170, 13, 
-                                                        TYPE_TEST2, TYPE_TEST);
-                                            g.DrawImage(GameForm.imgFuki2, 178, 106+TITLE_HEIGHT*ai-TYPE_TEST+1, 56, TYPE_TEST, 19, 9);
+                                                        106+16*ai-10, 170, 13, 
+                                                        11, 10);
+                                            g.DrawImage(GameForm.imgFuki2, 178, 106+16*ai-10+1, 56, 10, 19, 9);
                                             g.DrawImage(GameForm.imgFuki, 200, 
-                                                        106+TITLE_HEIGHT*ai-TYPE_TEST, 170, 13, 
-                                                        TYPE_TEST2, TYPE_TEST);
+                                                        106+16*ai-10, 170, 13, 
+                                                        11, 10);
                                         } else {
                                             g.DrawImage(GameForm.imgFuki, 164, 
-                                                        106+TITLE_HEIGHT*ai-TYPE_TEST, 170, 13, 
-                                                        TYPE_TEST2, TYPE_TEST);
+                                                        106+16*ai-10, 170, 13, 
+                                                        11, 10);
                                             g.SetColor(-65536);
-                                            g.DrawString(MyFormBase.LT("恋人"), 180, 106+TITLE_HEIGHT*ai-TYPE_TEST);
+                                            g.DrawString(MyFormBase.LT("恋人"), 180, 106+16*ai-10);
                                         }
                                         newFont.SetSize(os_, true);
                                         g.SetFont(oldFont);
@@ -698,9 +698,9 @@ namespace form {
                                     } else {
                                         int n2 = 0;
                                         while (n2 < n6) {
-                                            g.DrawImage(GameForm.imgFuki, 164+TYPE_SAVE_MENU*n2, 
-                                                        106+TITLE_HEIGHT*ai-TYPE_TEST, 170, 13, 
-                                                        TYPE_TEST2, TYPE_TEST);
+                                            g.DrawImage(GameForm.imgFuki, 164+12*n2, 
+                                                        106+16*ai-10, 170, 13, 
+                                                        11, 10);
                                             ++n2;
                                         }
                                     }
@@ -710,18 +710,18 @@ namespace form {
                     }
                 } else if (GameForm.FormPageNow == 1) { // 教員
                     if (GameForm.SeitoListMax >= 2) {
-                        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("教員情報")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
+                        GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("教員情報")+" "+(GameForm.StatusX+1)+"/"+GameForm.SeitoListMax);
                         surface.GameView.AddTouch(g, 1, 30-GameForm.KeyAnimeT/4%3, 53,
                                   apdat_.resCom_.seb[0], 3,
-                                  TITLE_HEIGHT);
+                                  16);
                         surface.GameView.AddTouch(g, 1, 210+GameForm.KeyAnimeT/4%3, 53,
                                   apdat_.resCom_.seb[0], 1,
                                   18);
                     } else {
-                        GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "教員情報");
+                        GameForm.DrawWindow(g, 220, 170, 11, "教員情報");
                     }
                     surface.GameView.AddTouch(
-                        g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                        g, 12, 219, 86, 3, 107,
                         1048576,
                         TouchOption.Create(
                             new int[]{1, 1, 
@@ -746,12 +746,12 @@ namespace form {
                                        GameForm.HumanFireNow[GameForm.HumanIndex]);
                     int ai;
                     for (ai = 0; ai < 5; ++ai) {
-                        g.DrawImage(GameForm.imgDataIcon, 72+29*ai, 162, 0+23*ai, 33, 23, TYPE_SAVE_MENU);
+                        g.DrawImage(GameForm.imgDataIcon, 72+29*ai, 162, 0+23*ai, 33, 23, 12);
                         GameForm.DrawYen(g, 92+29*ai, 178, GameForm.CallKamokuNow(GameForm.ZyuminIndex, ai), 0, 1, 1);
                     }
                     g.SetColor(60, 100, 200);
                     g.DrawString("指導力", 28, 162);
-                    g.DrawImage(GameForm.imgMain, 32, 178, 73, 84, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(GameForm.imgMain, 32, 178, 73, 84, 16, 10);
                     GameForm.DrawYen(g, 50, 178, GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
                     if (GameForm.StatusY == 0) {
                         if (GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] >= 5) {
@@ -768,8 +768,8 @@ namespace form {
                             while (ai < 3) {
                                 if (GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0]-1][ai] > 0) {
                                     g.DrawImage(GameForm.imgDataIcon, 92+40*n3, 196, 
-                                                TITLE_HEIGHT*ai, TITLE_HEIGHT, 
-                                                TITLE_HEIGHT, TITLE_HEIGHT);
+                                                16*ai, 16, 
+                                                16, 16);
                                     if (GameForm.KenkyuPoint[ai] >= GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0]-1][ai]) {
                                         GameForm.DrawYen(g, 92+40*n3+35, 200, GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0]-1][ai], 0, 1);
                                     } else {
@@ -790,12 +790,12 @@ namespace form {
                     g.SetColor(60, 100, 200);
                     g.DrawString(LF(",-6"), "給料", 126, 96);
                     g.SetColor(159, 189, 255);
-                    g.FillRect(130, 138+20*GameForm.StatusY-8-TYPE_SAVE_MENU-1, 76, 14);
+                    g.FillRect(130, 138+20*GameForm.StatusY-8-12-1, 76, 14);
                     surface.GameView.AddTouch(g, 3, 130, 117, 76, 14,
                                               131072);
                     surface.GameView.AddTouch(g, 3, 130, 137, 76, 14,
                                               131073);
-                    g.DrawImage(GameForm.imgMain, 202+GameForm.KeyAnimeT/6%3, 138+20*GameForm.StatusY-8-9, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(GameForm.imgMain, 202+GameForm.KeyAnimeT/6%3, 138+20*GameForm.StatusY-8-9, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString("Lvｱｯﾌﾟする", 168, 118, 2);
                     g.DrawString("解雇する", 168, 138, 2);
