@@ -151,13 +151,13 @@ namespace form {
                             }else {
 
                                     // The memo has to contain at least one '|' (its line break, as
-                                    // on the facility screen 11). With none, nmm[1] throws
+                                    // on the facility screen 11). With none, memoLines[1] throws
                                     // IndexOutOfRangeException.
-                                    String[] nmm = GameForm.KentikuMemo[GameForm.KentikuIndex].Split('|');
+                                    String[] memoLines = GameForm.KentikuMemo[GameForm.KentikuIndex].Split('|');
                                     // The memo lines are written into the shared KaiwaLine buffer,
                                     // so whatever that buffer held before is overwritten.
-                                    GameForm.KaiwaLine[0] = nmm[0];
-                                    GameForm.KaiwaLine[1] = nmm[1];
+                                    GameForm.KaiwaLine[0] = memoLines[0];
+                                    GameForm.KaiwaLine[1] = memoLines[1];
                                     g.DrawString(GameForm.KaiwaLine[0] ,120,174 ,GDxConst.ALIGN_CENTER); 
                                     g.DrawString(GameForm.KaiwaLine[1] ,120,198 ,GDxConst.ALIGN_CENTER); 
                             }
@@ -194,9 +194,9 @@ namespace form {
                        
                             g.DrawImage(GameForm.imgDataIcon, 114 + 19*a ,158 ,0+16*a ,0 , 16 , 16 );
                          
-                        int ki = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, a));
-                        if (ki>=0) {
-                        for (int b=0; b<ki; b++) {
+                        int power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, a));
+                        if (power>=0) {
+                        for (int b=0; b<power; b++) {
                             
                             // Markers stack upward 7 pixels apart. Only the bottom marker (b == 0)
                             // is 9 pixels tall; the rest are 8.
@@ -209,7 +209,7 @@ namespace form {
                             }
                         }
                         }else {
-                        for (int b=0; b<Math.Abs(ki); b++) {
+                        for (int b=0; b<Math.Abs(power); b++) {
                             
                             if (b>0) {
                             g.DrawImage(GameForm.imgMain,114 + 19*a +10 ,180-b*7 ,223,76,8,8);
@@ -454,10 +454,10 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 g.DrawString("予想合格率" ,212,70 ,GDxConst.ALIGN_RIGHT);
 
                 //学校にいる人の志望
-                int[] fo = new int[(int)GameForm.DreamMax];
+                int[] wishCount = new int[(int)GameForm.DreamMax];
                 for (int i = 0; i < GameForm.HumanMax; i++) {
                     if (GameForm.HumanEnabled[i] > 0 && (GameForm.HumanSyurui[i] == 0)) {
-                        fo[GameForm.HumanDream[i]] += 1;
+                        wishCount[GameForm.HumanDream[i]] += 1;
                     }
                 }
 
@@ -505,7 +505,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 // The footer counts are shown only when the selected row exists in the list.
                 if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax) {
                     g.SetColor(30,30,30);
-                    g.DrawString(LF(",-24") ,LT("<0>人",fo[GameForm.List[GameForm.FormY + GameForm.StatusY]]),120,198,GDxConst.ALIGN_RIGHT);
+                    g.DrawString(LF(",-24") ,LT("<0>人",wishCount[GameForm.List[GameForm.FormY + GameForm.StatusY]]),120,198,GDxConst.ALIGN_RIGHT);
                     g.SetColor(30,30,30);
                     g.DrawString(LT("<0>人",GameForm.DreamOB[GameForm.List[GameForm.FormY + GameForm.StatusY]])  ,212,198 ,GDxConst.ALIGN_RIGHT);
 
@@ -631,31 +631,31 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 GameForm.DrawBox(g ,20,66,220,212);
 
 
-                int go = 0;
+                int pose = 0;
                 // Above a PanSpeed of 20 the walk cycle steps every 4 ticks instead of every 6.
                 // The frames go 3, 46, 3, 47, and a jump forces frame 46.
                 if (GameForm.PanSpeed <= 20) {
                     if (GameForm.PanAnime / 6 % 4 == 0) {
-                        go = 3;
+                        pose = 3;
                     }else if (GameForm.PanAnime / 6 % 4 == 1) {
-                        go = 46;
+                        pose = 46;
                     }else if (GameForm.PanAnime / 6 % 4 == 2) {
-                        go = 3;
+                        pose = 3;
                     }else if (GameForm.PanAnime / 6 % 4 == 3) {
-                        go = 47;
+                        pose = 47;
                     }   
                 }else {
                     if (GameForm.PanAnime / 4 % 4 == 0) {
-                        go = 3;
+                        pose = 3;
                     }else if (GameForm.PanAnime / 4 % 4 == 1) {
-                        go = 46;
+                        pose = 46;
                     }else if (GameForm.PanAnime / 4 % 4 == 2) {
-                        go = 3;
+                        pose = 3;
                     }else if (GameForm.PanAnime / 4 % 4 == 3) {
-                        go = 47;
+                        pose = 47;
                     }   
                 }
-                if (GameForm.PanJumpOn > 0) {go = 46;}
+                if (GameForm.PanJumpOn > 0) {pose = 46;}
                     g.DrawImage(GameForm.imgEvent[0],30,72, 0, 0 , 180 ,80 );
                      
                         g.SetClip(31,73,178,78);
@@ -681,7 +681,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                       
                       g.DrawImage(GameForm.imgMain,- (GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 + 1 ,142,101,5,13,3);
                     GameForm.DrawHuman(g,-(GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 
-                        ,GameForm.PanHumanY / 10 + GameForm.PanJumpY / 25 ,(int)GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , go );
+                        ,GameForm.PanHumanY / 10 + GameForm.PanJumpY / 25 ,(int)GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , pose );
 
                     // PanOK 0 draws the item still to be caught; any other value draws a speech
                     // bubble instead.
@@ -784,21 +784,21 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
                     int x2= 88;
                     int y2=146;
-                    int ng2 = -1;
-                    // ng2 ends up as the last research type that cannot be paid for. If any type
+                    int shortType = -1;
+                    // shortType ends up as the last research type that cannot be paid for. If any type
                     // is short, the craft button is replaced by a shortage message.
                     for (int b = 0; b < 3; b++) {
                         
                         g.DrawImage(GameForm.imgDataIcon,x2+(40*b),y2+10-1 ,0+16*b ,16,16,16 );
                         if (GameForm.ItemCost(GameForm.ItemList[GameForm.StatusX],b) > GameForm.KenkyuPoint[b]) {
-                        ng2 = b;
+                        shortType = b;
                         // A cost that cannot be paid is passed to DrawYen negated.
                         GameForm.DrawYen(g,x2 + (40*b)+36, y2+ 11 + 12 - 10,-GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b] , 0,1 );
                         }else{
                         GameForm.DrawYen(g,x2 + (40*b)+36, y2+ 11 + 12 - 10,GameForm.ItemKenkyu[GameForm.ItemList[GameForm.StatusX]][b]  , 0,1);
                         }
                     }
-                    if (ng2 == -1) {
+                    if (shortType == -1) {
                         g.SetColor(159,189,255);
                         g.FillRect(82,181,76,14);
                         GameView.AddTouch(g, 3, 82, 181, 76, 14, 65536 * 2);
@@ -810,7 +810,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
 
                         g.SetColor(30,30,30);
-                        g.DrawString( LT("<0>ﾎﾟｲﾝﾄが足りません" , LT(GameForm.KenkyuString[ng2])), 120 , 182 ,GDxConst.ALIGN_CENTER);
+                        g.DrawString( LT("<0>ﾎﾟｲﾝﾄが足りません" , LT(GameForm.KenkyuString[shortType])), 120 , 182 ,GDxConst.ALIGN_CENTER);
                     }
                 }
                
@@ -865,13 +865,13 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                     g.DrawImage(GameForm.imgBill[16],40,112, 20* (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] % 10) ,
                    20 * (GameForm.BukatuIcon[GameForm.List[GameForm.StatusX]] / 10) ,20,20);
                    
-                // ki2 counts the enabled buildings tied to this club. The entry button is hidden
+                // roomCount counts the enabled buildings tied to this club. The entry button is hidden
                 // when the count is 0.
-                int ki2=0;  //クラブ発見数
+                int roomCount=0;  //クラブ発見数
                 for (int j = 0; j < GameForm.BillMax; j++) {
                     if (GameForm.BillEnabled[j] > 0 && ( GameForm.BillBukatu[j]== GameForm.List[GameForm.StatusX]
                     )) {
-                        ki2++;
+                        roomCount++;
                     }
                 }
 
@@ -916,7 +916,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                  if (GameForm.FormX == 0) {
                  if (GameForm.SeitoListMax == 0) {
                   g.DrawString("所属部員はいません",120,170 ,GDxConst.ALIGN_CENTER);
-                 }else if (ki2 == 0 ) {
+                 }else if (roomCount == 0 ) {
                   g.DrawString("校内に部室がありません",120,198 ,GDxConst.ALIGN_CENTER);
                  }else {
                  
@@ -949,12 +949,12 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                   g.DrawString(YEN(GameForm.BukatuHiyou[GameForm.List[GameForm.StatusX]]) ,206,126 ,GDxConst.ALIGN_RIGHT);
                   g.DrawString(LT("<0>週間",GameForm.BukatuKikan[GameForm.List[GameForm.StatusX]]) ,206,142 ,GDxConst.ALIGN_RIGHT);
                   
-                int our=GameForm.BukatuMaxChart[GameForm.List[GameForm.StatusX]];    
+                int bestRank=GameForm.BukatuMaxChart[GameForm.List[GameForm.StatusX]];    
                   // A best ranking of 0 means the club has not entered yet.
-                  if (our == 0) {
+                  if (bestRank == 0) {
                     g.DrawString(   "未出場" ,206,110 ,GDxConst.ALIGN_RIGHT);
                   }else {
-                    g.DrawString(   LT("<0>位", our) ,206,110 ,GDxConst.ALIGN_RIGHT);
+                    g.DrawString(   LT("<0>位", bestRank) ,206,110 ,GDxConst.ALIGN_RIGHT);
                   }
                   }else if (GameForm.FormY >= 1) {
                     g.SetColor(60,100,200);
@@ -968,13 +968,13 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                   
                  }
 
-                  String[] foo = new String[]{"頭脳",
+                  String[] labels = new String[]{"頭脳",
         "運動",
         "人気"};
         
                   g.SetColor(60,100,200);
                 for (int j = 0; j < 3; j++) {
-                    g.DrawString( LT(foo[j])  ,54+(32*j)+15+70,70 ,GDxConst.ALIGN_CENTER);
+                    g.DrawString( LT(labels[j])  ,54+(32*j)+15+70,70 ,GDxConst.ALIGN_CENTER);
                 }
                 
                  for (int a = 0; a < 6; a++) {
@@ -1021,9 +1021,9 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 
                 //キャラ
                 if (GameForm.FormTime >= 45) {
-                    int hoo = GameForm.FormTime - 45 + 6;
+                    int walkTime = GameForm.FormTime - 45 + 6;
                     GameForm.DrawHuman(g,112,116,(int)GameForm.HumanFace[GameForm.HumanIndex]
-                            ,GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[ hoo / 6 % 4] , (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+                            ,GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[ walkTime / 6 % 4] , (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
                 }else {
                 GameForm.DrawHuman(g,112,116,(int)GameForm.HumanFace[GameForm.HumanIndex]
                 ,GameForm.HumanBody(GameForm.HumanIndex), 6 , (int)GameForm.HumanFireNow[GameForm.HumanIndex]);

@@ -335,18 +335,18 @@ namespace form {
                                           131072}));
                     }
                     GameForm.DrawBox(g, 17, 85, 219, 195);
-                    int bg_ = 0;
+                    int rateFuki = 0;
                     if (GameForm.FormY <= 1 && GameForm.FormX == 4) {
                         g.SetColor(30, 30, 30);
                         g.DrawString("予想成功率", 34, 198);
                         int n1 = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex);
                         if (n1 >= 80) {
-                            bg_ = 49;
+                            rateFuki = 49;
                         } else {
                             if (n1 <= 20) {
-                                bg_ = 106;
+                                rateFuki = 106;
                             } else {
-                                bg_ = 32;
+                                rateFuki = 32;
                             }
                         }
                         g.DrawImage(GameForm.imgMain, 106, 203, 0, 115, 61, 5);
@@ -393,16 +393,16 @@ namespace form {
                         GameForm.DrawHuman(g, 58-n1/2, 133+n1/4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 
                                            6+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4], 
                                            GameForm.HumanFireNow[GameForm.HumanIndex]);
-                        int bi_ = -1;
+                        int partner = -1;
                         for (ai = 0; ai < GameForm.HumanMax; ++ai) {
                             if (GameForm.HumanIndex != ai && GameForm.HumanEnabled[ai] > 0 && GameForm.HumanFriend[(int) GameForm.HumanIndex][ai] >= 100) {
-                                bi_ = ai;
+                                partner = ai;
                             }
                         }
-                        if (bi_ >= 0) {
-                            GameForm.DrawHuman(g, 74-n1/2, 133+n1/4, GameForm.HumanFace[bi_], GameForm.HumanBody(bi_), 
+                        if (partner >= 0) {
+                            GameForm.DrawHuman(g, 74-n1/2, 133+n1/4, GameForm.HumanFace[partner], GameForm.HumanBody(partner), 
                                                6+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4], 
-                                               GameForm.HumanFireNow[bi_]);
+                                               GameForm.HumanFireNow[partner]);
                             g.DrawImage(GameForm.imgHeart, 77-n1/2, 121+n1/4, 1, 16, 
                                 11, 10
                             );
@@ -423,11 +423,11 @@ namespace form {
                             g.SetColor(255, 30, 30);
                             g.DrawString(MyFormBase.LT("<0>年 無所属", (long) (GameForm.HumanClass[GameForm.HumanIndex]/10+1)), 212, 70, 4);
                         } else {
-                            int ei_ = 28;
-                            int n9_ = 92;
-                            g.DrawImage(GameForm.imgNum, ei_, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]/10+1), 12, 8, 10);
-                            g.DrawImage(GameForm.imgNum, ei_+7, n9_+3, 100, 15, 8, 5);
-                            g.DrawImage(GameForm.imgNum, ei_+16, n9_, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]%10), 12, 8, 10);
+                            int classX = 28;
+                            int classY = 92;
+                            g.DrawImage(GameForm.imgNum, classX, classY, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]/10+1), 12, 8, 10);
+                            g.DrawImage(GameForm.imgNum, classX+7, classY+3, 100, 15, 8, 5);
+                            g.DrawImage(GameForm.imgNum, classX+16, classY, 9+8*(GameForm.HumanClass[GameForm.HumanIndex]%10), 12, 8, 10);
                         }
                         for (ai = 0; ai < 4; ++ai) {
                             g.SetColor(60, 100, 200);
@@ -543,12 +543,12 @@ namespace form {
                                 }
                             }
                         } else {
-                            if (bg_ > 0) {
+                            if (rateFuki > 0) {
                                 int n2 = GameForm.FormTime2;
                                 if (n2 > 20) {
                                     n2 = 20;
                                 }
-                                GameForm.DrawFuki(g, 56-n2/2+8, 122+n2/4-20, bg_);
+                                GameForm.DrawFuki(g, 56-n2/2+8, 122+n2/4-20, rateFuki);
                             }
                         }
                     } else if (GameForm.FormY == 1) {
@@ -601,16 +601,16 @@ namespace form {
                         } else {
                             g.DrawString(MyFormBase.LT("<0>位", (long) GameForm.ZyuminZenkaiZyuni[GameForm.ZyuminIndex][0]), 208, 134, 4);
                         }
-                        int bi_ = 0;
+                        int testTotal = 0;
                         for (ai = 0; ai < 5; ++ai) {
                             if (GameForm.ZyuminTestTen[GameForm.ZyuminIndex][ai] >= 0) {
-                                bi_ += GameForm.ZyuminTestTen[GameForm.ZyuminIndex][ai];
+                                testTotal += GameForm.ZyuminTestTen[GameForm.ZyuminIndex][ai];
                             }
                         }
-                        if (bi_ == 0) {
+                        if (testTotal == 0) {
                             g.DrawString("-- ", 208, 118, 4);
                         } else {
-                            g.DrawString(MyFormBase.LT("<0>", (long) bi_), 208, 118, 4);
+                            g.DrawString(MyFormBase.LT("<0>", (long) testTotal), 208, 118, 4);
                         }
                         if (GameForm.FormX == 0) {
                             g.SetColor(159, 189, 255);
@@ -652,29 +652,29 @@ namespace form {
                                                 136, 106+16*ai-12+1, 43, 
                                                 157+11*(GameForm.HumanClass[GameForm.FriendList[(GameForm.FormY-2)*6+ai]]/10), 
                                                 18+(Jp() ? 0 : 3), 11);
-                                    int n6 = 0;
+                                    int hearts = 0;
                                     if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 100) {
-                                        n6 = 5;
+                                        hearts = 5;
                                     } else {
                                         if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 10) {
-                                            n6 = 4;
+                                            hearts = 4;
                                         } else {
                                             if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 6) {
-                                                n6 = 3;
+                                                hearts = 3;
                                             } else {
                                                 if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 3) {
-                                                    n6 = 2;
+                                                    hearts = 2;
                                                 } else {
                                                     if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY-2)*6+ai]] >= 1) {
-                                                        n6 = 1;
+                                                        hearts = 1;
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    if (n6 >= 5) {
+                                    if (hearts >= 5) {
                                         Font newFont = new Font();
-                                        int os_ = newFont.GetSize();
+                                        int oldSize = newFont.GetSize();
                                         newFont.SetSize(9, true);
                                         g.SetFont(newFont);
                                         if (Jp()) {
@@ -692,12 +692,12 @@ namespace form {
                                             g.SetColor(-65536);
                                             g.DrawString(MyFormBase.LT("恋人"), 180, 106+16*ai-10);
                                         }
-                                        newFont.SetSize(os_, true);
+                                        newFont.SetSize(oldSize, true);
                                         g.SetFont(oldFont);
                                         newFont.Dispose();
                                     } else {
                                         int n2 = 0;
-                                        while (n2 < n6) {
+                                        while (n2 < hearts) {
                                             g.DrawImage(GameForm.imgFuki, 164+12*n2, 
                                                         106+16*ai-10, 170, 13, 
                                                         11, 10);
