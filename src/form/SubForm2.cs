@@ -60,11 +60,11 @@ namespace form {
                         // The sprite is centred on x=120, nudged by KentikuZX, and its bottom edge
                         // rests on y=144. For example, a width (HX) of 40 and ZX of 0 give x = 120
                         // - 20 = 100.
-                        g.DrawImage(GameForm.imgSeason ,(int)( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ), (int)(144- GameForm.KentikuHY[GameForm.KentikuIndex]),(int) GameForm.KentikuShort[GameForm.KentikuIndex][0],(int) GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
+                        g.DrawImage(GameForm.imgSeason ,( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ), (144- GameForm.KentikuHY[GameForm.KentikuIndex]),GameForm.KentikuShort[GameForm.KentikuIndex][0],GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
                     }else if (GameForm.KentikuGraph[GameForm.KentikuIndex] == -13) {
-                        g.DrawImage(GameForm.imgBill[13] ,(int)( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ),(int)( 144- GameForm.KentikuHY[GameForm.KentikuIndex]),(int) GameForm.KentikuShort[GameForm.KentikuIndex][0],(int) GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
+                        g.DrawImage(GameForm.imgBill[13] ,( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ),( 144- GameForm.KentikuHY[GameForm.KentikuIndex]),GameForm.KentikuShort[GameForm.KentikuIndex][0],GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
                     }else if (GameForm.KentikuGraph[GameForm.KentikuIndex] == -14) {
-                        g.DrawImage(GameForm.imgSeasonB, (int)( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ),(int)( 144- GameForm.KentikuHY[GameForm.KentikuIndex]),(int) GameForm.KentikuShort[GameForm.KentikuIndex][0],(int) GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
+                        g.DrawImage(GameForm.imgSeasonB, ( 120- GameForm.KentikuHX[GameForm.KentikuIndex] / 2+ GameForm.KentikuZX[GameForm.KentikuIndex] ),( 144- GameForm.KentikuHY[GameForm.KentikuIndex]),GameForm.KentikuShort[GameForm.KentikuIndex][0],GameForm.KentikuShort[GameForm.KentikuIndex][1], GameForm.KentikuHX[GameForm.KentikuIndex], GameForm.KentikuHY[GameForm.KentikuIndex] );
                     }
                     g.SetColor(30,30,30);
                     g.DrawString("近くを通る人にリラックス",120,158,GDxConst.ALIGN_CENTER) ;
@@ -80,13 +80,13 @@ namespace form {
 
                     g.SetColor(225,230,255);
 
-                    int DOWN = 0;
+                    int shift = 0;
                     // KentikuKatati 1 moves the preview 15 pixels right and 2 moves it 15 pixels
                     // left; any other value leaves it in place.
-                    if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1) { DOWN = 15; } else
-                      if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 2) { DOWN = -15; }
+                    if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1) { shift = 15; } else
+                      if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 2) { shift = -15; }
 
-                    GameForm.DrawBillSample(g, 90 + DOWN, 129, GameForm.KentikuIndex);
+                    GameForm.DrawBillSample(g, 90 + shift, 129, GameForm.KentikuIndex);
                     g.SetColor(30,30,30);
                  g.DrawString("人々が登下校に使います" ,120,170,GDxConst.ALIGN_CENTER); 
                    g.SetColor(60,100,200);
@@ -120,15 +120,15 @@ namespace form {
 
                     //建物
                     g.SetClip(25,95,79,62);
-                    int  DOWN = 0;
-                    if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1) { DOWN = 15; } else
-                      if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 2) { DOWN = -15; }
+                    int  shift = 0;
+                    if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1) { shift = 15; } else
+                      if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 2) { shift = -15; }
 
 
                     // The preview is centred on x=64 and shifted by ZX and the Katati offset. For
-                    // example, HX=30, ZX=2 and DOWN=15 give 64 - 15 + 2 + 15 = 66.
+                    // example, HX=30, ZX=2 and shift=15 give 64 - 15 + 2 + 15 = 66.
                     GameForm.DrawBillSample(g, 64- GameForm.KentikuHX[GameForm.KentikuIndex] / 2
-                      + GameForm.KentikuZX[GameForm.KentikuIndex] + DOWN , 127, GameForm.KentikuIndex);
+                      + GameForm.KentikuZX[GameForm.KentikuIndex] + shift , 127, GameForm.KentikuIndex);
                     g.ClearClip();
                 
                     if (GameForm.KentikuSeichoMax[GameForm.KentikuIndex][0]>=1) {
@@ -549,7 +549,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
 
                 // btime / 2 moves the character left by up to 10 pixels and btime / 4 moves it
                 // down by up to 5 pixels.
-                GameForm.DrawHuman(g,(int) 56-(int) (btime /2) + 6, (int)122 + (int) (btime /4) , (int)GameForm.HumanFace[GameForm.HumanIndex]  ,GameForm.HumanBody(GameForm.HumanIndex) ,6 + GameForm.WalkAnime[ GameForm.KeyAnimeT /6%4] 
+                GameForm.DrawHuman(g,56-(btime /2) + 6, 122 + (btime /4) , GameForm.HumanFace[GameForm.HumanIndex]  ,GameForm.HumanBody(GameForm.HumanIndex) ,6 + GameForm.WalkAnime[ GameForm.KeyAnimeT /6%4] 
                 ,(int)GameForm.HumanFireNow[GameForm.HumanIndex]);
 
 
@@ -681,7 +681,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                       
                       g.DrawImage(GameForm.imgMain,- (GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 + 1 ,142,101,5,13,3);
                     GameForm.DrawHuman(g,-(GameForm.PanSceneX / 10) + GameForm.PanHumanX / 10 
-                        ,GameForm.PanHumanY / 10 + GameForm.PanJumpY / 25 ,(int)GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , pose );
+                        ,GameForm.PanHumanY / 10 + GameForm.PanJumpY / 25 ,GameForm.HumanFace[GameForm.HumanIndex] ,GameForm.HumanBody(GameForm.HumanIndex) , pose );
 
                     // PanOK 0 draws the item still to be caught; any other value draws a speech
                     // bubble instead.
@@ -982,7 +982,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                  // Page FormY shows members (FormY - 1) * 6 to (FormY - 1) * 6 + 5.
                  if ((GameForm.FormY-1)*6+a < GameForm.SeitoListMax ) {
                      g.SetClip(27, 94+(16*a)-13+12 -4 , 16 , 18 );
-                     GameForm.DrawHuman(g,27,94+(16*a)-13+12 -4 ,(int)GameForm.HumanFace[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]  ,GameForm.HumanBody(GameForm.SeitoList[(GameForm.FormY-1)*6+a]) ,3 );
+                     GameForm.DrawHuman(g,27,94+(16*a)-13+12 -4 ,GameForm.HumanFace[GameForm.SeitoList[(GameForm.FormY-1)*6+a]]  ,GameForm.HumanBody(GameForm.SeitoList[(GameForm.FormY-1)*6+a]) ,3 );
                      g.ClearClip();
                      g.SetColor(30,30,30);
                       g.SetClip(46,0,78,240);
@@ -1023,7 +1023,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 if (GameForm.FormTime >= 45) {
                     int walkTime = GameForm.FormTime - 45 + 6;
                     GameForm.DrawHuman(g,112,116,(int)GameForm.HumanFace[GameForm.HumanIndex]
-                            ,GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[ walkTime / 6 % 4] , (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+                            ,GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[ walkTime / 6 % 4] , GameForm.HumanFireNow[GameForm.HumanIndex]);
                 }else {
                 GameForm.DrawHuman(g,112,116,(int)GameForm.HumanFace[GameForm.HumanIndex]
                 ,GameForm.HumanBody(GameForm.HumanIndex), 6 , (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
@@ -1143,7 +1143,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 g.DrawString("男子の制服",84,122);
                 g.DrawString("女子の制服",84,148);
 
-                GameForm.DrawHuman(g,32,126,(int)0  , GameForm.SetNextSeiTemp[0]  ,6 + GameForm.WalkAnime[ GameForm.KeyAnimeT /6%4]  );
+                GameForm.DrawHuman(g,32,126,0  , GameForm.SetNextSeiTemp[0]  ,6 + GameForm.WalkAnime[ GameForm.KeyAnimeT /6%4]  );
 
 
                 GameForm.DrawHuman(g,54,126, 35 , GameForm.SetNextSeiTemp[1]  ,6 + GameForm.WalkAnime[ GameForm.KeyAnimeT /6%4]  );
