@@ -1126,8 +1126,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                 g.SetColor(60,100,200);
                 
                
-                    String asz = LT("変更費用は <0>です", YEN(GameForm.SeifukuHiyou));
-                    g.DrawString( asz,120,70,GDxConst.ALIGN_CENTER);
+                    g.DrawString( LT("変更費用は <0>です", YEN(GameForm.SeifukuHiyou)),120,70,GDxConst.ALIGN_CENTER);
                 
                 if (GameForm.StatusY == 0) {
                     g.DrawString("↑↓ｷｰで移動 決定で学校名変更",120,173,GDxConst.ALIGN_CENTER);
