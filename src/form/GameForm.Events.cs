@@ -10,7 +10,7 @@ namespace form
 	// event pictures they open return through KaiwaNextAction and EventActionMode (SubForm.10.cs).
 	public partial class GameForm
 	{
-		// EventCall rows of this piece (the code's own: [24], [52], [54], [57] weeks since the last
+		// EventCall rows used here (others in use: [24], [52], [54], [57] weeks since the last
 		// invitation, [58])
 		private const int EcTenkou = 1;		// weeks since the last transfer student
 		private const int EcGyouzi = 2;		// weeks a school event has been prepared; -2 its day is queued, -1 held

@@ -10,7 +10,7 @@ namespace form
 		// 並び替え (the sort popup of the student list, ModeSortY)
 		public static readonly string[] SortName = { "学年順", "学力順", "友達の数順", "人気順" };
 
-		/// <summary>The tables of this piece and a fresh school's figures. Called by NewGamePara.</summary>
+		/// <summary>The tables of the lists and a fresh school's figures. Called by NewGamePara.</summary>
 		private static void NewLists()
 		{
 			// 指導力 Lv.1→2 … 4→5: research points of each kind spent

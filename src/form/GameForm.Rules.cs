@@ -3,7 +3,7 @@ using kairo.unity.ui;
 
 namespace form
 {
-	// The game rules, grouped by the issue that fills them.
+	// Drawing helpers of the screens: parameter balloons, windows and boxes.
 	public partial class GameForm
 	{
 		private const string MapIssue = "Title, new game and the school map; save and continue";
@@ -20,15 +20,5 @@ namespace form
 		public static void DrawFukiSeisyun(Graphics g, int x, int y, int a) { throw new NotImplementedException(MapIssue); }
 		public static void DrawWindow(Graphics g, int w, int h, int style, string title) { main.AppData.GetInstance().DrawWindow(g, w, h, style, title); }
 		public static void DrawBox(Graphics g, int x1, int y1, int x2, int y2) { main.AppData.GetInstance().DrawBox(g, x1, y1, x2, y2); }
-
-		// 一覧・人物・学園情報
-
-		// 学園の一年
-
-		// イベント・会話
-
-		// 研究・アイテム・告白・部活・課題・特別授業
-
-		// システム
 	}
 }

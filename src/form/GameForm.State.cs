@@ -416,7 +416,6 @@ namespace form
 		public static int[] PanY;
 		public static int[] PanMoveY;
 		public static int[] PanOK;
-		// 表
 
 		// 画面の状態 (メニュー・フォーム・キー・一覧)
 		public static int ModeMenu;

@@ -29,7 +29,7 @@ namespace form
 		private const int CandidateMax = 12;	// teacher candidates kept in the records
 
 		/// <summary>
-		/// The tables of this piece and a fresh school's people: the parameters of resident 0 (the
+		/// The tables of the school year and a fresh school's people: the parameters of resident 0 (the
 		/// set-up's first student, whom NewSchool names and dresses) and the teacher candidates.
 		/// Called by NewGamePara after NewSchool.
 		/// </summary>
