@@ -381,12 +381,12 @@ namespace form
 		private static void GoOut(int h)
 		{
 			int n = 0;
-			int[] to = new int[BillMax];
+			int[] goals = new int[BillMax];
 			for (int b = 0; b < BillMax; b++)
 			{
 				if (BillEnabled[b] > 0 && b != HumanHome[h] && Array.IndexOf(VisitMode, KentikuMode[BillKentiku[b]]) >= 0)
 				{
-					to[n++] = b;
+					goals[n++] = b;
 				}
 			}
 			if (n == 0)
@@ -394,7 +394,7 @@ namespace form
 				HumanTime[h] = 60;
 				return;
 			}
-			int bill = to[Rndm(n)];
+			int bill = goals[Rndm(n)];
 			HumanBill[h] = bill;
 			SetRoute(h, new int[] { BillPointX[bill], BillPointY[bill] });
 			HumanMode[h] = 1;
@@ -424,8 +424,8 @@ namespace form
 			HumanX[h] += dx;
 			HumanY[h] += dy;
 			// pose: the walk frame plus 3 a facing (down-right, down-left, up-left, up-right)
-			int face = (dx > 0) ? 0 : (dy > 0) ? 1 : (dx < 0) ? 2 : 3;
-			HumanAnime[h] = WalkAnime[KeyAnimeT / 4 % 4] + face * 3;
+			int facing = (dx > 0) ? 0 : (dy > 0) ? 1 : (dx < 0) ? 2 : 3;
+			HumanAnime[h] = WalkAnime[KeyAnimeT / 4 % 4] + facing * 3;
 			if (dx != 0 || dy != 0)
 			{
 				return;

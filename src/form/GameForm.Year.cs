@@ -413,15 +413,15 @@ namespace form
 			{
 				levels += (KentikuPointMax[KentikuPoint[k]] > 0) ? KentikuLevel[k] - 1 : 0;
 			}
-			int undo = 0;
+			int athletics = 0;
 			for (int h = 0; h < HumanMax; h++)
 			{
 				if (HumanEnabled[h] > 0 && HumanSyurui[h] == 0)
 				{
-					undo += ZyuminSeikakuLevel[HumanZyumin[h]][1];
+					athletics += ZyuminSeikakuLevel[HumanZyumin[h]][1];
 				}
 			}
-			int[] up = { bills / 4, levels * 2, (SchoolHumanMax[0] > 0) ? undo / SchoolHumanMax[0] / 20 : 0,
+			int[] up = { bills / 4, levels * 2, (SchoolHumanMax[0] > 0) ? athletics / SchoolHumanMax[0] / 20 : 0,
 				(SchoolSeiseki[0] - 250) / 25 + SchoolZenkaiGokakuPer / 25 };
 			for (int i = 0; i < 8; i++)
 			{

@@ -144,10 +144,10 @@ namespace form
 			}
 			else if (canvas_.CheckKeyPulse(1048576) && GameForm.FormX == 1)
 			{
-				string no = GameForm.ItemMake(item);
-				if (no != null)
+				string refusal = GameForm.ItemMake(item);
+				if (refusal != null)
 				{
-					GameForm.AddKaiwa(no, 52);
+					GameForm.AddKaiwa(refusal, 52);
 				}
 				else
 				{
@@ -272,10 +272,10 @@ namespace form
 			{
 				if (GameForm.FormX == 0)
 				{
-					string no = GameForm.BukatuTaikai(b);
-					if (no != null)
+					string refusal = GameForm.BukatuTaikai(b);
+					if (refusal != null)
 					{
-						GameForm.AddKaiwa(no, 53);
+						GameForm.AddKaiwa(refusal, 53);
 					}
 				}
 				else if (GameForm.FormX == 1)
@@ -482,10 +482,10 @@ namespace form
 			}
 			else if (canvas_.CheckKeyPulse(1048576) && GameForm.StatusY < rows)
 			{
-				string no = GameForm.ZyugyoStart(GameForm.List[GameForm.StatusX * 5 + GameForm.StatusY]);
-				if (no != null)
+				string refusal = GameForm.ZyugyoStart(GameForm.List[GameForm.StatusX * 5 + GameForm.StatusY]);
+				if (refusal != null)
 				{
-					GameForm.AddKaiwa(no, 30);
+					GameForm.AddKaiwa(refusal, 30);
 				}
 			}
 		}
