@@ -34,7 +34,7 @@ namespace form
 			}
 			GameForm.DrawBox(g, 120, 88, 214, 170);
 			g.SetColor(60, 100, 200);
-			g.DrawString("並び替え", 167, 91, 2);
+			g.DrawString("並び替え", 167, 91, Graphics.HCENTER);
 			for (int i = 0; i < GameForm.SortName.Length; i++)
 			{
 				if (i == GameForm.ModeSortY)
