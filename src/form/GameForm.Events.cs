@@ -383,9 +383,8 @@ namespace form
 		// 行事当日: the leader's talk starts the event's scene (KaiwaNextAction 8).
 		private static void GyouziDay()
 		{
-			int h = ZyugyoZikkoHuman;
 			EventCall[EcGyouzi] = -1;
-			HumanKaiwa(LT("いよいよ今日は<0>の当日です!!|準備は万全です!!", ZyugyoName[ZyugyoZikkoIndex]), h, 0);
+			HumanKaiwa(LT("いよいよ今日は<0>の当日です!!|準備は万全です!!", ZyugyoName[ZyugyoZikkoIndex]), ZyugyoZikkoHuman, 0);
 			KaiwaNextAction = 8;
 		}
 
