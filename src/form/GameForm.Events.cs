@@ -7,7 +7,7 @@ namespace form
 	// イベント: what happens as the weeks pass (transfer students, invitations, the stray dog, the
 	// school events, the newspaper, study abroad, the school growing, the holidays and the end of the
 	// game), the queue they wait in until the map is free, and the catch mini-game. The talks and
-	// event pictures they open return through KaiwaNextAction and EventActionMode (SubForm.10.cs).
+	// event pictures they open return through KaiwaNextAction and EventActionMode (SubForm.MenuKeys.cs).
 	public partial class GameForm
 	{
 		// EventCall rows used here (others in use: [24], [52], [54], [57] weeks since the last

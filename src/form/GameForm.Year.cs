@@ -611,7 +611,7 @@ namespace form
 			ModeForm = 34;
 		}
 
-		// 始業式: up to five students come forward to speak, one at a spot, and leave (SubForm.11.cs)
+		// 始業式: up to five students come forward to speak, one at a spot, and leave (SubForm.Scene.cs)
 		private static void Shigyo()
 		{
 			for (int h = 0; h < HumanMax && HumanSceneMax < 5; h++)

@@ -5,8 +5,8 @@ namespace form
 {
 	/// <summary>
 	/// The map form and the shared game state: static fields read and written by the SubForm
-	/// screens, and the game rules they call. The state is in GameForm.State.cs, the rules in
-	/// GameForm.Rules.cs.
+	/// screens, and the game rules they call. The state is in GameForm.State.cs, the rules in the
+	/// piece of each topic (Year, People, Build, Events, Activities ...).
 	/// </summary>
 	public partial class GameForm : MyFormBase
 	{

@@ -26,7 +26,7 @@ namespace form
 		}
 
 		/// <summary>
-		/// Keys of the debug window (ModeForm 99, drawn in SubForm.8.cs): up/down move the row, and past
+		/// Keys of the debug window (ModeForm 99, drawn in SubForm.DrawRankingAndDebug.cs): up/down move the row, and past
 		/// the first or last row to the page before or after; left/right change the row's value; ok
 		/// runs the row; back returns to the map.
 		/// </summary>

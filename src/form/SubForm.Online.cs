@@ -10,7 +10,7 @@ namespace form
 		private static string netError_;
 
 		/// <summary>
-		/// Keys of the net ranking (ModeForm 100, drawn in SubForm.8.cs; it sits behind the high score,
+		/// Keys of the net ranking (ModeForm 100, drawn in SubForm.DrawRankingAndDebug.cs; it sits behind the high score,
 		/// which this Lite build refuses). Page 0: left/right the record, 自分の順位 (page 3) or
 		/// ランキング (page 1, the period, then page 2, the list with up/down for its pages). A request
 		/// runs on its own thread while NetTime is set; back returns a page, and from page 0 to the

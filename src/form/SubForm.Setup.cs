@@ -5,7 +5,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		/// <summary>
-		/// Keys of the new-school set-up (ModeForm 33, drawn in SubForm.4.cs): page 0 the first student
+		/// Keys of the new-school set-up (ModeForm 33, drawn in SubForm.DrawSchoolInfoAndSetup.cs): page 0 the first student
 		/// (name, face, gender, type, ゲーム開始), page 1 the map field, page 4 the school name and the
 		/// uniforms (次へ進む opens the map). Back returns to the page before.
 		/// </summary>

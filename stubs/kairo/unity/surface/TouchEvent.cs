@@ -4,7 +4,7 @@ namespace kairo.unity.surface
 	public class TouchEvent
 	{
 		public TouchComponent component;
-		// 0 press, 1 release, 5 tap, 8 move (SubForm.12 also treats 2 like a release).
+		// 0 press, 1 release, 5 tap, 8 move (SubForm.MenuAndTouch.cs also treats 2 like a release).
 		public int type;
 		public int x;
 		public int y;

@@ -12,7 +12,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		// モードごとの画面（開始画面の続き）
-		private void _draw1_3(kairo.unity.ui.Graphics g)
+		private void DrawSchoolInfoAndSetup(kairo.unity.ui.Graphics g)
 		{
 			int t, t2, sw;
 			kairo.unity.ui.Font fo;

@@ -17,7 +17,7 @@ namespace form
 		/// so only the matching block runs. Some blocks also write shared GameForm state
 		/// (ZyuminIndex, HumanIndex), not just pixels.
 		/// </summary>
-		private void _draw2_1(Graphics g){
+		private void DrawHiringAndScenes(Graphics g){
 			String plusStr;
 			int i, j, k, l, x, y, a;
 			Font myFont = g.GetFont(null);

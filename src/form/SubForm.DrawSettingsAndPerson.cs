@@ -3,7 +3,7 @@ using kairo.unity.surface;
 
 namespace form { 
     public partial class SubForm: MyFormBase {
-        void _draw1_1(Graphics g) {
+        void DrawSettingsAndPerson(Graphics g) {
             Font oldFont = g.GetFont();
             if (GameForm.ModeForm == 8) {
                 string[] str_ = new string[]{"生徒一覧", "教員一覧", "施設一覧", "卒業進路", "ｽﾎﾟｯﾄ辞典"};

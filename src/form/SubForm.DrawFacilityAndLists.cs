@@ -10,7 +10,7 @@ namespace form {
   /// </summary>
   public partial class SubForm : MyFormBase {
     /// <summary>施設の情報。</summary>
-    private void _draw1_2(Graphics g) {
+    private void DrawFacilityAndLists(Graphics g) {
       int i, j, k = 0, zm, zd, l = 0, v;
       Font fo = g.GetFont(null);
       if(GameForm.ModeForm == 11) {

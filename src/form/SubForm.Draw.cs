@@ -1133,14 +1133,14 @@ namespace form
                 }
                 // These draw the rest of the overlay after the menus above. They run only for type
                 // 9, and always in this order.
-                _draw1_1(g);
-                _draw1_2(g);
-                _draw1_3(g);
-                _draw2(g);
-                _draw2_1(g);
-                _draw2_2(g);
-                _draw2_3(g);
-                _draw3(g);
+                DrawSettingsAndPerson(g);
+                DrawFacilityAndLists(g);
+                DrawSchoolInfoAndSetup(g);
+                DrawExamAndBudget(g);
+                DrawHiringAndScenes(g);
+                DrawResultsAndRecords(g);
+                DrawPopups(g);
+                DrawRankingAndDebug(g);
                 DrawListSort(g);
 			}
 		}

@@ -8,7 +8,7 @@ public partial class SubForm : MyFormBase{
 	/// ModeForm selects. Each block is a separate if, so only the mode value decides what shows. i,
 	/// j and id are scratch values reused across blocks.
 	/// </summary>
-	private void _draw3(Graphics g){
+	private void DrawRankingAndDebug(Graphics g){
 
 		int i,j,id;
 		var font = g.GetFont(null);

@@ -9,7 +9,7 @@ namespace form {
 public partial class SubForm : MyFormBase {
 
 	/** 描画処理[subモード] */
-	void _draw2(Graphics g) {
+	void DrawExamAndBudget(Graphics g) {
 
 		int cnt1,cnt2,tmp;
 

@@ -9,7 +9,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
         // -----------------------------------------------------------------------------
-        private void _draw2_2(Graphics g)
+        private void DrawResultsAndRecords(Graphics g)
         {
             int xx;
             int xx_;

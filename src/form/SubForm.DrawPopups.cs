@@ -13,7 +13,7 @@ namespace form {
         /// Draws the pop-up selected by GameForm.ModeForm (47 to 55); each block checks ModeForm by
         /// itself, so at most one window is drawn per call.
         /// </summary>
-        private void _draw2_3(Graphics g) {
+        private void DrawPopups(Graphics g) {
 
             string s;
             Font f = g.GetFont();
