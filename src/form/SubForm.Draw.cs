@@ -45,9 +45,9 @@ namespace form
             }
 
             Font font = g.GetFont();
-			// Types 1, 7 and 2 share the message window. Type 7 shows its buttons only once
-			// saveState_ is 2.
-			if (type_ == 1 || type_ == 7 || type_ == 2)
+			// Dialogs, the save form and no-menu dialogs share the message window. The save form
+			// shows its buttons only once saveState_ is 2.
+			if (type_ == TYPE_DIALOG || type_ == TYPE_SAVE || type_ == TYPE_NO_MYMENU)
 			{
 				// ウインドウ
 				GameForm.DrawWindow(g, 200, 110, 0, "メッセージ");
@@ -58,7 +58,7 @@ namespace form
 				// テキスト
 				TextLayout.Draw(g, text_, 26, 105, 187, 32, Graphics.GetColorOfRGB(6, 6, 6), 6, 34);
 
-				if (type_ != 7 || saveState_ == 2)
+				if (type_ != TYPE_SAVE || saveState_ == 2)
 				{
 					// Every button is as wide as the widest label plus 2, so the highlight bars
 					// line up. With no buttons, wMax stays 2 and nothing is drawn.
@@ -103,12 +103,12 @@ namespace form
 					}
 				}
 			}
-			else if (type_ == 3)
+			else if (type_ == TYPE_MAIN_MENU)
 			{
 				// メニュー
 				DrawMenu(g, 0);
 			}
-			else if (type_ == 4)
+			else if (type_ == TYPE_SYSTEM_MENU)
 			{
 				// ゲーム周りメニュー
 				DrawMenu(g, 1);
@@ -123,9 +123,9 @@ namespace form
 				string[] items = { "続きから", "最初から", "削除する" };
 				DrawMenu(g, items, 150, 160, GameForm.StatusY);
 			}
-			else if (type_ == 0 || type_ == 5)
+			else if (type_ == TYPE_TALK || type_ == TYPE_CONFIG)
 			{
-				// Types 0 and 5 draw nothing here.
+				// Talks and the settings form draw nothing here.
 				return;
 			}
 			else if (type_ == TYPE_TEST)
@@ -254,7 +254,7 @@ namespace form
 				// The scroll bar reports a range of 2, one step for each page of this picker.
 				GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(2, 1, 131072));
 			}
-			else if (type_ == 6)
+			else if (type_ == TYPE_MANUAL)
 			{
 				// ヘルプ
 				apdat_.DrawWindow(g, 180, 180, 0, "遊び方 " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
@@ -279,7 +279,7 @@ namespace form
 					textLay_.Draw(g, 48, 70);
 				}
 			}
-			else if (type_ == 9)
+			else if (type_ == TYPE_DEFAULT)
 			{
                 // stickLimit and stickY are reused as the x and y of each notice box below. These
                 // starting values are overwritten before use.

@@ -336,9 +336,9 @@ namespace form
 				else if (canvas_.CheckKeyPulse(1048576))
 				{
 					result_ = select_;
-					// On type 2 choosing the first button also opens the site before the form
-					// closes.
-					if (type_ == 2 && result_ == 0)
+					// On a no-menu dialog choosing the first button also opens the site before the
+					// form closes.
+					if (type_ == TYPE_NO_MYMENU && result_ == 0)
 					{
 						Canvas.OpenBrowser(GameDefines.URL_SITE);
 					}
