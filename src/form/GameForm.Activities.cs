@@ -405,7 +405,7 @@ namespace form
 		// 課題
 
 		/// <summary>Predicted success rate 0..100 of a student on course kadai's next challenge: the course's subject score against its level; fire helps.</summary>
-		public static int CallHuamnKadaiPer(int human, int kadai)
+		public static int CallHumanKadaiPer(int human, int kadai)
 		{
 			int per = CallKamokuNow(HumanZyumin[human], KadaiKamoku[kadai]) + 40 - KadaiLevelNow[kadai] * 15;
 			if (HumanFireNow[human] > 0)
@@ -421,7 +421,7 @@ namespace form
 		/// </summary>
 		public static void KadaiKekka()
 		{
-			KadaiSuccessOK = (Rndm(100) < CallHuamnKadaiPer(HumanIndex, KadaiIndex)) ? 1 : 0;
+			KadaiSuccessOK = (Rndm(100) < CallHumanKadaiPer(HumanIndex, KadaiIndex)) ? 1 : 0;
 			if (KadaiSuccessOK == 1)
 			{
 				KadaiLevelNow[KadaiIndex]++;

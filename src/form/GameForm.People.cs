@@ -326,7 +326,7 @@ namespace form
 		/// The predicted pass rate 0..100 of person human for career dream (mode 0): 60 at the
 		/// career's required subject total (DreamNeed), a point for each 2 points above or below.
 		/// </summary>
-		public static int CallHuamnDreamPer(int human, int dream, int mode)
+		public static int CallHumanDreamPer(int human, int dream, int mode)
 		{
 			int per = 60 + (CallKamokuNow(HumanZyumin[human], -1) - DreamNeed[dream]) / 2;
 			return Math.Clamp(per, 0, 100);

@@ -326,7 +326,7 @@ namespace form
 			{
 				int h = List[i];
 				int d = HumanDream[h];
-				HumanGokakuDream[h] = (DreamPoint[d] > 0 && Rndm(100) < CallHuamnDreamPer(h, d, 0)) ? 1 : 0;
+				HumanGokakuDream[h] = (DreamPoint[d] > 0 && Rndm(100) < CallHumanDreamPer(h, d, 0)) ? 1 : 0;
 				pass += HumanGokakuDream[h];
 			}
 			SchoolZenkaiGokakuPer = pass * 100 / ListMax;

@@ -703,7 +703,7 @@ namespace form {
                       4);
                   }
                   else {
-                    j = GameForm.CallHuamnDreamPer(GameForm.List[GameForm.FormY + i],
+                    j = GameForm.CallHumanDreamPer(GameForm.List[GameForm.FormY + i],
                       GameForm.HumanDream[GameForm.List[GameForm.FormY + i]], 0);
                     g.DrawImage(GameForm.imgMain,
                       114, 106 + 16 * i - 8,

@@ -484,7 +484,7 @@ s = LT("次のLvまで利用者 あと <0>人" , GameForm.KentikuLvUpRaikyaku[Ga
                         g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + a]]  ,28,106 + 16 * a - 12 );
 
 
-                        int pe = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.List[GameForm.FormY + a], 0);
+                        int pe = GameForm.CallHumanDreamPer(GameForm.HumanIndex, GameForm.List[GameForm.FormY + a], 0);
                         g.DrawImage(GameForm.imgMain, 151, 106 + 16 * a - 8, 0, 115, 33, 5);
                         g.DrawImage(GameForm.imgMain, 151 + 33, 106 + 16 * a - 8, 0, 115, 1, 5);
                         // The bar fill width is pe * 33 / 100 pixels, so for example pe=50 fills

@@ -13,7 +13,7 @@ namespace form
         {
             int xx;
             int xx_;
-            int xx__;
+            int facility;
             int successPer;
             int level;
             int x;
@@ -380,7 +380,7 @@ namespace form
                             g.DrawString("予想成功率", 26, 198);
                             // successPer is a percentage. The bar is 50 px wide, so its filled width is successPer
                             // * 50 / 100. For example, 70% fills 35 px.
-                            successPer = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex,
+                            successPer = GameForm.CallHumanKadaiPer(GameForm.HumanIndex,
                                 GameForm.List[GameForm.FormY + GameForm.StatusY]);
                             g.DrawImage(GameForm.imgMain, 94, 202, 0, 115, 50, 5);
                             // This one-pixel piece closes the right end of the empty bar.
@@ -894,33 +894,33 @@ namespace form
                         // spill into the next column.
                         g.SetClip(24 + i_ * 64, 111, 63, 65);
 
-                        xx__ = GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]];
+                        facility = GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][i_]];
                         if (i_ == 2)
                         {
                             if (GameForm.FormTime >= 20
                                 && GameForm.KentikuPointIndex[
                                     GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0)
                             {
-                                xx__ = GameForm.KentikuPointIndex[
+                                facility = GameForm.KentikuPointIndex[
                                     GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]];
                             }
                         }
 
                         // A negative index means no facility, and then neither the picture nor the
                         // name is drawn.
-                        if (xx__ >= 0)
+                        if (facility >= 0)
                         {
-                            if (GameForm.KentikuGraph[xx__] >= 0)
+                            if (GameForm.KentikuGraph[facility] >= 0)
                             {
                                 xx_ = 0;
 
                                 // KentikuKatati shifts the sample 15 px right for 1 and 15 px left
                                 // for 2, so that wide shapes stay centred in the cell.
-                                if (GameForm.KentikuKatati[xx__] == 1)
+                                if (GameForm.KentikuKatati[facility] == 1)
                                 {
                                     xx_ = 15;
                                 }
-                                else if (GameForm.KentikuKatati[xx__] == 2)
+                                else if (GameForm.KentikuKatati[facility] == 2)
                                 {
                                     xx_ = -15;
                                 }
@@ -928,49 +928,49 @@ namespace form
                                 GameForm.DrawBillSample(
                                                     g,
                                                     24 + 64 * i_ + xx_,
-                                                    140, xx__);
+                                                    140, facility);
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -3)
+                            else if (GameForm.KentikuGraph[facility] == -3)
                             {
                                 g.DrawImage(GameForm.imgRoad[1], 24 + 64 * i_, 140, 60, 0, 60, 29);
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -4)
+                            else if (GameForm.KentikuGraph[facility] == -4)
                             {
                                 // 斜め
                                 g.DrawImage(GameForm.imgRoad[2], 24 + 64 * i_, 124, 0, 0, 60, 45);
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -9)
+                            else if (GameForm.KentikuGraph[facility] == -9)
                             {
                                 g.DrawImage(GameForm.imgSeason, 24 + 64 * i_, 140, 60, 121, 60, 29);
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -12)
+                            else if (GameForm.KentikuGraph[facility] == -12)
                             {
                                 g.DrawImage(GameForm.imgSeason, 24 + 64 * i_,
-                                169 - GameForm.KentikuHY[xx__],
-                                GameForm.KentikuShort[xx__][0], GameForm.KentikuShort[xx__][1],
-                                GameForm.KentikuHX[xx__], GameForm.KentikuHY[xx__]
+                                169 - GameForm.KentikuHY[facility],
+                                GameForm.KentikuShort[facility][0], GameForm.KentikuShort[facility][1],
+                                GameForm.KentikuHX[facility], GameForm.KentikuHY[facility]
                                 );
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -13)
+                            else if (GameForm.KentikuGraph[facility] == -13)
                             {
                                 g.DrawImage(GameForm.imgBill[13], 24 + 64 * i_,
-                                169 - GameForm.KentikuHY[xx__],
-                                GameForm.KentikuShort[xx__][0], GameForm.KentikuShort[xx__][1],
-                                GameForm.KentikuHX[xx__], GameForm.KentikuHY[xx__]
+                                169 - GameForm.KentikuHY[facility],
+                                GameForm.KentikuShort[facility][0], GameForm.KentikuShort[facility][1],
+                                GameForm.KentikuHX[facility], GameForm.KentikuHY[facility]
                                 );
                             }
-                            else if (GameForm.KentikuGraph[xx__] == -14)
+                            else if (GameForm.KentikuGraph[facility] == -14)
                             {
                                 g.DrawImage(GameForm.imgSeasonB, 24 + 64 * i_,
-                                169 - GameForm.KentikuHY[xx__],
-                                GameForm.KentikuShort[xx__][0], GameForm.KentikuShort[xx__][1],
-                                GameForm.KentikuHX[xx__], GameForm.KentikuHY[xx__]
+                                169 - GameForm.KentikuHY[facility],
+                                GameForm.KentikuShort[facility][0], GameForm.KentikuShort[facility][1],
+                                GameForm.KentikuHX[facility], GameForm.KentikuHY[facility]
                                 );
                             }
                             g.ClearClip();
 
                             g.SetColor(60, 100, 200);
-                            if (GameForm.KentikuGraph[xx__] == -4)
+                            if (GameForm.KentikuGraph[facility] == -4)
                             {
                                 // 項目名
                                 g.DrawString("斜面", 54 + 64 * i_, 94, 2);
@@ -978,7 +978,7 @@ namespace form
                             }
                             else {
                                 // 項目名
-                                g.DrawString(LF("11,,+1"), GameForm.KentikuName[xx__], 54 + 64 * i_, 94, 2);
+                                g.DrawString(LF("11,,+1"), GameForm.KentikuName[facility], 54 + 64 * i_, 94, 2);
 
                             }
                         }

@@ -339,7 +339,7 @@ namespace form {
                     if (GameForm.FormY <= 1 && GameForm.FormX == 4) {
                         g.SetColor(30, 30, 30);
                         g.DrawString("予想成功率", 34, 198);
-                        int n1 = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex);
+                        int n1 = GameForm.CallHumanKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex);
                         if (n1 >= 80) {
                             rateFuki = 49;
                         } else {
@@ -458,7 +458,7 @@ namespace form {
                                     g.DrawString("志望", 28, 176);
                                     g.SetColor(30, 30, 30);
                                     g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]], 76, 176);
-                                    n1 = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.HumanDream[GameForm.HumanIndex], 0);
+                                    n1 = GameForm.CallHumanDreamPer(GameForm.HumanIndex, GameForm.HumanDream[GameForm.HumanIndex], 0);
                                     g.DrawImage(GameForm.imgMain, 144, 176, 0, 115, 61, 5);
                                     g.DrawImage(GameForm.imgMain, 205, 176, 0, 115, 1, 5);
                                     g.DrawImage(GameForm.imgMain, 144, 176, 0, 120, n1*61/100, 5);

@@ -2327,7 +2327,7 @@ namespace form
 						else
 						{
 							// 美味さ判定
-							int bi = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - 10 + GameForm.Rndm(20);
+							int bi = GameForm.CallHumanKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - 10 + GameForm.Rndm(20);
 							if (bi >= 80)
 							{
 								b = GameForm.Rndm(100);
