@@ -68,7 +68,7 @@ namespace form
 					GameForm.ZyuminFace[GameForm.ZyuminIndex],
 					GameForm.ZyuminBody[GameForm.ZyuminIndex],
 					6 + GameForm.WalkAnime[(GameForm.KeyAnimeT / 6) % 4]);
-				for (j = (0); j < (5); ++j){
+				for (j = 0; j < 5; ++j){
 					g.DrawImage(GameForm.imgDataIcon,
 						72 + 29 * j, 162,
 						0 + 23 * j, 33, 23, 12);
@@ -126,7 +126,7 @@ namespace form
 				GameForm.DrawHuman(g, 200, 182,
 					35, GameForm.SeifukuKigae[1][0], 6);
 				
-				for (j = (0); j < (5); ++j){
+				for (j = 0; j < 5; ++j){
 					// Rows past the end of the list still get a touch area, but without the option
 					// the filled rows get.
 					if(GameForm.StatusX * 5 + j < GameForm.ListMax){
@@ -170,7 +170,7 @@ namespace form
 				
 				// The subject preview is shown only when the cursor is on an existing item.
 				if(GameForm.StatusX * 5 + GameForm.StatusY < GameForm.ListMax){
-					for (j = (0); j < (5); ++j){
+					for (j = 0; j < 5; ++j){
 						g.DrawImage(GameForm.imgDataIcon,
 							50 + 29 * j, 182,
 							0 + 23 * j, 33, 23, 12);
@@ -220,7 +220,7 @@ namespace form
 						// or 4 when Shikin cannot cover the money cost. Any k >= 0 draws the
 						// request name in red.
 						k = -1;
-						for (x = (0); x < (3); ++x){
+						for (x = 0; x < 3; ++x){
 							if(GameForm.KenkyuCost(
 								GameForm.KenkyuListMode[
 								GameForm.FormY + j],
@@ -264,7 +264,7 @@ namespace form
 				if(GameForm.FormY + GameForm.StatusY < GameForm.KenkyuListMax){
 					g.SetColor(60,100,200);
 					g.DrawString("消費ﾎﾟｲﾝﾄ",28,198);
-					for (j = (0); j < (3); ++j){
+					for (j = 0; j < 3; ++j){
 						g.DrawImage(GameForm.imgDataIcon,
 							92 + 42 * j - 1, 196,
 							0 + 16*j, 16, 16, 16);
@@ -524,7 +524,7 @@ namespace form
 					}
 					
 					l = 0;
-					for (j = (0); j < (GameForm.HumanMax); ++j){
+					for (j = 0; j < GameForm.HumanMax; ++j){
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								x - 26 - l * 18, y - 2,
@@ -538,7 +538,7 @@ namespace form
 				errorFunc_ = 34030;
 				if(GameForm.SceneMode == 1){
 					l = 0;
-					for (j = (0); j < (GameForm.HumanMax); ++j){
+					for (j = 0; j < GameForm.HumanMax; ++j){
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								116 - l * 18, 98,
@@ -551,7 +551,7 @@ namespace form
 				}
 				if(GameForm.SceneMode == 4){
 					l = 0;
-					for (j = (0); j < (GameForm.HumanMax); ++j){
+					for (j = 0; j < GameForm.HumanMax; ++j){
 						if(GameForm.HumanEnabled[j] > 0 && GameForm.HumanSyurui[j] == 1){
 							GameForm.DrawHuman(g,
 								106 + l * 18, 98,
@@ -575,14 +575,14 @@ namespace form
 				// hslist is sized from HumanSceneX.Length, but only the first HumanSceneMax slots
 				// are filled and read. HumanSceneMax must never exceed that length.
 				int [] hslist = new int[GameForm.HumanSceneX.Length];
-				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
+				for (j = 0; j < GameForm.HumanSceneMax; ++j){
 					hslist[j] = j;
 				}
 				// Insertion sort of the scene actors by HumanSceneY, ascending. Actors higher on
 				// screen are drawn first, so lower ones overlap them. The strict "<" leaves actors
 				// with equal Y in index order. For example, Y values {50,30,40} give the order
 				// 1,2,0.
-				for (j = (0); j < (GameForm.HumanSceneMax); j++){
+				for (j = 0; j < GameForm.HumanSceneMax; j++){
 					for (k = j; k > 0; k--){
 						if(GameForm.HumanSceneY[hslist[k]]
 							< GameForm.HumanSceneY[hslist[k - 1]]){
@@ -595,7 +595,7 @@ namespace form
 					}
 				}
 				errorFunc_ = 34050;
-				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
+				for (j = 0; j < GameForm.HumanSceneMax; ++j){
 					// Scene coordinates are stored scaled up by 10. The -8/-28 shifts the
 					// actor's foot point to the sprite's top-left corner.
 					x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
@@ -648,7 +648,7 @@ namespace form
 				}
 				
 				errorFunc_ = 34060;
-				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
+				for (j = 0; j < GameForm.HumanSceneMax; ++j){
 					x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
 					y = GameForm.HumanSceneY[hslist[j]] / 10 - 28;
 					
@@ -707,7 +707,7 @@ namespace form
 					g.ClearClip();
 				}
 				
-				for (j = (0); j < (GameForm.HumanSceneMax); ++j){
+				for (j = 0; j < GameForm.HumanSceneMax; ++j){
 					if(GameForm.HumanSceneFukiTime[hslist[j]] != 0){
 						x = GameForm.HumanSceneX[hslist[j]] / 10 - 8;
 						y = GameForm.HumanSceneY[hslist[j]] / 10 - 28
@@ -852,14 +852,14 @@ namespace form
 				}
 				if(GameForm.EventStringCenter == 0){
 					x = 0;
-					for (j = (0); j < (3); ++j){
+					for (j = 0; j < 3; ++j){
 						// The three lines share a left edge placed by the widest of them. This
 						// keeps the block centered around 120 while the lines stay left-aligned.
 						if(x < myFont.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + j])){
 							x = myFont.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + j]);
 						}
 					}
-					for (j = (0); j < (3); ++j){
+					for (j = 0; j < 3; ++j){
 						// Each line is drawn twice, first in a light color 1 px lower and then in
 						// the main color, which gives a drop shadow.
 						g.SetColor(220, 240, 255);
@@ -923,7 +923,7 @@ namespace form
             				LT(GameForm.ZyugyoName[GameForm.ZyugyoIndex])),
             				120, 164, 2);
 					}
-					for (j = (0); j < (3); ++j){
+					for (j = 0; j < 3; ++j){
 						// jump gives an up-and-down hop for each point gain. ZyugyoUpTime is
 						// clamped into 0..11, so out-of-range timers stay at the rest position.
 						// Only hop[0] is used.
@@ -976,7 +976,7 @@ namespace form
 				if(GameForm.SceneTimeMax > 0){
 					if(GameForm.ZyugyoIndex >= 0){
 						l = 0;
-						for (j = (0); j < (5); ++j){
+						for (j = 0; j < 5; ++j){
 							if(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][j] > 0){
 								l++;
 							}
@@ -988,13 +988,13 @@ namespace form
 							y = 168;
 						}
 						k = 0;
-						for (j = (0); j < (5); ++j){
+						for (j = 0; j < 5; ++j){
 							if(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][j] > 0){
 								g.DrawImage(GameForm.imgDataIcon,
 									38, y+16*k, 0 + 23 * j, 32, 23, 13);
 								
 								
-								for (i = (0); i < (GameForm.HumanSceneMax - 1); ++i){
+								for (i = 0; i < GameForm.HumanSceneMax - 1; ++i){
 									if(GameForm.HumanSceneHuman[1 + i] >= 0){
 										// Between SceneTimeMax+20 and +30 the per-student numbers
 										// are hidden, a pause before the final values appear.
@@ -1064,12 +1064,12 @@ namespace form
 							// current bill. For example, totals of 300 and 260 average to 280,
 							// which is then compared with ZyugyoZenkaiKamoku. This loop overwrites
 							// GameForm.HumanIndex, and with no occupied seats the average is 0.
-							for (j = (0); j < (GameForm.BillInMax[GameForm.BillIndex]); ++j){
+							for (j = 0; j < GameForm.BillInMax[GameForm.BillIndex]; ++j){
     							if(GameForm.BillHuman[
     								GameForm.BillIndex][j] >= 0){
     								GameForm.HumanIndex = GameForm.BillHuman[
     									GameForm.BillIndex][j];
-    								for (i = (0); i < (5); ++i){
+    								for (i = 0; i < 5; ++i){
     									k += GameForm.CallKamokuNow(
     										GameForm.HumanZyumin[GameForm.HumanIndex], i);
     								}
@@ -1166,7 +1166,7 @@ namespace form
 				
 				GameForm.DrawBox(g, 31, 90, 209, 216);
 				g.SetColor(0, 0, 60);
-				for (j = (0); j < (6); ++j){
+				for (j = 0; j < 6; ++j){
 					if(GameForm.KaiwaMax > GameForm.KaiwaPage * 6 + j){
 						g.DrawString(LF(",-2"), 
 							GameForm.KaiwaLine[GameForm.KaiwaPage * 6 + j],
