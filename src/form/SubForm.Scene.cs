@@ -980,7 +980,7 @@ namespace form
 					{
 						GameForm.HumanSceneMode[a] = 3;
 						int subject = 0;
-						int re = 0;
+						int points = 0;
 
 						// 対象科目を増やす
 						GameForm.TListMax = 0;
@@ -994,28 +994,28 @@ namespace form
 								GameForm.TList[GameForm.TListMax++] = b;
 							}
 						}
-						// If no subject qualifies, re stays 0 and no points or bubble are given.
+						// If no subject qualifies, points stays 0 and no points or bubble are given.
 						if (GameForm.TListMax > 0)
 						{
 							if (GameForm.HumanKigae[GameForm.HumanSceneHuman[a]] == 0)
 							{
 								// 普通
 								subject = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject]);
+								points = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject]);
 								if (GameForm.Rndm(4) <= 1)
 								{
-									re = 0;
+									points = 0;
 								}
 
 								// ファイアー
 								if (GameForm.HumanFireNow[GameForm.HumanSceneHuman[a]] > 0)
 								{
 									// Fire doubles the points, with a floor of 3, and uses up 3
-									// fire. For example, re = 1 becomes 2 and then 3.
-									re *= 2; // 得点をファイアー倍に
-									if (re < 3)
+									// fire. For example, points = 1 becomes 2 and then 3.
+									points *= 2; // 得点をファイアー倍に
+									if (points < 3)
 									{
-										re = 3; // 最低3点
+										points = 3; // 最低3点
 									}
 									GameForm.CallHumanFireUse(GameForm.HumanSceneHuman[a], 3);
 								}
@@ -1026,23 +1026,23 @@ namespace form
 								subject = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
 								// The unusual path always gives at least 1 point. A 1-in-6 roll
 								// doubles it, and the floor after that is 2.
-								re = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject] * 2) + 1 + GameForm.Rndm(2);
+								points = GameForm.Rndm(GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][subject] * 2) + 1 + GameForm.Rndm(2);
 								if (GameForm.Rndm(6) == 0)
 								{
-									re *= 2;
+									points *= 2;
 								}
-								if (re < 2)
+								if (points < 2)
 								{
-									re = 2; // 最低2点
+									points = 2; // 最低2点
 								}
 
 								// ファイアー
 								if (GameForm.HumanFireNow[GameForm.HumanSceneHuman[a]] > 0)
 								{
-									re *= 2; // 得点をファイアー倍に
-									if (re < 6)
+									points *= 2; // 得点をファイアー倍に
+									if (points < 6)
 									{
-										re = 6; // 最低6点
+										points = 6; // 最低6点
 									}
 									GameForm.CallHumanFireUse(GameForm.HumanSceneHuman[a], 3);
 								}
@@ -1050,7 +1050,7 @@ namespace form
 						}
 
 						// 吹き出し
-						if (re == 0)
+						if (points == 0)
 						{
 							GameForm.HumanSceneFukiMode[a] = 0;
 							GameForm.HumanSceneFukiTime[a] = 0;
@@ -1064,8 +1064,8 @@ namespace form
 							// subject points collect in ZyugyoUpKenkyu, and ZyugyoUpTime starts
 							// its flash.
 							GameForm.HumanSceneFukiIndex[a] = subject;
-							GameForm.HumanSceneFukiPlus[a] = re;
-							GameForm.ZyugyoUpKenkyu[subject] += re;
+							GameForm.HumanSceneFukiPlus[a] = points;
+							GameForm.ZyugyoUpKenkyu[subject] += points;
 							GameForm.ZyugyoUpTime[subject] = 1;
 						}
 					}

@@ -101,7 +101,7 @@ namespace form
 			ninkihenka = 0;
 			for (i = 0; i < 8; i++)
 			{
-				int animeRed, sumnow = 0;
+				int slide, sumnow = 0;
 
 				// ニュース７月～９月の反映するかどうかの処理
 				if (GameForm.FormTime <= 43)
@@ -127,7 +127,7 @@ namespace form
 				else
 				{
 					ninkihenka = 1;
-					animeRed = 0;
+					slide = 0;
 					g.SetClip(0, 128 + 18 * (i % 4) - 10, 240, 12);
 					if (GameForm.NinkiHenka[i % 4][i / 4] > 0)
 					{
@@ -135,28 +135,28 @@ namespace form
 						// Once FormTime passes 43 the new figure slides up into its clipped row:
 						// offset starts at 18 and reaches 0 at FormTime 61. Example: FormTime 50
 						// -> 18 - 7 = 11 pixels below.
-						animeRed = 18 - (GameForm.FormTime-43);
-						if (animeRed < 0)
+						slide = 18 - (GameForm.FormTime-43);
+						if (slide < 0)
 						{
-							animeRed = 0;
+							slide = 0;
 						}
-						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + animeRed, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
+						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + slide, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
 					}
 					else if (GameForm.NinkiHenka[i % 4][i / 4] < 0)
 					{
 						g.SetColor(255, 30, 30);
 						// Decreases slide down from above instead, starting at -18 and settling at
 						// 0 at FormTime 61.
-						animeRed = -18 + (GameForm.FormTime-43);
-						if (animeRed > 0)
+						slide = -18 + (GameForm.FormTime-43);
+						if (slide > 0)
 						{
-							animeRed = 0;
+							slide = 0;
 						}
-						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + animeRed, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
+						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + slide, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
 					}
 					else
 					{
-						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + animeRed, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
+						GameForm.DrawYen(g,98 + (i / 4) * 68, 128 + 18 * (i % 4) - 10 + slide, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
 					}
 					g.ClearClip();
 				}
@@ -496,11 +496,11 @@ namespace form
 						return apdat_.RemoveAllMenuForms();
 					}
 				}
-				int[] ss = FrameMenu();
-				if (ss != null)
+				int[] chosen = FrameMenu();
+				if (chosen != null)
 				{
-					int select = ss[0];
-					int v = ss[1];
+					int select = chosen[0];
+					int v = chosen[1];
 					if (select == MENU_SYSTEM)
 					{
 						return Push(new SubForm(TYPE_SYSTEM_MENU, x_ + 64, y_ + 19 * select_ + 1));
@@ -533,11 +533,11 @@ namespace form
 					}
 					dialog_ = null;
 				}
-				int[] ss = FrameMenu();
-				if (ss != null)
+				int[] chosen = FrameMenu();
+				if (chosen != null)
 				{
-					int select = ss[0];
-					int v = ss[1];
+					int select = chosen[0];
+					int v = chosen[1];
 					if (select == MENU_SAVE)
 					{
 						Push(new SubForm(TYPE_SAVE));
